@@ -1,0 +1,23 @@
+namespace raldevan
+{
+    using System.Diagnostics;
+    using System.Windows;
+
+    public partial class WindowLicenseInvalidateMsg
+    {
+        public WindowLicenseInvalidateMsg()
+        {
+            this.SoundEffectN();
+            this.InitializeComponent();
+            // Focus goes to the download button so Enter acts on it; Cancel closes through
+            // IsCancel without a handler.
+            this.ButtonDownload.Focus();
+        }
+
+        private void ButtonDownload_OnClick(object sender, RoutedEventArgs e)
+        {
+            _ = Process.Start(new ProcessStartInfo(Consts.DownloadUrl));
+            this.Close();
+        }
+    }
+}

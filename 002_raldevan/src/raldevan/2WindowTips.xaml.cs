@@ -1,0 +1,52 @@
+namespace raldevan
+{
+    using System;
+    using System.Diagnostics;
+    using System.Windows;
+    using System.Windows.Navigation;
+    using Common.Settings;
+
+    public partial class WindowTips
+    {
+        public WindowTips(bool firstShow)
+        {
+            this.SoundEffectN();
+            this.InitializeComponent();
+            // The box reads "Do not show at startup", so a first display starts unchecked and
+            // later displays start checked.
+            this.CheckBoxShow.IsChecked = !firstShow;
+        }
+
+        private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
+        {
+            _ = Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+            // Handled stops the hyperlink navigating inside WPF after the browser opens.
+            e.Handled = true;
+        }
+
+        private void CheckBoxShow_OnClick(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // Settings is built on each click, so every toggle writes the file immediately.
+                var settings = new Settings(Consts.ConfigFilePathname);
+
+                var res = this.CheckBoxShow.IsChecked;
+
+                // IsChecked is bool?, so null takes the else branch and writes "yes".
+                if (res == true)
+                {
+                    settings.SetValueByKey("IsShowTipsWindowAtStartup", "no");
+                }
+                else
+                {
+                    settings.SetValueByKey("IsShowTipsWindowAtStartup", "yes");
+                }
+            }
+            catch (Exception)
+            {
+                _ = MessageBox.Show("Setting file is not writable!", "Warning", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
+        }
+    }
+}

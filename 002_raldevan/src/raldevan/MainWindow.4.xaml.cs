@@ -1,0 +1,243 @@
+using System.Windows.Controls;
+using Telerik.Windows.Controls;
+using raldevan.ViewModel;
+using System.Collections.Generic;
+using Telerik.Windows.Documents.Spreadsheet.Model;
+using System.Windows;
+using raldevan.FunctionDialogs;
+using raldevan.Common;
+
+namespace raldevan
+{
+    /// <summary>
+    /// Interaction logic for MainWindow.xaml
+    /// </summary>
+    public partial class MainWindow : RadRibbonWindow
+    {
+        /// <summary>
+        /// Выбор метода объективизации
+        /// </summary>
+        private void RatioButtonWeightComputeMethod_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        {
+            // Проверяем размерность данных
+            if (!TryGetDataSize(out var rowCount, out var columnCount))
+            {
+                // The message puts each measured count next to the matching limit value, with
+                // columns first and rows second, and the command stops without touching the method
+                // type.
+                MessageBox.Show(this, $"Некорректный размер данных: {columnCount}/{JdLcPolYtb}, {rowCount}/{ruOc07sMT0}",
+                                "Info", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+
+            // The method type is reset before any weights are applied, so a stale choice does not
+            // survive this command.
+            EgccI5QViA.MethodType = EvaMethodType.None;
+
+            // Получаем вариант задания метода объективизации
+            var isNotScale = RadioButtonScaleWeight.IsChecked == false;
+
+            // Обработка случая выбора адаптивного алгоритма
+            if (RadioButtonWeightCompEvaEntropyRelation.IsChecked == true)
+                ApplyWeights(WeightCalcMethod.EntropyAndCorlation, isNotScale, SliderWeight.Value, null);
+
+            // Each option is tested on its own. Every checked option calls ApplyWeights with the
+            // same slider value and the same scale flag.
+            if (RadioButtonWeightCompEvaEntropyDiff.IsChecked == true)
+                ApplyWeights(WeightCalcMethod.EntropyAndDiff, isNotScale, SliderWeight.Value, null);
+
+            if (RadioButtonWeightCompEvaDiffRelation.IsChecked == true)
+                ApplyWeights(WeightCalcMethod.DiffAndCorlation, isNotScale, SliderWeight.Value, null);
+
+            if (RadioButtonWeightCompEvaEntropyAvg.IsChecked == true)
+                ApplyWeights(WeightCalcMethod.EntropyAndAvg, isNotScale, SliderWeight.Value, null);
+
+            if (RadioButtonWeightCompEvaDiffAvg.IsChecked == true)
+                ApplyWeights(WeightCalcMethod.DiffAndAvg, isNotScale, SliderWeight.Value, null);
+
+            if (RadioButtonWeightCompEvaRelationAvg.IsChecked == true)
+                ApplyWeights(WeightCalcMethod.CorlationAndAvg, isNotScale, SliderWeight.Value, null);
+        }
+
+        /// <summary>
+        /// Обработчик события, проверяющий возможность выполнения команды разметки
+        /// </summary>
+        private void CanSaveFactors_Click(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
+        {
+            // Marking is always allowed, whatever the selection.
+            o.CanExecute = true;
+        }
+
+        /// <summary>
+        /// Обработчик команды разметки выделенных ячеек как факторов
+        /// </summary>
+        private void SaveFactors_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        {
+            // PrepareCommand runs before the sheet update starts, and every path in this handler
+            // reaches the matching EndSheetUpdate.
+            PrepareCommand();
+            BeginSheetUpdate();
+
+            var columns = new List<int>();
+            // This fills the row index and the list of selected columns. Every marked cell goes in
+            // that one row.
+            GetSelectedRowAndColumns(out var row, columns);
+
+            foreach (var column in columns)
+            {
+                var cell = EgccI5QViA.Workbook.ActiveWorksheet.Cells[row, column];
+                // Any existing content of the cell is replaced by the marker, and the style shows
+                // it as a settings cell.
+                cell.SetValue(Consts.FilledFactorCell);
+                cell.SetStyleName(Consts.StdMethodSettingStyle);
+            }
+
+            // This closes the update opened by BeginSheetUpdate, so each Begin must be paired with
+            // an End.
+            EndSheetUpdate();
+        }
+
+        /// <summary>
+        /// Обработчик команды разметки выделенных ячеек как альтернатив
+        /// </summary>
+        private void SaveAlters_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        {
+            PrepareCommand();
+            BeginSheetUpdate();
+
+            var columns = new List<int>();
+            GetSelectedRowAndColumns(out var row, columns);
+
+            foreach (var column in columns)
+            {
+                var cell = EgccI5QViA.Workbook.ActiveWorksheet.Cells[row, column];
+                cell.SetValue(Consts.FilledAlterCell);
+                cell.SetStyleName(Consts.StdMethodSettingStyle);
+            }
+
+            EndSheetUpdate();
+        }
+
+        /// <summary>
+        /// Обработчик команды разметки выделенных ячеек как категорий
+        /// </summary>
+        private void SaveCategories_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        {
+            PrepareCommand();
+            BeginSheetUpdate();
+
+            var columns = new List<int>();
+            GetSelectedRowAndColumns(out var row, columns);
+
+            foreach (var column in columns)
+            {
+                var cell = EgccI5QViA.Workbook.ActiveWorksheet.Cells[row, column];
+                cell.SetValue(Consts.FilledCategoryCell);
+                cell.SetStyleName(Consts.StdMethodSettingStyle);
+            }
+
+            EndSheetUpdate();
+        }
+
+        /// <summary>
+        /// Обработчик команды разметки выделенных ячеек как вероятностей
+        /// </summary>
+        private void SaveProbabilities_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        {
+            PrepareCommand();
+            BeginSheetUpdate();
+
+            var columns = new List<int>();
+            GetSelectedRowAndColumns(out var row, columns);
+
+            foreach (var column in columns)
+            {
+                var cell = EgccI5QViA.Workbook.ActiveWorksheet.Cells[row, column];
+                cell.SetValue(Consts.FilledProbabilityCell);
+                cell.SetStyleName(Consts.StdMethodSettingStyle);
+            }
+
+            EndSheetUpdate();
+        }
+
+        /// <summary>
+        /// Обработчик события ввода интервала данных
+        /// </summary>
+        private void SetRange_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        {
+            PrepareCommand();
+            BeginSheetUpdate();
+
+            // Определяем столбец по выделенным диапазонам
+            var column = -999999;
+            // When several ranges are selected, the loop keeps the column of the last range whose
+            // start column is not past its end column.
+            var cellRange = radSpreadsheet.ActiveWorksheetEditor.Selection.CellRanges;
+            foreach (var cr in cellRange)
+            {
+                var fromColumn = cr.FromIndex.ColumnIndex;
+                if (fromColumn <= cr.ToIndex.ColumnIndex)
+                    column = fromColumn;
+            }
+
+            // These defaults are what the dialog gets if no selected range set a column, because
+            // the column then stays negative.
+            double max = 100;
+            double min = 0;
+
+            // Если столбец найден, то задаем диапазон на основе его значений
+            if (column >= 0)
+            {
+                // The dialog is seeded from the values already in the found column, replacing the
+                // 0 to 100 defaults.
+                GetColumnRange(column, out max, out min);
+            }
+
+            var window = new WindowRangeInput(max, min) { Owner = this };
+            var result = window.ShowDialog();
+            // ShowDialog returns a nullable bool. Only an explicit true writes cells; on cancel or
+            // close the update is still ended below.
+            if (result == true)
+            {
+                var columns = new List<int>();
+                GetSelectedRowAndColumns(out var row, columns);
+
+                // The four values are written in the order min, first centre, second centre, max,
+                // each wrapped by the marker text. For example, 0, 40, 60 and 100 give
+                // "&TomeEval0&TomeEval40&TomeEval60&TomeEval100&TomeEval". The numbers are
+                // formatted with the current culture.
+                var txt = $"&TomeEval{window.Min}&TomeEval{window.CenterByFirst}&TomeEval{window.CenterBySecond}&TomeEval{window.Max}&TomeEval";
+                foreach (var t in columns)
+                {
+                    var cell = EgccI5QViA.Workbook.ActiveWorksheet.Cells[row, t];
+                    cell.SetValue(txt);
+                    cell.SetStyleName(Consts.StdMethodSettingStyle);
+                }
+            }
+
+            EndSheetUpdate();
+        }
+
+        /// <summary>
+        /// Обработчик команды разметки выделенных ячеек как весов факторов
+        /// </summary>
+        private void SaveWeight_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        {
+            PrepareCommand();
+            BeginSheetUpdate();
+
+            var columns = new List<int>();
+            GetSelectedRowAndColumns(out var row, columns);
+
+            foreach (var column in columns)
+            {
+                var cell = EgccI5QViA.Workbook.ActiveWorksheet.Cells[row, column];
+                cell.SetValue(Consts.FilledWeightCell);
+                cell.SetStyleName(Consts.StdMethodSettingStyle);
+            }
+
+            EndSheetUpdate();
+        }
+
+    }
+}

@@ -1,0 +1,267 @@
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Windows;
+using System.Windows.Input;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.Spreadsheet.Worksheets;
+using Telerik.Windows.Documents.Spreadsheet.FormatProviders;
+using Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx;
+using Telerik.Windows.Documents.Spreadsheet.Model;
+using Worksheet = Telerik.Windows.Documents.Spreadsheet.Model.Worksheet;
+using Workbook = Telerik.Windows.Documents.Spreadsheet.Model.Workbook;
+using raldevan.FunctionDialogs;
+
+namespace raldevan
+{
+
+    public partial class MainWindow : RadRibbonWindow
+    {
+        private void MinMax(object sender, ExecutedRoutedEventArgs e)
+        {
+            this.aRmxDU20g4();
+            this.I8gxtOVqld();
+            int countZeroPoint = -999999;
+            foreach(CellRange cr in this.radSpreadsheet.ActiveWorksheetEditor.Selection.CellRanges)
+            {
+                int c = cr.FromIndex.ColumnIndex;
+                if(c <= cr.ToIndex.ColumnIndex)
+                {
+                    countZeroPoint = c;
+                }
+            }
+            double maxValue = 100;
+            double minValue = 0;
+            if(countZeroPoint >= 0)
+            {
+                this.ggKSHvrSF(countZeroPoint, out maxValue, out minValue);
+            }
+            WindowMinMaxInput window = new WindowMinMaxInput(maxValue, minValue);
+            window.Owner = this;
+            bool? result = window.ShowDialog();
+            if((result.GetValueOrDefault() == true) & result.HasValue)
+            {
+                System.Collections.Generic.List<int> LNCells = new System.Collections.Generic.List<int>();
+                int valueRep;
+                this.pZozLcfc3(out valueRep, LNCells);
+                string newFormula = string.Concat("", window.GetMin().ToString(), "", window.GetMax().ToString(), "");
+                foreach(var lncell in LNCells)
+                {
+                    this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[valueRep, lncell].SetValue(newFormula);
+                    this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[valueRep, lncell].SetStyleName(Consts.StdMethodSettingStyle);
+                }
+            }
+            this.x1ExA1abxB();
+        }
+
+        private void CreatOpenDocument(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.yrkx0ZiXYw();
+
+        private void SaveXls(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.SaveXlsCommand.Execute(null);
+
+        private void SaveXls(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = true;
+
+        private void SaveSelectXLS(object sender, ExecutedRoutedEventArgs e)
+        {
+            RibbonViewMain.IsMinimized = false;
+            this.EgccI5QViA.SaveSelectedXlsCommand.Execute(null);
+        }
+
+        private void SaveSelectXLS(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = true;
+
+        private void exportAsXLSFile(object sender, ExecutedRoutedEventArgs e) => this.nPMx3EIUdF();
+
+        private void SaveBookSelectXLSX(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.yrkx0ZiXYw();
+
+        private void OpenXLSXDocument(object sender, ExecutedRoutedEventArgs e) => this.Lj2xY8rUtK();
+
+        private void OpenBook(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.yrkx0ZiXYw();
+
+        private void openDataContainer(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.yrkx0ZiXYw();
+
+        private void closeDocument(object sender, ExecutedRoutedEventArgs e) => this.HmwxMsomIo();
+
+        private void createWorkbook_Click(object sender, EventArgs e)
+        {
+            if(this.EgccI5QViA.IsMenuVisible)
+            {
+                this.EgccI5QViA.IsMenuVisible = false;
+            }
+            else
+            {
+                this.EgccI5QViA.IsCalculatedList = true;
+            }
+            if(this.radSpreadsheet.Workbook == null)
+            {
+                return;
+            }
+            if(this.radSpreadsheet.Workbook.Worksheets == null)
+            {
+                return;
+            }
+            if(this.radSpreadsheet.Workbook.Worksheets.Count <= 0)
+            {
+                return;
+            }
+            if(this.radSpreadsheet.Workbook.Worksheets[0].Name == "Launch_1")
+            {
+                return;
+            }
+            Worksheet sheet_ = null;
+            foreach(Worksheet sheet in this.radSpreadsheet.Workbook.Worksheets)
+            {
+                if(sheet.Name == "Launch_1")
+                {
+                    sheet_ = sheet;
+                    break;
+                }
+            }
+            if(sheet_ == null)
+            {
+                MessageBox.Show(this, "Сначала нужно создать рабочую книгу", "Ошибка", MessageBoxButton.OK, MessageBoxImage.Hand);
+                this.radSpreadsheet.Workbook.Worksheets[0].Name = "Launch_1";
+                return;
+            }
+
+            MessageBox.Show(this, "Рабочая книга с данными уже существует!", "Ошибка", MessageBoxButton.OK, MessageBoxImage.Hand);
+            Worksheet newWorkSheet = this.radSpreadsheet.Workbook.Worksheets.Insert(0);
+            newWorkSheet.CopyFrom(sheet_);
+            this.radSpreadsheet.Workbook.Worksheets.Remove(sheet_);
+            newWorkSheet.Name = "Launch_1";
+        }
+
+
+        private void OnClosing(object sender, CancelEventArgs e)
+        {
+            if(!this.EgccI5QViA.IsModified)
+            {
+                return;
+            }
+            MessageBoxResult result = MessageBox.Show("о сохранении", "книги", MessageBoxButton.YesNoCancel, MessageBoxImage.Question, System.Windows.MessageBoxResult.Cancel);
+
+            if(result == System.Windows.MessageBoxResult.Cancel)
+            {
+                e.Cancel = true;
+            }
+            else if(result == System.Windows.MessageBoxResult.Yes)
+            {
+                this.EgccI5QViA.SaveCommand.Execute(null);
+            }
+        }
+
+        private void setStyleToCell(int indR, int indC, string style)
+        {
+            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetStyleName(style);
+        }
+
+        private void mergeCells(CellIndex formulat_addres, CellIndex source_addres)
+        {
+            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[formulat_addres, source_addres].Merge();
+        }
+
+        private void setFormulaToCell(int indR, int indC, String formula_)
+        {
+            if(formula_ == null)
+            {
+                this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
+                return;
+            }
+            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(formula_);
+        }
+
+        private void setFormulaToCellAndCheckForDiagramDescription(int indR, int indC, String formula_)
+        {
+            if(formula_ == null)
+            {
+                this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
+                return;
+            }
+            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsText(formula_);
+        }
+
+        private void setFormulaToCell(int indR, int indC, double num)
+        {
+            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(num);
+        }
+
+        private void setFormulaToCell(int indR, int indC, CellValueFormat format)
+        {
+            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetFormat(format);
+        }
+
+        private void autoFitColumn(int index_)
+        {
+            this.EgccI5QViA.Workbook.ActiveWorksheet.Columns[index_].AutoFitWidth();
+        }
+
+        private void setValueToCell(int indR, int indC, string func)
+        {
+            if(func == null)
+            {
+                this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
+                return;
+            }
+            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsFormula(func);
+        }
+
+        private void selectCell(int indR, int indC)
+        {
+            RadWorksheetEditor editor = this.radSpreadsheet.ActiveWorksheetEditor;
+            editor.Focus();
+            editor.Selection.Select(new CellIndex(indR, indC));
+        }
+
+        private void exportToStream(Workbook wb, Stream st)
+        {
+            IWorkbookFormatProvider workbook = new XlsxFormatProvider();
+
+            using(Stream stream = st)
+            {
+                workbook.Export(wb, stream);
+            }
+        }
+
+        private void confirm(string from, string to, string qwestprog, string _str)
+        {
+            if(_str != null)
+            {
+                this.dW3xfIxZLY = _str;
+            }
+            WindowUpdateNotify window = new WindowUpdateNotify(from, to, qwestprog);
+            window.Owner = this;
+            bool? result = window.ShowDialog();
+
+            if(!((result.GetValueOrDefault() == true) & result.HasValue))
+            {
+                return;
+            }
+            this.zB6xkaJJwr = string.Concat(Path.GetTempPath(), "", Path.GetRandomFileName(), "");
+            try
+            {
+                WebClient client = new WebClient();
+                client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.YuFfvuCUO);
+                client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.mUhkFFOWE);
+                client.DownloadFileAsync(new Uri(qwestprog), this.zB6xkaJJwr);
+
+                this.fRWxbi2mgM = new WindowProgress();
+                this.fRWxbi2mgM.Owner = this;
+                this.fRWxbi2mgM.ShowDialog();
+            }
+            catch(WebException e)
+            {
+                System.Windows.Forms.MessageBox.Show("Ошибка: " + e.Message, "Ошибка",
+                                System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBoxIcon.Hand);
+            }
+            catch(Exception exp)
+            {
+                System.Windows.Forms.MessageBox.Show("Ошибка: " + exp.Message, "Ошибка",
+                                System.Windows.Forms.MessageBoxButtons.OK,
+                                System.Windows.Forms.MessageBoxIcon.Hand);
+            }
+        }
+    }
+
+    
+}

@@ -1,0 +1,429 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Input;
+using System.Windows.Media;
+using Microsoft.Win32;
+using raldevan.ViewModel;
+using Telerik.Windows.Controls;
+using MDChart;
+using Telerik.Windows.Documents.Spreadsheet.Model;
+using Telerik.Windows.Controls.Spreadsheet.Controls;
+using System.Windows.Threading;
+using System.Management;
+
+namespace raldevan
+{
+    /// <summary>
+    /// MainWindow.xaml 的交互逻辑
+    /// </summary>
+    public partial class MainWindow : RadRibbonWindow
+    {
+        /// <summary>
+        /// 获取sheet中有数据的区域
+        /// </summary>
+        /// <param name="startRow">第一行有数据的行号</param>
+        /// <param name="endRow">最后一行有数据的行号加1</param>
+        /// <param name="startColumn">第一列有数据的列号</param>
+        /// <param name="endColumn">最后一列有数据的列号加1</param>
+        /// <param name="useActiveSheet">true：使用当前sheet；false：使用第一个sheet</param>
+        void Export(out int startRow, out int endRow, out int startColumn, out int endColumn, bool useActiveSheet = true)
+        {
+            // Both paths return the bounds of non-empty cells as half-open ranges, so callers
+            // compute counts as end minus start.
+            Worksheet worksheet;
+
+            if (useActiveSheet)
+            {
+                worksheet = (Worksheet)EgccI5QViA.Document.ActiveSheet;
+            }
+            else
+            {
+                // With no worksheets all four bounds are zero, which ExportCsv treats as an empty
+                // area.
+                if (EgccI5QViA.Document.Worksheets == null || EgccI5QViA.Document.Worksheets.Count <= 0)
+                {
+                    startRow = 0;
+                    endRow = 0;
+                    startColumn = 0;
+                    endColumn = 0;
+                    return;
+                }
+                worksheet = EgccI5QViA.Document.Worksheets[0];
+            }
+
+            // UsedCellRange only sets the upper limit of the scan. Each cell is still checked, so
+            // cells that exist but hold nothing do not widen the bounds.
+            CellRange usedRange = worksheet.UsedCellRange;
+            int lastRowIndex = usedRange.ToIndex.RowIndex;
+            int lastColumnIndex = usedRange.ToIndex.ColumnIndex;
+
+            // 999999 marks that no non-empty cell has been seen yet. It is reset to 0 below.
+            int minRow = 999999;
+            int minColumn = 999999;
+            int maxRow = 0;
+            int maxColumn = 0;
+            // The scan starts at row and column 0, not at the used range's FromIndex, so leading
+            // empty rows and columns are measured rather than assumed.
+            for (int i = 0; i <= lastRowIndex; i++)
+            {
+                for (int j = 0; j <= lastColumnIndex; j++)
+                {
+                    if (((CellSelection)worksheet.Cells[i, j]).GetValue().Value.ValueType == CellValueType.Empty)
+                    {
+                        continue;
+                    }
+                    if (minRow > i)
+                    {
+                        minRow = i;
+                    }
+                    if (minColumn > j)
+                    {
+                        minColumn = j;
+                    }
+                    if (maxRow < i)
+                    {
+                        maxRow = i;
+                    }
+                    if (maxColumn < j)
+                    {
+                        maxColumn = j;
+                    }
+                }
+            }
+            // A sheet with no values gives start 0 and end 1 in both directions, not an empty
+            // range.
+            if (minRow == 999999)
+            {
+                minRow = 0;
+            }
+            if (minColumn == 999999)
+            {
+                minColumn = 0;
+            }
+
+            startRow = minRow;
+            // The end bounds are exclusive. A last value in row 7 gives endRow 8.
+            endRow = maxRow + 1;
+            startColumn = minColumn;
+            endColumn = maxColumn + 1;
+        }
+
+        /// <summary>
+        /// 解析坐标字符串中的两个数值
+        /// </summary>
+        void ParsePoint(string text, out double first, out double second)
+        {
+            double firstValue = -1d;
+            double secondValue = -1d;
+            try
+            {
+                // This expects three leading characters, then the first number, a comma, and the
+                // second number followed by one trailing character. For "abc1.5,2.0)" the comma is
+                // at 6, the first text is "1.5", and the second is Substring(7, 3) = "2.0".
+                int commaIndex = text.IndexOf(',');
+                string firstText = text.Substring(3, commaIndex - 3);
+                string secondText = text.Substring(text.IndexOf(',') + 1, text.Length - commaIndex - 2);
+                firstValue = double.Parse(firstText);
+                secondValue = double.Parse(secondText);
+            }
+            catch (Exception)
+            {
+                // Any failure, such as no comma, text that is too short, or a bad number, surfaces
+                // as this one message. The out values are assigned only after both parses succeed.
+                throw new Exception("坐标格式错误");
+            }
+            first = firstValue;
+            second = secondValue;
+        }
+
+        /// <summary>
+        /// 解析字符串中的四个数值
+        /// </summary>
+        void ParseBounds(string text, out double first, out double second, out double third, out double fourth)
+        {
+            double firstValue = -1d;
+            double secondValue = -1d;
+            double thirdValue = -1d;
+            double fourthValue = -1d;
+            try
+            {
+                // This drops three leading characters and one trailing character, then splits on
+                // commas. Exactly four numbers are required.
+                string[] parts = text.Substring(3, text.Length - 4).Split(new char[] { ',' });
+                if (parts.Length != 4)
+                {
+                    // This exception is caught just below and replaced by the general format
+                    // message.
+                    throw new Exception("数值个数错误");
+                }
+                firstValue = double.Parse(parts[0]);
+                secondValue = double.Parse(parts[1]);
+                thirdValue = double.Parse(parts[2]);
+                fourthValue = double.Parse(parts[3]);
+            }
+            catch (Exception)
+            {
+                throw new Exception("坐标格式错误");
+            }
+            first = firstValue;
+            second = secondValue;
+            third = thirdValue;
+            fourth = fourthValue;
+        }
+
+        /// <summary>
+        /// 显示等待光标
+        /// </summary>
+        void SetWaitCursor()
+        {
+            // Only the window's cursor is saved, and RestoreCursor applies it to all four
+            // controls. Calling this twice without a restore saves Cursors.Wait and leaves the
+            // wait cursor in place.
+            avMccUYDaa = this.Cursor;
+            this.Cursor = Cursors.Wait;
+            RibbonViewMain.Cursor = Cursors.Wait;
+            formulaBar.Cursor = Cursors.Wait;
+            radSpreadsheet.Cursor = Cursors.Wait;
+        }
+
+        /// <summary>
+        /// 恢复原来的光标
+        /// </summary>
+        void RestoreCursor()
+        {
+            this.Cursor = avMccUYDaa;
+            RibbonViewMain.Cursor = avMccUYDaa;
+            formulaBar.Cursor = avMccUYDaa;
+            radSpreadsheet.Cursor = avMccUYDaa;
+        }
+
+        /// <summary>
+        /// 读取第一个sheet中数据区域的列头名称
+        /// </summary>
+        /// <param name="csvNames">列头名称</param>
+        /// <returns>-1： 没有数据，否则列头名称的个数</returns>
+        int ExportCsv(out string[] csvNames)
+        {
+            Worksheet worksheet;
+
+            int startRow, endRow, startColumn, endColumn;
+            // The area is taken from the first sheet, not the active one, matching the sheet read
+            // below.
+            Export(out startRow, out endRow, out startColumn, out endColumn, false);
+
+            if (EgccI5QViA.Document.Worksheets == null || EgccI5QViA.Document.Worksheets.Count <= 0)
+            {
+                csvNames = null;
+                return 0;
+            }
+
+            worksheet = EgccI5QViA.Document.Worksheets[0];
+
+            int row = endRow - startRow;
+            int column = endColumn - startColumn;
+
+            if (row == 0 || column == 0)
+            {
+                MessageBox.Show(this, "箱形图导出出错：没有可导出的数据", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
+                csvNames = null;
+                return -1;
+            }
+
+            CellValueFormat format = new CellValueFormat("#,##0");
+            try
+            {
+                // If the cell right of the top-left corner starts with "a", the top row is not the
+                // header row and headers are read one row lower. An empty string makes Substring
+                // throw, and the catch then keeps the current row.
+                if (((CellSelection)worksheet.Cells[startRow, startColumn + 1]).GetValue().Value.GetValueAsString(format).Substring(0, 1) == "a")
+                {
+                    ++startRow;
+                }
+            }
+            catch (Exception e)
+            {
+            }
+
+            // The first data column is skipped. Names come only from the columns after it, so a
+            // single-column area gives an empty array and a count of 0.
+            int count = endColumn - startColumn - 1;
+            string[] _csvNames = new string[count];
+
+            for (int i = startColumn + 1; i < endColumn; i++)
+            {
+                try
+                {
+                    _csvNames[i - startColumn - 1] = ((CellSelection)worksheet.Cells[startRow, i]).GetValue().Value.GetValueAsString(format);
+                }
+                catch (Exception e)
+                {
+                    // A cell that cannot be read yields an empty name, so the array keeps its
+                    // positions.
+                    _csvNames[i - startColumn - 1] = "";
+                }
+            }
+
+            csvNames = _csvNames;
+            return count;
+        }
+
+        /// <summary>
+        /// Two lists match only if neither is null, the lengths are equal, and the entries agree
+        /// position by position after trimming. A null entry throws.
+        /// </summary>
+        private bool ComparArry(string[] Array1, string[] Array2)
+        {
+            int i;
+            if (Array1 == null || Array2 == null)
+            {
+                return false;
+            }
+            if (Array1.Length != Array2.Length)
+            {
+                return false;
+            }
+            for (i = 0; i < Array1.Length; i++)
+            {
+                if (Array1[i].Trim() != Array2[i].Trim())
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 显示小窗权重分析中的平方根图表
+        /// </summary>
+        void ExportWindowWeightChartData()
+        {
+            Worksheet worksheet;
+            List<string> categories;
+            List<double> values;
+            CellValueFormat format, format1;
+            List<BaseData> datas;
+            int activeRow, activeColumn;
+
+            if (EgccI5QViA.Document.Worksheets == null || EgccI5QViA.Document.Worksheets.Count <= 0)
+            {
+                MessageBox.Show("文件中不存在sheet表，请先导入表", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+
+            worksheet = (Worksheet)EgccI5QViA.Document.ActiveSheet;
+            categories = new List<string>();
+            values = new List<double>();
+            format1 = new CellValueFormat("0.0#");
+            format = new CellValueFormat("#,##0");
+
+            try
+            {
+                // The results sheet must have window header cells in row 2 starting at column 1,
+                // marked by Consts.RowHeaderStyle.
+                if (!((CellSelection)worksheet.Cells[2, 1]).GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
+                {
+                    MessageBox.Show("选中sheet表中不存在窗口信息", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+
+                int maxIndex = 1;//一行的最大值
+                int i;
+                for (i = 2; i < Consts.MaxColumnNumber; i++)
+                {
+                    if (!((CellSelection)worksheet.Cells[2, i]).GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
+                    {
+                        // maxIndex is the number of header cells from column 1. With headers in
+                        // columns 1 to 4, column 5 fails the check and maxIndex is 4.
+                        maxIndex = i - 1;
+                        break;
+                    }
+                }
+
+                // If no column up to Consts.MaxColumnNumber ends the header run, the sheet is
+                // rejected rather than charting that many windows.
+                if (i == Consts.MaxColumnNumber)
+                {
+                    MessageBox.Show("选中sheet表中不存在窗口信息", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+
+                int colMaxIndex = maxIndex;
+
+                //列头名称
+                for (i = 0; i < colMaxIndex; i++)
+                {
+                    string value = ((CellSelection)worksheet.Cells[2, 1 + i]).GetValue().Value.GetValueAsString(format);
+                    categories.Add(value);
+                }
+
+                int value1Index = -1;
+
+                // The search starts in column 0 below the headers and takes the first weight row
+                // labelled with either square-root name.
+                for (i = 3; i < Consts.MaxRowNumber; i++)
+                {
+                    if (((CellSelection)worksheet.Cells[i, 0]).GetStyleName().Value.Trim().Equals(Consts.WeightRowHeaderStyle))
+                    {
+                        string x = ((CellSelection)worksheet.Cells[i, 0]).GetValue().Value.GetValueAsString(format);
+                        if (x.Trim().Equals("平方根WiWt") || x.Trim().Equals("平方根WiLt"))
+                        {
+                            value1Index = i;
+                            break;
+                        }
+                    }
+                }
+
+                // The loop breaks on a match, so reaching MaxRowNumber means no row was found.
+                if ((i == Consts.MaxRowNumber) || value1Index == -1)
+                {
+                    MessageBox.Show("选中sheet表中不存在窗口信息", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return;
+                }
+
+                for (i = 0; i < colMaxIndex; i++)
+                {
+                    double val;
+                    try
+                    {
+                        val = double.Parse(((CellSelection)worksheet.Cells[value1Index, 1 + i]).GetValue().Value.GetResultValueAsString(format1));
+                    }
+                    catch (Exception e)
+                    {
+                        // An unreadable or non-numeric value is charted as 0 so that values stay
+                        // aligned with categories.
+                        val = 0.0;
+                    }
+
+                    values.Add(val);
+                }
+            }
+            catch (Exception e)
+            {
+                MessageBox.Show("选中sheet表中不存在窗口信息", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+
+            datas = new List<BaseData>();
+
+            // categories and values always have the same length here, since both loops run
+            // colMaxIndex times.
+            for (int j = 0; j < categories.Count; j++)
+            {
+                BaseData data = new BaseData(categories[j], values[j], (Brush)null);
+                datas.Add(data);
+            }
+
+            // The chart dialog is given the active sheet and the selected cell as its anchor.
+            activeRow = radSpreadsheet.ActiveWorksheetEditor.Selection.ActiveCellIndex.RowIndex;
+            activeColumn = radSpreadsheet.ActiveWorksheetEditor.Selection.ActiveCellIndex.ColumnIndex;
+
+            Charts.WindowWeightChart windowWeightChart = new Charts.WindowWeightChart((Worksheet)radSpreadsheet.ActiveSheet, activeRow, activeColumn, datas, null, null);
+            windowWeightChart.Owner = this;
+            windowWeightChart.ShowDialog();
+        }
+    }
+}

@@ -1,0 +1,297 @@
+namespace raldevan
+{
+	using System;
+	using System.ComponentModel;
+	using System.IO;
+	using Microsoft.Win32;
+	using System.Net;
+	using System.Windows.Forms;
+	using System.Collections.Generic;
+	using Telerik.Windows.Controls;
+	using Telerik.Windows.Documents.Spreadsheet.Model;
+	using Telerik.Windows.Documents.Spreadsheet.Expressions.Functions;
+	using raldevan.ViewModel;
+	using Common;
+	using raldevan.DataModel;
+	using raldevan.DataModel.Helpers;
+	
+	/// <summary>
+	/// Main Window
+	/// </summary>
+	public partial class MainWindow : Telerik.Windows.Controls.RadRibbonWindow
+	{
+		#region update
+		void UpdateCompleted (object sender, AsyncCompletedEventArgs e)
+		{
+			// The progress window is closed before any message box, whatever the outcome.
+			if (fRWxbi2mgM != null) {
+				fRWxbi2mgM.Close ();
+				fRWxbi2mgM = null;
+			}
+			if (dW3xfIxZLY == null) {
+				System.Windows.Forms.MessageBox.Show ("Tidak dapat melakukan pembaharuan. Silakan hubungi IT Support.", "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			string localVersion;
+			try {
+				localVersion = File.ReadAllText (zB6xkaJJwr);
+			} catch (Exception ex) {
+				System.Windows.Forms.MessageBox.Show ("Tidak dapat melakukan pembaharuan. Silakan hubungi IT Support.\r\n" + ex.Message, "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			// The update only goes ahead when the downloaded value equals the text already in the
+			// local file; any difference is reported as no update.
+			if (dW3xfIxZLY != localVersion) {
+				System.Windows.Forms.MessageBox.Show ("Tidak ada pembaharuan. Silakan hubungi IT Support.", "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+			string exePath = null;
+			try {
+				string valueName = "";
+				string regpath = @"Software\Classes\ExampleVendor.ModuleV7.1\shell\open\command";
+				RegistryKey key = Registry.CurrentUser.OpenSubKey (regpath, false);
+				object value = key.GetValue (valueName);
+				if (key.GetValueKind (valueName) == RegistryValueKind.String) {
+					string path = value.ToString ();
+					// Keeps only the text before the first backslash of the registered open
+					// command, e.g. "C:\App\run.exe" gives "C:". If there is no backslash, IndexOf
+					// returns -1 and Substring throws, which the catch below handles.
+					exePath = path.Substring (0, path.IndexOf ('\\'));
+				}
+			} catch (Exception ex) {
+				// A registry failure lets the user choose to continue; exePath then stays null.
+				if (System.Windows.Forms.MessageBox.Show ("Apakah Anda membutuhkan pembaharuan untuk modul ini? (Y/T)\r\n" + ex.Message, "Perhatian", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+					return;
+			}
+			// This only warns; execution still reaches the confirmation and can write "||" to the
+			// file.
+			if (exePath == null)
+				System.Windows.Forms.MessageBox.Show ("Mohon maaf perubahan pada modul ini tidak berhasil untuk komputer ini. Silakan hubungi IT Support.", "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			try {
+				// prompt confirmation
+				FunctionDialogs.WindowUpdateConfirm dialog = new FunctionDialogs.WindowUpdateConfirm ();
+				dialog.Owner = this;
+				var dialogResult = dialog.ShowDialog ();
+
+				if (dialogResult == false)
+					return;
+
+				// The path is wrapped in '|' delimiters, and the window closes only after the
+				// write has succeeded.
+				File.WriteAllText (zB6xkaJJwr, "|" + exePath + "|");
+				this.Close ();
+
+			} catch (Win32Exception ex) {
+				System.Windows.Forms.MessageBox.Show ("1 Tidak dapat melakukan pembaharuan. Silakan hubungi IT Support.\r\n" + ex.Message, "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			} catch (Exception ex) {
+				System.Windows.Forms.MessageBox.Show ("2 Tidak dapat melakukan pembaharuan. Silakan hubungi IT Support.\r\n" + ex.Message, "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+
+		void UpdateDownloadProgress (object sender, DownloadProgressChangedEventArgs e)
+		{
+			if (fRWxbi2mgM != null)
+				fRWxbi2mgM.SetProgress (e.ProgressPercentage);
+		}
+		#endregion
+
+		#region calculate max and min of a column
+		void GetXij (int column, out double max, out double min)
+		{
+			Worksheet ws = null;
+			if (IsFirstWorksheetActive ())
+				ws = EgccI5QViA.Workbook.ActiveWorksheet;
+			else {
+				// With no worksheets there is nothing to scan, so both outputs get -999999, which
+				// is different from the 100/0 default used when no number is found.
+				if (EgccI5QViA.Workbook.Worksheets == null || EgccI5QViA.Workbook.Worksheets.Count <= 0) {
+					max = -999999;
+					min = -999999;
+					return;
+				}
+				ws = EgccI5QViA.Workbook.Worksheets [0];
+			}
+			int rowCount = ws.UsedCellRange.RowCount;
+			CellValueFormat format = new CellValueFormat (Consts.DecimalFormat);
+			// Starting values are sentinels. If every cell is Boolean, neither flag is set and the
+			// method falls back to max 100, min 0.
+			double max1 = -999999, min1 = 999999;
+			bool isMaxFound = false, isMinFound = false;
+			// The bound is inclusive, so one row past the used range is read as well; that row is
+			// normally empty, converts to 0 through the catch below and can pull min down to 0.
+			for (int r = 0; r <= rowCount; r++) {
+				if (ws.Cells [r, column].GetValue ().Value.ValueType == CellValueType.Boolean)
+					continue;
+				double value;
+				try {
+					value = Convert.ToDouble (ws.Cells [r, column].GetValue ().Value.GetValueAsString (format));
+				} catch (Exception) {
+					// Text or otherwise unconvertible cells count as 0 rather than being skipped,
+					// so they still take part in max and min.
+					value = 0d;
+				}
+				if (value > max1) {
+					max1 = value;
+					isMaxFound = true;
+				}
+				if (value < min1) {
+					min1 = value;
+					isMinFound = true;
+				}
+			}
+			if (isMaxFound && isMinFound) {
+				max = max1;
+				min = min1;
+			} else {
+				max = 100;
+				min = 0;
+			}
+		}
+		#endregion
+
+		#region remove rows
+		void RemoveRows (Worksheet worksheet, int rowIndex, int count)
+		{
+			// Rows are removed only when the worksheet allows it; otherwise the call does nothing.
+			if (worksheet.Rows.CanRemove (rowIndex, count))
+				worksheet.Rows [rowIndex, rowIndex + count - 1].Remove ();
+		}
+		#endregion
+
+
+		#region Custom Functions
+		bool IsRRTabelHeaderFound (int row, int column)
+		{
+			bool isInRRTabelHeader = false;
+			bool isOnRowLabel = false, isOnColumnLabel = false, isOnSeperator = false;
+			bool isTableHeaderFound = false;
+
+			// Only cells strictly above and to the left of (row, column) on the first worksheet
+			// are scanned. The flags are never reset, so the four styles may be found in different
+			// cells. The break exits only the inner loop.
+			for (int r = 0; r < row; r++) {
+				for (int c = 0; c < column; c++) {
+					string curStyle = EgccI5QViA.Workbook.Worksheets [0].Cells [r, c].GetStyleName ().Value;
+					// on a row label?
+					if (curStyle.Equals (Consts.RowHeaderStyle))
+						isOnRowLabel = true;
+					// on a column label?
+					if (curStyle.Equals (Consts.ColumnHeaderStyle))
+						isOnColumnLabel = true;
+					// on seperator?
+					if (curStyle.Equals (Consts.SeperatorStyle))
+						isOnSeperator = true;
+					if (curStyle.Equals (Consts.TableHeaderStdStyle))
+						isTableHeaderFound = true;
+					// rrTabel header section type 1?
+					if (isOnRowLabel && isOnColumnLabel && isOnSeperator && isTableHeaderFound) {
+						isInRRTabelHeader = true;
+						break;
+					}
+				}
+			}
+			return isInRRTabelHeader;
+		}
+
+		bool ContainsNonEmptyCell (int row, int column, int rowCount, int columnCount)
+		{
+			bool isFound = false;
+			for (int r = 0; r < rowCount; r++) {
+				for (int c = 0; c < columnCount; c++) {
+					// Offsets are relative to (row, column) on the active worksheet. The break
+					// leaves only the inner loop, but the result stays true once it is set.
+					if (EgccI5QViA.Workbook.ActiveWorksheet.Cells [row + r, column + c].GetValue ().Value.ValueType != CellValueType.Empty) {
+						isFound = true;
+						break;
+					}
+				}
+			}
+			return isFound;
+		}
+
+		void RegisterCustomFunctions ()
+		{
+			// The formulas must be registered before any workbook formula that uses these names is
+			// evaluated.
+			FunctionManager.RegisterFunction (new CustomFunctions.LinearBenefitNormalize ());
+			FunctionManager.RegisterFunction (new CustomFunctions.LinearCostNormalize ());
+			FunctionManager.RegisterFunction (new CustomFunctions.BestRangeNormalize ());
+			FunctionManager.RegisterFunction (new CustomFunctions.VectorNormalize ());
+			FunctionManager.RegisterFunction (new CustomFunctions.BenefitNormalize ());
+			FunctionManager.RegisterFunction (new CustomFunctions.CostNormalize ());
+			FunctionManager.RegisterFunction (new CustomFunctions.ThresholdNormalize ());
+			FunctionManager.RegisterFunction (new CustomFunctions.Entropy ());
+			FunctionManager.RegisterFunction (new CustomFunctions.MultiCoefCorr ());
+			FunctionManager.RegisterFunction (new CustomFunctions.ScatterDegree ());
+			FunctionManager.RegisterFunction (new CustomFunctions.CountNumber ());
+			FunctionManager.RegisterFunction (new CustomFunctions.SumReciprocal ());
+			FunctionManager.RegisterFunction (new CustomFunctions.Rank ());
+			FunctionManager.RegisterFunction (new CustomFunctions.RRank ());
+			FunctionManager.RegisterFunction (new CustomFunctions.VikorRank ());
+			FunctionManager.RegisterFunction (new CustomFunctions.VikorBest ());
+			FunctionManager.RegisterFunction (new CustomFunctions.Solve ());
+		}
+		#endregion
+		#region defined function
+
+		void GetSelectedColumns (out int topRow, List<int> columns)
+		{
+			int botRow;
+			int leftCol;
+			int rightCol;
+			gxLxP6TDW9 (out topRow, out botRow, out leftCol, out rightCol, true);
+			CellValueFormat cvf = new CellValueFormat ("@");
+			bool allowChangeRRTabelHeader = true;
+			// The scan starts one column right of the left edge, so the first selected column's
+			// header is never checked. Values of three characters or fewer never match.
+			for (int c = leftCol + 1; c <= rightCol; c++) {
+				string outVal = this.EgccI5QViA.Workbook.ActiveWorksheet.Cells [topRow, c].GetValue ().Value.GetValueAsString (cvf);
+				if (outVal.Length > 3) {
+					string valueComparer = outVal.Substring (0, 3);
+					if (valueComparer.Equals ("001") 
+						|| valueComparer.Equals ("000") 
+						|| valueComparer.Equals ("003") 
+						|| valueComparer.Equals ("002") 
+						|| valueComparer.Equals ("004") 
+						|| valueComparer.Equals ("005") 
+						|| valueComparer.Equals ("006")) {
+						allowChangeRRTabelHeader = false;
+						break;
+					}
+				}
+			}
+
+			// The header row at topRow is removed before the selected columns are read, so rows
+			// below it shift up by one.
+			if (allowChangeRRTabelHeader)
+				RemoveRows (this.EgccI5QViA.Workbook.ActiveWorksheet, topRow, 1);
+
+
+			// Indices are added per range with no deduplication, so overlapping selections give
+			// repeated columns. The list is only appended to and is not cleared first.
+			foreach (CellRange cellRange in radSpreadsheet.ActiveWorksheetEditor.Selection.Columns.CellRanges) {
+				for (int columnIndex = cellRange.FromIndex.ColumnIndex; columnIndex <= cellRange.ToIndex.ColumnIndex; columnIndex++) {
+					columns.Add (columnIndex);
+				}
+			}
+		}
+
+		void AddStdMethodSettingStyle ()
+		{
+			CellStyle newStyle = EgccI5QViA.Workbook.Styles.Add (Consts.StdMethodSettingStyle);
+			newStyle.BeginUpdate ();
+			newStyle.HorizontalAlignment = RadHorizontalAlignment.Center;
+			newStyle.EndUpdate ();
+		}
+		#endregion
+
+		bool IsFirstWorksheetActive ()
+		{
+			// True only when a workbook with at least one sheet exists and its first sheet is the
+			// active one; any null along the chain gives false.
+			if (EgccI5QViA != null && EgccI5QViA.Workbook != null && EgccI5QViA.Workbook.Worksheets != null && EgccI5QViA.Workbook.Worksheets.Count > 0 && EgccI5QViA.Workbook.ActiveWorksheet != null && EgccI5QViA.Workbook.Worksheets [0] == EgccI5QViA.Workbook.ActiveWorksheet)
+				return true;
+			return false;
+		}
+	}
+}

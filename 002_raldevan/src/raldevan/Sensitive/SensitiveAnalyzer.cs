@@ -1,0 +1,8 @@
+using MDSenAnalysis;
+
+namespace raldevan.Sensitive
+{
+    public partial class SensitiveAnalyzer : ISenAnalyzer
+    {
+    }
+}
