@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using Common.Interface;
-using Common.Utility;
 using System.Xml.Serialization;
 
 namespace Common.MdTree

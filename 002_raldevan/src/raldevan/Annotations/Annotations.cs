@@ -66,4 +66,12 @@ namespace raldevan.Annotations
     public sealed class InvokerParameterNameAttribute : Attribute
     {
     }
+
+    /// <summary>
+    /// Marks the method that raises PropertyChanged for a property name.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method)]
+    public sealed class NotifyPropertyChangedInvocatorAttribute : Attribute
+    {
+    }
 }
