@@ -41,8 +41,7 @@ namespace Common.Settings
             }
 
             catch(Exception ex) {
-                // The directory is joined to the relative path with no separator in between.
-                File.Copy(System.Environment.CurrentDirectory + "Settings/recentFiles.xml", filePathname); 
+                File.Copy(Path.Combine(System.Environment.CurrentDirectory, "Settings/recentFiles.xml"), filePathname); 
                 try {
                     _xmlDocument.Load(_fileName);
                 }
