@@ -26,7 +26,8 @@ namespace MDSenAnalysis
         private ISenAnalyzer _analyzer;
         private List<string> _names;
         private List<double> _weights;
-        private List<Criterion> _criteria;
+        // One line per criterion in CriteriaList: its name and current weight.
+        private List<TextBlock> _criteria;
         private int _criterion = -1;
         // _sweep[k] holds the scores of all alternatives at weight k / Steps.
         private List<List<double>> _sweep;
@@ -42,14 +43,16 @@ namespace MDSenAnalysis
             _analyzer = analyzer;
             _names = data.GetCriteriaName() ?? new List<string>();
             _weights = data.GetCriteriaWeight() ?? new List<double>();
-            _criteria = new List<Criterion>();
-            for (int i = 0; i < _names.Count && i < _weights.Count; ++i)
-            {
-                _criteria.Add(new Criterion { Name = _names[i], Weight = _weights[i] });
-            }
+            _criteria = new List<TextBlock>();
             _criterion = -1;
             _sweep = null;
-            CriteriaList.ItemsSource = _criteria;
+            CriteriaList.Items.Clear();
+            for (int i = 0; i < _names.Count && i < _weights.Count; ++i)
+            {
+                _criteria.Add(new TextBlock());
+                CriteriaList.Items.Add(_criteria[i]);
+                ShowWeight(i, _weights[i]);
+            }
             if (_criteria.Count > 0)
             {
                 CriteriaList.SelectedIndex = 0;
@@ -113,9 +116,8 @@ namespace MDSenAnalysis
             List<double> weights = _analyzer.ChangeWeight(_weights, _criterion, weight);
             for (int i = 0; i < _criteria.Count; ++i)
             {
-                _criteria[i].Weight = weights[i];
+                ShowWeight(i, weights[i]);
             }
-            CriteriaList.Items.Refresh();
 
             List<Row> rows = new List<Row>();
             if (HasAlternatives)
@@ -139,6 +141,11 @@ namespace MDSenAnalysis
             }
             ScoreTable.ItemsSource = rows;
             DrawPlot();
+        }
+
+        private void ShowWeight(int index, double weight)
+        {
+            _criteria[index].Text = _names[index] + "  (" + weight.ToString("F3") + ")";
         }
 
         private static string AlternativeName(List<string> names, int index)
@@ -212,17 +219,6 @@ namespace MDSenAnalysis
             Canvas.SetLeft(block, left);
             Canvas.SetTop(block, top);
             PlotCanvas.Children.Add(block);
-        }
-
-        private class Criterion
-        {
-            public string Name;
-            public double Weight;
-
-            public override string ToString()
-            {
-                return Name + "  (" + Weight.ToString("F3") + ")";
-            }
         }
 
         public class Row
