@@ -1,0 +1,104 @@
+using raldevan.Eva;
+using Xunit;
+
+namespace raldevan.Tests
+{
+    // Expected numbers worked out independently (python3, standard formulas) for this matrix:
+    // 4 alternatives x 3 benefit criteria, already normalised.
+    public class EvaTests
+    {
+        static readonly double[][] Data =
+        {
+            new[] { 0.8, 0.6, 0.4 },
+            new[] { 0.5, 0.9, 0.65 },
+            new[] { 0.3, 0.4, 1.0 },
+            new[] { 0.9, 0.2, 0.5 },
+        };
+        static readonly double[] Weights = { 0.5, 0.3, 0.2 };
+
+        static void Near(double[] expected, double[] actual)
+        {
+            Assert.Equal(expected.Length, actual.Length);
+            for (int i = 0; i < expected.Length; i++)
+                Assert.Equal(expected[i], actual[i], 9);
+        }
+
+        [Fact]
+        public void WeightedSumScoresAndRanks()
+        {
+            Assert.True(new WeightedEvaMethod(Data, Weights).Calc(out _, out var cols, out _, out _));
+            Near(new[] { 0.66, 0.65, 0.47, 0.61 }, cols[0]);
+            Near(new[] { 1.0, 2, 4, 3 }, cols[1]);
+        }
+
+        [Fact]
+        public void TopsisIdealsDistancesClosenessAndRanks()
+        {
+            Assert.True(new TopsisEvaMethod(Data, Weights).Calc(out var rows, out var cols, out _, out _));
+            Near(new[] { 0.45, 0.27, 0.2 }, rows[0]);
+            Near(new[] { 0.15, 0.06, 0.08 }, rows[1]);
+            Near(new[] { 0.158113883008, 0.211896201004, 0.335410196625, 0.232594066992 }, cols[0]);
+            Near(new[] { 0.277308492477, 0.237907545067, 0.134164078650, 0.300665927567 }, cols[1]);
+            Near(new[] { 0.636872398135, 0.528914103418, 0.285714285714, 0.563826146035 }, cols[2]);
+            Near(new[] { 1.0, 3, 4, 2 }, cols[3]);
+        }
+
+        // C1 fails (Q gap 0.257 < DQ 1/3) and C2 holds, so the compromise set is every alternative
+        // whose Q is within DQ of the best: A1, A4, A2. Outside the set the flag is negative, which
+        // Evaluator writes as "Rejected".
+        [Fact]
+        public void VikorScoresRanksAndCompromise()
+        {
+            Assert.True(new VikorEvaMethod(Data, Weights).Calc(out var rows, out var cols, out _, out _));
+            Near(new[] { 0.45, 0.27, 0.2 }, rows[0]);
+            Near(new[] { 0.15, 0.06, 0.08 }, rows[1]);
+            Near(new[] { 0.411904761905, 0.45, 0.714285714286, 0.466666666667 }, cols[0]);
+            Near(new[] { 0.2, 0.333333333333, 0.5, 0.3 }, cols[1]);
+            Near(new[] { 0.0, 0.285214348206, 1.0, 0.257217847769 }, cols[2]);
+            Near(new[] { 1.0, 2, 4, 3 }, cols[3]);
+            Near(new[] { 1.0, 3, 4, 2 }, cols[4]);
+            Near(new[] { 1.0, 3, 4, 2 }, cols[5]);
+            Near(new[] { 1.0, 2, 3, 2 }, cols[6]);
+            Assert.Equal(new[] { false, false, true, false }, System.Array.ConvertAll(cols[7], f => f < 0));
+        }
+
+        // Two identical best alternatives: neither condition holds between them, and standard VIKOR
+        // then puts both (Q within DQ) in the compromise set.
+        [Fact]
+        public void VikorTiedBestAlternativesAreBothCompromise()
+        {
+            var data = new[] { new[] { 1.0, 0.5 }, new[] { 1.0, 0.5 }, new[] { 0.2, 1.0 } };
+            Assert.True(new VikorEvaMethod(data, new[] { 0.6, 0.4 }).Calc(out _, out var cols, out _, out _));
+            Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(cols[7], f => f < 0));
+        }
+
+        // Layout: data B2:D5, ideal rows 6 and 7 under it, weights B8:D8, results from column E.
+        [Fact]
+        public void WeightedFormulaRanksWithRegisteredGrank()
+        {
+            new WeightedEvaMethod(2, 2, 2, 2, 8, 2, 3, 4).CalcFormula(out _, out var cols, out _, out _);
+            Assert.Equal("=B3*B8+C3*C8+D3*D8", cols[0][1]);
+            Assert.Equal("=GRANK(E3,E2:E5)", cols[1][1]);
+        }
+
+        [Fact]
+        public void TopsisFormulaSquaresDistanceTerms()
+        {
+            new TopsisEvaMethod(2, 2, 2, 2, 8, 2, 3, 4).CalcFormula(out _, out var cols, out _, out _);
+            Assert.Equal("$TopsisEvaMethod_CalcFormula_Text4(B8*B2-B6)*(B8*B2-B6)+(C8*C2-C6)*(C8*C2-C6)+(D8*D2-D6)*(D8*D2-D6))", cols[0][0]);
+            Assert.Equal("$TopsisEvaMethod_CalcFormula_Text4(B8*B2-B7)*(B8*B2-B7)+(C8*C2-C7)*(C8*C2-C7)+(D8*D2-D7)*(D8*D2-D7))", cols[1][0]);
+        }
+
+        [Fact]
+        public void VikorFormulaQRanksAndRegisteredFunctions()
+        {
+            new VikorEvaMethod(2, 2, 2, 2, 8, 2, 3, 4).CalcFormula(out _, out var cols, out _, out _);
+            Assert.Equal("=0.5*((E2-MIN(E2:E5))/(MAX(E2:E5)-MIN(E2:E5)))+(1-0.5)*((F2-MIN(F2:F5))/(MAX(F2:F5)-MIN(F2:F5)))", cols[2][0]);
+            Assert.Equal("=RANK(E2,E2:E5,1)", cols[3][0]);
+            Assert.Equal("=RANK(F2,F2:F5,1)", cols[4][0]);
+            Assert.Equal("=RANK(G2,G2:G5,1)", cols[5][0]);
+            Assert.Equal("=VIKORRANK(G2,4,E2:E5,F2:F5,G2:G5,J2:J5)", cols[6][0]);
+            Assert.Equal("=VIKORBEST(1,4,E2:E5,F2:F5,G2:G5,J2:J5)", cols[7][1]);
+        }
+    }
+}
