@@ -20,7 +20,7 @@ namespace raldevan.Common
 
 
 			// Checked after summing, so an empty array throws here, not on access. A single value
-			// gives Log(1) = 0 below and is caught by the infinity check.
+			// gives 0 / Log(1) = NaN below and is caught by the finiteness check.
 			if (num < 1)
 			{
 				throw new Exception("aggregate function does not support");
@@ -51,7 +51,7 @@ namespace raldevan.Common
 			// {1,1} gives -2*(0.5*ln 0.5)/ln 2 = 1.
 			var num6 = (-1 * num3) / Math.Log(num);
 
-			if (double.IsInfinity(num6))
+			if (!double.IsFinite(num6))
 			{
 				throw new Exception("aggregate function does not support");
 			}
@@ -598,14 +598,14 @@ namespace raldevan.Common
 				array2[item2] = true;
 				array2[num5] = true;
 			}
-			else if (num6 == 2)
+			else if (num6 == 2 || num6 == 3)
 			{
 				array2[item2] = true;
 				array2[num5] = true;
 				// Same 1/(n-1) threshold as in CompareVikor; the scan only adds alternatives whose
 				// Q stays within it of the best.
 				double num2 = 1.0 / (num - 1.0);
-				for (var num4 = 2; num4 < num; num4++)
+				for (var num4 = 2; num4 <= num; num4++)
 				{
 					var num9 = list.IndexOf(num4);
 					if (num9 < 0)

@@ -384,9 +384,10 @@ namespace raldevan.Eva
 			bool[] compromise = Algorithms.GetCompromiseResult(p[0], p[1], p[2], p[5]);
 			for (int i = 0; i < numberOfAlternatives; i++)
 			{
-				if (compromise[i])
+				if (!compromise[i])
 				{
-					// Members of the compromise set are marked -1.0; the rest keep 0.
+					// Alternatives outside the compromise set are marked -1.0 (read as "Rejected");
+					// members keep 0.
 					p[7][i] = -1.0;
 				}
 			}
@@ -540,10 +541,9 @@ namespace raldevan.Eva
 				formula.Clear();
 				string sCell = Index2Name.RowColumnIndexToName(oriX0 + i, dataY0 + numberOfIndicators);
 				string rCell = Index2Name.RowColumnIndexToName(oriX0 + i, dataY0 + numberOfIndicators + 1);
-				// Written as (x-max)/(min-max), equivalent to (x-min)/(max-min). Unlike Calc, it
-				// has no guard for equal values, so the worksheet shows a division error where
-				// Calc returns 0.
-				formula.Append(v + "*((" + sCell + "-" + maxS + ")/(" + minS + "-" + maxS + "))+(1-" + v + ")*((" + rCell + "-" + maxR + ")/(" + minR + "-" + maxR + "))");
+				// Written as (x-min)/(max-min), as in Calc. Unlike Calc, it has no guard for equal
+				// values, so the worksheet shows a division error where Calc returns 0.
+				formula.Append(v + "*((" + sCell + "-" + minS + ")/(" + maxS + "-" + minS + "))+(1-" + v + ")*((" + rCell + "-" + minR + ")/(" + maxR + "-" + minR + "))");
 				returnMatrixOne[2][i] = "=" + formula.ToString();
 			}
 			#endregion
@@ -554,9 +554,9 @@ namespace raldevan.Eva
 			{
 				formula.Clear();
 				string cell = Index2Name.RowColumnIndexToName(oriX0 + i, dataY0 + numberOfIndicators);
-				// RANK with no order argument ranks descending, matching the in-memory ranking
+				// RANK with order 1 ranks ascending (smallest = 1), matching the in-memory ranking
 				// except that ties share a rank here.
-				formula.Append("=RANK(" + cell + "," + sFirst + ":" + sLast + ")");
+				formula.Append("=RANK(" + cell + "," + sFirst + ":" + sLast + ",1)");
 				returnMatrixOne[3][i] = formula.ToString();
 			}
 
@@ -565,7 +565,7 @@ namespace raldevan.Eva
 			{
 				formula.Clear();
 				string cell = Index2Name.RowColumnIndexToName(oriX0 + i, dataY0 + numberOfIndicators + 1);
-				formula.Append("=RANK(" + cell + "," + rFirst + ":" + rLast + ")");
+				formula.Append("=RANK(" + cell + "," + rFirst + ":" + rLast + ",1)");
 				returnMatrixOne[4][i] = formula.ToString();
 			}
 
@@ -576,7 +576,7 @@ namespace raldevan.Eva
 			{
 				formula.Clear();
 				string cell = Index2Name.RowColumnIndexToName(oriX0 + i, dataY0 + numberOfIndicators + 2);
-				formula.Append("=RANK(" + cell + "," + qFirst + ":" + qLast + ")");
+				formula.Append("=RANK(" + cell + "," + qFirst + ":" + qLast + ",1)");
 				returnMatrixOne[5][i] = formula.ToString();
 			}
 
@@ -591,17 +591,17 @@ namespace raldevan.Eva
 			{
 				formula.Clear();
 				string qCell = Index2Name.RowColumnIndexToName(oriX0 + i, dataY0 + numberOfIndicators + 2);
-				// GetRankOfSRQ and GetCompromiseResult must be user-defined functions registered
-				// in the workbook; the alternative's index or Q cell and the count n come before
-				// the four ranges.
-				formula.Append("=GetRankOfSRQ(" + qCell + "," + numberOfAlternatives.ToString() + "," + ranges);
+				// VIKORRANK and VIKORBEST are the registered custom functions over
+				// GetRankOfSRQ and GetCompromiseResult; the alternative's Q cell or index and the
+				// count n come before the four ranges.
+				formula.Append("=VIKORRANK(" + qCell + "," + numberOfAlternatives.ToString() + "," + ranges);
 				returnMatrixOne[6][i] = formula.ToString();
 			}
 
 			for (int i = 0; i < numberOfAlternatives; i++)
 			{
 				formula.Clear();
-				formula.Append("=GetCompromiseResult(" + i.ToString() + "," + numberOfAlternatives.ToString() + "," + ranges);
+				formula.Append("=VIKORBEST(" + i.ToString() + "," + numberOfAlternatives.ToString() + "," + ranges);
 				returnMatrixOne[7][i] = formula.ToString();
 			}
 			#endregion
