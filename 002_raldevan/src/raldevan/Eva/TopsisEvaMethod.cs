@@ -322,7 +322,7 @@ namespace raldevan.Eva
                     // the formulas point at the wrong cells.
                     string objectForm = Index2Name.RowColumnIndexToName(dataX0 + oriRowNumber, dataY0 + j);
 
-                    pieceForms.Append("(" + weight + "*" + valueCell + "-" + objectForm + ")");
+                    pieceForms.Append("(" + weight + "*" + valueCell + "-" + objectForm + ")*(" + weight + "*" + valueCell + "-" + objectForm + ")");
                 }
 
                 calcColumnResults[0][i] = "$TopsisEvaMethod_CalcFormula_Text4" + pieceForms.ToString() + ")";
@@ -342,7 +342,7 @@ namespace raldevan.Eva
                     string valueCell = Index2Name.RowColumnIndexToName(dataX0 + i, dataY0 + j);
                     string objectForm = Index2Name.RowColumnIndexToName(dataX0 + oriRowNumber + 1, dataY0 + j);
 
-                    pieceForms.Append("(" + weight + "*" + valueCell + "-" + objectForm + ")");
+                    pieceForms.Append("(" + weight + "*" + valueCell + "-" + objectForm + ")*(" + weight + "*" + valueCell + "-" + objectForm + ")");
                 }
 
                 calcColumnResults[1][i] = "$TopsisEvaMethod_CalcFormula_Text4" + pieceForms.ToString() + ")";

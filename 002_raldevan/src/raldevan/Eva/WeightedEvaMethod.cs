@@ -176,7 +176,7 @@ namespace raldevan.Eva
             {
                 columnResults[rowFormulaIndex] = new string[oriDataRowLength];
             }
-            // The two ends of the score column, used as the range for NORMALIZE.
+            // The two ends of the score column, used as the range for GRANK.
             firstRowName = Index2Name.RowColumnIndexToName(oriX0, dataY0 + oriDataColumnLength);
             weightRowName = Index2Name.RowColumnIndexToName(oriX0 + oriDataRowLength - 1, dataY0 + oriDataColumnLength);
             for (rowIndex = 0; rowIndex < oriDataRowLength; rowIndex++)
@@ -203,9 +203,9 @@ namespace raldevan.Eva
             for (rowFormulaIndex = 0; rowFormulaIndex < oriDataRowLength; rowFormulaIndex++)
             {
                 columnName = Index2Name.RowColumnIndexToName(oriX0 + rowFormulaIndex, dataY0 + oriDataColumnLength);
-                // Passes each score together with the whole score column range to the NORMALIZE
-                // spreadsheet function.
-                columnResults[1][rowFormulaIndex] = "=NORMALIZE(" + columnName + "," + firstRowName + ":" + weightRowName + ",0,0,1)";
+                // Passes each score together with the whole score column range to the registered
+                // GRANK function, which ranks like Calc (1 = highest, ties share the best rank).
+                columnResults[1][rowFormulaIndex] = "=GRANK(" + columnName + "," + firstRowName + ":" + weightRowName + ")";
             }
             calcColumnResults = columnResults;
             calcColumnTitles = columnTitles;
