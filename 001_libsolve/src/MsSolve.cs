@@ -47,10 +47,9 @@ namespace libsolve
                     string line;
                     while ((line = sr.ReadLine()) != null)
                     {
-                        // ReadLine strips line breaks and none are added back, so lines are joined
-                        // directly. Example: "a" and "b" become "ab". Tokens on adjacent lines can
-                        // merge.
-                        sb.Append(line);
+                        // ReadLine strips line breaks, so each is added back and tokens on adjacent
+                        // lines stay apart.
+                        sb.AppendLine(line);
                     }
                 }
                 catch (Exception ex)

@@ -83,6 +83,7 @@ namespace LpSolveDotNet
         public double time_elapsed() => Native.time_elapsed(_lp);
         /// <summary>row[0] is unused; row[j] is the coefficient of column j.</summary>
         public bool set_obj_fn(double[] row) => Native.set_obj_fn(_lp, row) != 0;
+        public void set_verbose(int verbose) => Native.set_verbose(_lp, verbose);
         public void set_minim() => Native.set_minim(_lp);
         public void set_maxim() => Native.set_maxim(_lp);
         public bool add_constraint(double[] row, lpsolve_constr_types constr_type, double rh) => Native.add_constraint(_lp, row, (int)constr_type, rh) != 0;
@@ -105,6 +106,7 @@ namespace LpSolveDotNet
             [DllImport(Lib)] public static extern double get_objective(IntPtr lp);
             [DllImport(Lib)] public static extern double time_elapsed(IntPtr lp);
             [DllImport(Lib)] public static extern byte set_obj_fn(IntPtr lp, double[] row);
+            [DllImport(Lib)] public static extern void set_verbose(IntPtr lp, int verbose);
             [DllImport(Lib)] public static extern void set_minim(IntPtr lp);
             [DllImport(Lib)] public static extern void set_maxim(IntPtr lp);
             [DllImport(Lib)] public static extern byte add_constraint(IntPtr lp, double[] row, int constr_type, double rh);

@@ -110,6 +110,8 @@ namespace Microsoft.SolverFoundation.Services
             var n = model.DecisionList.Count;
             LpSolve.Init();
             var lp = LpSolve.make_lp(0, n);
+            // 1: critical messages only, as libsolve's LpSolve reads its models.
+            lp.set_verbose(1);
             double[] Row(Dictionary<Decision, double> terms)
             {
                 var row = new double[n + 1];
