@@ -3,8 +3,8 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 
-namespace MDSenAnalysis {
-    internal sealed partial class FileCipher {
+namespace yeLDpyhnUhFFOWEbuF {
+    internal sealed partial class SwGSCUvHueCWBLYlfc {
         private object primaryKey;
         private object alternateKey;
         private object primaryIv;
@@ -51,7 +51,7 @@ namespace MDSenAnalysis {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public FileCipher() {
+        public SwGSCUvHueCWBLYlfc() {
             IIZwyQD2otu3Ma8bLLo();
             primaryKey = "";
             alternateKey = "";

@@ -1,7 +1,7 @@
-namespace SystemInfo {
+namespace yeLDpyhnUhFFOWEbuF {
     using System.Collections;
 using System.Management;
-internal sealed partial class Accessors
+internal sealed partial class SwGSCUvHueCWBLYlfc
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] private static string FindSerialNumber()
         {

@@ -4,8 +4,8 @@ using System.Management;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
-namespace SystemInfo {
-	internal sealed partial class Accessors {
+namespace yeLDpyhnUhFFOWEbuF {
+	internal sealed partial class SwGSCUvHueCWBLYlfc {
 		internal partial class NativeShims {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object Unwrap(object value) {
@@ -75,7 +75,7 @@ namespace SystemInfo {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static void TriggerRefresh() {
-				Logging.Guard.Refresh();
+				qEurA9CxWx8aqechOX.QOAl8vUWpS26VKVsty.SnKwjh5z2mUBW();
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object ConcatThree(object first, object second, object third) {
@@ -158,7 +158,7 @@ namespace SystemInfo {
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object ToEncodedValue(object value) {
-				return Resources.ValueEncoder.Encode(value);
+				return N5ykPNpmOykMEU1PgU.ynlI7rwjBhdgs8nsul.eyaA03ToH8(value);
 			}
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object GetDefaultObject() {
@@ -272,43 +272,43 @@ namespace SystemInfo {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public override void ImportParameters(RSAParameters parameters) {
-				modulus = new BigNumber(parameters.Modulus);
-				publicExponent = new BigNumber(parameters.Exponent);
+				modulus = new i0unVkyAkkx7rkZiXY(parameters.Modulus);
+				publicExponent = new i0unVkyAkkx7rkZiXY(parameters.Exponent);
 				primeP = !AreEqual(
 					parameters.P,
 					null
 				)
-				    ? new BigNumber(parameters.P)
+				    ? new i0unVkyAkkx7rkZiXY(parameters.P)
 				    : null;
 				primeQ = !AreEqual(
 					parameters.Q,
 					null
 				)
-				    ? new BigNumber(parameters.Q)
+				    ? new i0unVkyAkkx7rkZiXY(parameters.Q)
 				    : null;
 				exponentP = !AreEqual(
 					parameters.DP,
 					null
 				)
-				    ? new BigNumber(parameters.DP)
+				    ? new i0unVkyAkkx7rkZiXY(parameters.DP)
 				    : null;
 				exponentQ = !AreEqual(
 					parameters.DQ,
 					null
 				)
-				    ? new BigNumber(parameters.DQ)
+				    ? new i0unVkyAkkx7rkZiXY(parameters.DQ)
 				    : null;
 				inverseQ = !AreEqual(
 					parameters.InverseQ,
 					null
 				)
-				    ? new BigNumber(parameters.InverseQ)
+				    ? new i0unVkyAkkx7rkZiXY(parameters.InverseQ)
 				    : null;
 				privateExponent = !AreEqual(
 					parameters.D,
 					null
 				)
-				    ? new BigNumber(parameters.D)
+				    ? new i0unVkyAkkx7rkZiXY(parameters.D)
 				    : null;
 			}
 			
@@ -330,7 +330,7 @@ namespace SystemInfo {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public byte[] EncryptPkcs1(byte[] data) {
-				BigNumber number = null;
+				i0unVkyAkkx7rkZiXY number = null;
 				byte[] result = null;
 				if (data.Length != keySizeBytes) {
 					throw new ArgumentException(
@@ -342,13 +342,13 @@ namespace SystemInfo {
 						(string)DecodeString(263554)
 					);
 				}
-				number = new BigNumber(data);
+				number = new i0unVkyAkkx7rkZiXY(data);
 				if (IsOutOfRange(number, modulus)) {
 					throw new ArgumentException(
 						(string)DecodeString(263580)
 					);
 				}
-				number = (BigNumber)ModPow(
+				number = (i0unVkyAkkx7rkZiXY)ModPow(
 					number,
 					publicExponent,
 					modulus
@@ -362,7 +362,7 @@ namespace SystemInfo {
 			
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			public byte[] DecryptPkcs1(byte[] data) {
-				BigNumber number = null;
+				i0unVkyAkkx7rkZiXY number = null;
 				byte[] result = null;
 				if (data.Length != keySizeBytes) {
 					throw new ArgumentException(
@@ -374,13 +374,13 @@ namespace SystemInfo {
 						(string)DecodeString(263626)
 					);
 				}
-				number = new BigNumber(data);
+				number = new i0unVkyAkkx7rkZiXY(data);
 				if (IsOutOfRange(number, modulus)) {
 					throw new ArgumentException(
 						(string)DecodeString(263580)
 					);
 				}
-				number = (BigNumber)ModPow(
+				number = (i0unVkyAkkx7rkZiXY)ModPow(
 					number,
 					privateExponent,
 					modulus

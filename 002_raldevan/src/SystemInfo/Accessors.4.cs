@@ -2,9 +2,9 @@ using System;
 using System.IO;
 using System.Text;
 
-namespace SystemInfo
+namespace yeLDpyhnUhFFOWEbuF
 {
-    internal sealed partial class Accessors
+    internal sealed partial class SwGSCUvHueCWBLYlfc
     {
         internal partial class CatalogItem
         {
@@ -17,7 +17,7 @@ namespace SystemInfo
             }
         }
 
-        internal partial class SettingsReader : IDisposable
+        internal partial class HfuCrd8BVM0XUonh2O : IDisposable
         {
             /// <summary>
             /// Line and field counters are one-based.
@@ -100,7 +100,7 @@ namespace SystemInfo
                 set { started = value; }
             }
 
-            public SettingsReader(string path)
+            public HfuCrd8BVM0XUonh2O(string path)
             {
                 source = new StreamReader(path);
             }
@@ -108,7 +108,7 @@ namespace SystemInfo
             /// <summary>
             /// The reader is disposed along with this object.
             /// </summary>
-            public SettingsReader(TextReader reader)
+            public HfuCrd8BVM0XUonh2O(TextReader reader)
             {
                 source = reader;
             }
@@ -222,7 +222,7 @@ namespace SystemInfo
                 FlushBuilders();
                 // A line that opens with the assignment character produces a value with an empty
                 // key, and the kind stays None.
-                if (IsAssignChar(c))
+                if (IsDelimiter(c))
                 {
                     currentKind = EntryKind.None;
                     ReadChar();
@@ -246,10 +246,10 @@ namespace SystemInfo
                         ReadChar();
                         break;
                     case '[':
-                        ReadSection();
+                        ReadSectionName();
                         break;
                     default:
-                        ReadKey();
+                        ReadNameValue();
                         break;
                 }
                 return result;
@@ -269,7 +269,7 @@ namespace SystemInfo
                     c = ReadChar();
                     valueBuilder.Append((char)c);
                 }
-                while (!IsLineEnd(c));
+                while (!IsEndOfLine(c));
                 CommitBuilder(valueBuilder);
             }
 

@@ -4,33 +4,33 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace SystemInfo
+namespace yeLDpyhnUhFFOWEbuF
 {
-internal sealed partial class Accessors
+internal sealed partial class SwGSCUvHueCWBLYlfc
 {
 /// <summary>
-/// Keyed store of CatalogEntry objects. Every member forwards to an IItemDictionary held as object,
+/// Keyed store of pJn8CCJZA31lyVRS5l objects. Every member forwards to an IItemDictionary held as object,
 /// so each helper casts, and a store of any other type fails with InvalidCastException.
 /// </summary>
 internal class EntryCollection : ICollection, IEnumerable
 	{
 		private object entries;
 
-		public CatalogEntry this[int index]
+		public pJn8CCJZA31lyVRS5l this[int index]
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 get
 			{
-				return (CatalogEntry)GetByIndex(this.entries, index);
+				return (pJn8CCJZA31lyVRS5l)GetByIndex(this.entries, index);
 			}
 		}
 
-		public CatalogEntry this[string name]
+		public pJn8CCJZA31lyVRS5l this[string name]
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 get
 			{
-				return (CatalogEntry)GetByKey(this.entries, name);
+				return (pJn8CCJZA31lyVRS5l)GetByKey(this.entries, name);
 			}
 		}
 
@@ -62,7 +62,7 @@ get
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-public void AddItem(CatalogEntry request)
+public void AddItem(pJn8CCJZA31lyVRS5l request)
 		{
 			// The check runs before AddToStore, so a rejected entry leaves the store unchanged.
 			// Accepted entries are keyed by their Name.
@@ -86,7 +86,7 @@ public void CopyTo(Array array, int index)
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-public void CopyEntriesTo(CatalogEntry[] array, int index)
+public void CopyEntriesTo(pJn8CCJZA31lyVRS5l[] array, int index)
 		{
 			CopyToCollection(this.entries, array, index);
 		}
@@ -144,13 +144,13 @@ internal static bool ContainsEntry(object ext, object Value)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 internal static object LookupMessage(int id)
 		{
-			return Resources.ynlI7rwjBhdgs8nsul.U4sADwt0UA(id);
+			return N5ykPNpmOykMEU1PgU.ynlI7rwjBhdgs8nsul.U4sADwt0UA(id);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 internal static object GetEntryName(object ext)
 		{
-			return ((CatalogEntry)ext).Name;
+			return ((pJn8CCJZA31lyVRS5l)ext).Name;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -186,11 +186,11 @@ internal static object GetEnumeratorOf(object ext)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 internal static void FlushLogEntries()
 		{
-			Logging.Guard.SnKwjh5z2mUBW();
+			qEurA9CxWx8aqechOX.QOAl8vUWpS26VKVsty.SnKwjh5z2mUBW();
 		}
 	}
 
-	internal sealed partial class CatalogEntry
+	internal sealed partial class pJn8CCJZA31lyVRS5l
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 public void SaveItem(string sFieldName, string sValue, string comment)
@@ -263,7 +263,7 @@ public void RemoveItem(string key)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 internal static void FlushLog()
 		{
-			Logging.Guard.SnKwjh5z2mUBW();
+			qEurA9CxWx8aqechOX.QOAl8vUWpS26VKVsty.SnKwjh5z2mUBW();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -355,7 +355,7 @@ internal static void AddEntry(object ext, object obj, object value)
 		[MethodImpl(MethodImplOptions.NoInlining)]
 internal static object LookupString(int id)
 		{
-			return Resources.ynlI7rwjBhdgs8nsul.U4sADwt0UA(id);
+			return N5ykPNpmOykMEU1PgU.ynlI7rwjBhdgs8nsul.U4sADwt0UA(id);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

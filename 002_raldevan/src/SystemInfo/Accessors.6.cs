@@ -6,9 +6,9 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Text;
 
-namespace SystemInfo
+namespace yeLDpyhnUhFFOWEbuF
 {
-	internal sealed partial class Accessors
+	internal sealed partial class SwGSCUvHueCWBLYlfc
 	{
 		internal partial class ConfigWriter : IDisposable
 		{
@@ -177,7 +177,7 @@ namespace SystemInfo
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			internal static object GetString(int id) {
-				return global::Resources.ynlI7rwjBhdgs8nsul.U4sADwt0UA(id);
+				return N5ykPNpmOykMEU1PgU.ynlI7rwjBhdgs8nsul.U4sADwt0UA(id);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]

@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using System.Management;
 
-namespace SystemInfo
+namespace yeLDpyhnUhFFOWEbuF
 {
-    internal sealed partial class Accessors
+    internal sealed partial class SwGSCUvHueCWBLYlfc
     {
         /// <summary>
         /// Each query keeps a loaded flag and a cache. The flag marks that an attempt was made, not

@@ -26,7 +26,7 @@ namespace yeLDpyhnUhFFOWEbuF
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void CallAddEntry(System.Object target, System.Object entry)
         {
-            ((SwGSCUvHueCWBLYlfc.kRqdrqeAxDmB6aJJwr)target).EhVnWo6Coo((SwGSCUvHueCWBLYlfc.pJn8CCJZA31lyVRS5l)entry);
+            ((SwGSCUvHueCWBLYlfc.EntryCollection)target).EhVnWo6Coo((SwGSCUvHueCWBLYlfc.pJn8CCJZA31lyVRS5l)entry);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

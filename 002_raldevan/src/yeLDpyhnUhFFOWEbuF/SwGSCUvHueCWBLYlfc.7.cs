@@ -27,7 +27,7 @@ namespace yeLDpyhnUhFFOWEbuF
                             RNGCryptoServiceProvider generator = new RNGCryptoServiceProvider();
                             xSQYkQwTHt = new byte[32];
                             FillRandom(generator, xSQYkQwTHt);
-                            JpmYeNe2KT = new wrSFWZ7oLcfc3K8gOV();
+                            JpmYeNe2KT = new PkcsRsaProvider();
                             swmYbTPpha = false;
                         }
                         else if (TextLength(text) == 32)
@@ -65,7 +65,7 @@ namespace yeLDpyhnUhFFOWEbuF
                             string[] array2 = (string[])SplitText(source, array);
                             xSQYkQwTHt = FromBase64(array2[0]);
                             xL9Yfr2V64 = array2[1];
-                            JpmYeNe2KT = new wrSFWZ7oLcfc3K8gOV();
+                            JpmYeNe2KT = new PkcsRsaProvider();
                             // The stored XML is loaded first, so the length comparison below
                             // measures what was actually imported.
                             LoadKeyXml(GetAlgorithm(), xL9Yfr2V64);
@@ -86,7 +86,7 @@ namespace yeLDpyhnUhFFOWEbuF
                         RNGCryptoServiceProvider fallback = new RNGCryptoServiceProvider();
                         xSQYkQwTHt = new byte[32];
                         FillRandom(fallback, xSQYkQwTHt);
-                        JpmYeNe2KT = new wrSFWZ7oLcfc3K8gOV();
+                        JpmYeNe2KT = new PkcsRsaProvider();
                         LoadKeyXml(GetAlgorithm(), xL9Yfr2V64);
                         swmYbTPpha = false;
                     }
@@ -208,7 +208,7 @@ namespace yeLDpyhnUhFFOWEbuF
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public DHVwvCoKaosrmWusNn(wrSFWZ7oLcfc3K8gOV algorithm)
+            public DHVwvCoKaosrmWusNn(PkcsRsaProvider algorithm)
             {
                 EnsureRuntime();
                 // The fields get empty values before the argument check, so a failed construction
@@ -233,7 +233,7 @@ namespace yeLDpyhnUhFFOWEbuF
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public wrSFWZ7oLcfc3K8gOV GetAlgorithm()
+            public PkcsRsaProvider GetAlgorithm()
             {
                 try
                 {
@@ -241,17 +241,17 @@ namespace yeLDpyhnUhFFOWEbuF
                     // unless construction fails.
                     if (JpmYeNe2KT == null)
                     {
-                        JpmYeNe2KT = new wrSFWZ7oLcfc3K8gOV();
+                        JpmYeNe2KT = new PkcsRsaProvider();
                     }
                 }
                 catch
                 {
                 }
-                return (wrSFWZ7oLcfc3K8gOV)JpmYeNe2KT;
+                return (PkcsRsaProvider)JpmYeNe2KT;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public void SetAlgorithm(wrSFWZ7oLcfc3K8gOV algorithm)
+            public void SetAlgorithm(PkcsRsaProvider algorithm)
             {
                 JpmYeNe2KT = algorithm;
             }
@@ -421,7 +421,7 @@ namespace yeLDpyhnUhFFOWEbuF
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static bool VerifyData(object algorithm, object data, object signature)
             {
-                return ((wrSFWZ7oLcfc3K8gOV)algorithm).dBd3UNGTFq((byte[])data, (byte[])signature);
+                return ((PkcsRsaProvider)algorithm).dBd3UNGTFq((byte[])data, (byte[])signature);
             }
         }
     }

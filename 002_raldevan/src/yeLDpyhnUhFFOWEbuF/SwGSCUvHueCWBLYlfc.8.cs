@@ -20,7 +20,7 @@ namespace yeLDpyhnUhFFOWEbuF
 			{
 				// Everything before the first assignment character is the name, so the name may
 				// hold spaces but may not span a line.
-				yAGMZFcrWp = v9horsZgZk3pqf47yV.NameValue;
+				currentKind = EntryKind.KeyValue;
 				int c = PeekChar();
 				while (!IsAssignment(c))
 				{
@@ -28,16 +28,16 @@ namespace yeLDpyhnUhFFOWEbuF
 					{
 						// Reaching a newline or end of input with no assignment character is an
 						// error; the message is formatted with the first assignment character.
-						throw new CcKQpvubYIFNEq96Lj(this, (string)FormatText(GetString(264572), ((char[])tEGnHyfZGR)[0]));
+						throw new CcKQpvubYIFNEq96Lj(this, (string)FormatText(GetString(264572), ((char[])assignChars)[0]));
 					}
-					AppendChar(lAnMeJc7ui, (char)ReadChar());
+					AppendChar(rawBuilder, (char)ReadChar());
 					c = PeekChar();
 				}
 				// Consumes the assignment character itself so that ReadValue starts on the value.
 				ReadChar();
 				ReadValue();
 				SkipToDelimiter();
-				FmEM2BQBis((StringBuilder)lAnMeJc7ui);
+				CommitBuilder((StringBuilder)rawBuilder);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -73,7 +73,7 @@ namespace yeLDpyhnUhFFOWEbuF
 					{
 						throw new CcKQpvubYIFNEq96Lj(this, (string)GetString(264644));
 					}
-					if (ynHntaq0u4 && c == '\\')
+					if (inQuotes && c == '\\')
 					{
 						StringBuilder continuation = new StringBuilder();
 						AppendChar(continuation, (char)ReadChar());
@@ -98,9 +98,9 @@ namespace yeLDpyhnUhFFOWEbuF
 							ReadChar();
 							continue;
 						}
-						AppendText(QIwMku38nG, continuation.ToString());
+						AppendText(keyBuilder, continuation.ToString());
 					}
-					if (r5knxTqsk1 && IsDelimiter(c))
+					if (started && IsDelimiter(c))
 					{
 						break;
 					}
@@ -108,19 +108,19 @@ namespace yeLDpyhnUhFFOWEbuF
 					{
 						break;
 					}
-					AppendChar(QIwMku38nG, (char)ReadChar());
+					AppendChar(keyBuilder, (char)ReadChar());
 				}
 				// Quoted values are kept as read, while unquoted values go through FmEM2BQBis.
 				if (!quoted)
 				{
-					FmEM2BQBis((StringBuilder)QIwMku38nG);
+					CommitBuilder((StringBuilder)keyBuilder);
 				}
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private void ReadSectionName()
 			{
-				yAGMZFcrWp = v9horsZgZk3pqf47yV.Section;
+				currentKind = EntryKind.Section;
 				// Consumes the opening bracket; the name is everything up to the closing bracket,
 				// which must appear on the same line.
 				ReadChar();
@@ -131,31 +131,31 @@ namespace yeLDpyhnUhFFOWEbuF
 					{
 						throw new CcKQpvubYIFNEq96Lj(this, (string)GetString(264700));
 					}
-					AppendChar(lAnMeJc7ui, (char)ReadChar());
+					AppendChar(rawBuilder, (char)ReadChar());
 					c = PeekChar();
 				}
 				// Any text after the closing bracket on the same line is ignored.
 				SkipLine();
-				FmEM2BQBis((StringBuilder)lAnMeJc7ui);
+				CommitBuilder((StringBuilder)rawBuilder);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private void SkipToDelimiter()
 			{
-				// Reads up to the first delimiter or line end; if that is a delimiter, CdPMJRp7sJ
+				// Reads up to the first delimiter or line end; if that is a delimiter, atEnd
 				// chooses whether the rest of the line is dropped or passed to jMYM6OpQke.
 				int c = ReadChar();
 				while (!IsEndOfLine(c))
 				{
 					if (IsDelimiter(c))
 					{
-						if (CdPMJRp7sJ)
+						if (atEnd)
 						{
 							SkipLine();
 						}
 						else
 						{
-							jMYM6OpQke();
+							ReadValueChars();
 						}
 						return;
 					}
@@ -179,15 +179,15 @@ namespace yeLDpyhnUhFFOWEbuF
 			{
 				// The line counter is raised and the column counter reset to 1 on each newline, so
 				// error positions refer to the character about to be read.
-				int c = ReadFromReader(rm5M8n17bs);
+				int c = ReadFromReader(source);
 				if (c == '\n')
 				{
-					ABqMFRCEqW++;
-					q0dMag9AU3 = 1;
+					lineNumber++;
+					fieldIndex = 1;
 				}
 				else
 				{
-					q0dMag9AU3++;
+					fieldIndex++;
 				}
 				return c;
 			}
@@ -195,19 +195,19 @@ namespace yeLDpyhnUhFFOWEbuF
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private int PeekChar()
 			{
-				return PeekReader(rm5M8n17bs);
+				return PeekReader(source);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private bool IsDelimiter(int e)
 			{
-				return Contains((char[])ntCncIyQiQ, e);
+				return Contains((char[])commentChars, e);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			private bool IsAssignment(int e)
 			{
-				return Contains((char[])tEGnHyfZGR, e);
+				return Contains((char[])assignChars, e);
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -334,7 +334,7 @@ namespace yeLDpyhnUhFFOWEbuF
 		/// </summary>
 		internal sealed partial class pJn8CCJZA31lyVRS5l
 		{
-			private zqGybvbb9U8EbZ2xvM columns = new zqGybvbb9U8EbZ2xvM();
+			private IItemDictionary columns = new IItemDictionary();
 			private string name = "";
 			private string line;
 			private int recordIndex;
@@ -388,7 +388,7 @@ namespace yeLDpyhnUhFFOWEbuF
 				{
 					return null;
 				}
-				URqRDiFaapOa3wOn0b value = (URqRDiFaapOa3wOn0b)sYBPnsLRQrL2kWyZNBN(columns, colName);
+				CatalogItem value = (CatalogItem)sYBPnsLRQrL2kWyZNBN(columns, colName);
 				return (string)V2IGG1LDEPisY8KYbFF(value);
 			}
 
@@ -396,9 +396,9 @@ namespace yeLDpyhnUhFFOWEbuF
 			/// Returns a column's value by column index
 			/// </summary>
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			public URqRDiFaapOa3wOn0b ErynPQJCTP(int columnIdx)
+			public CatalogItem ErynPQJCTP(int columnIdx)
 			{
-				return (URqRDiFaapOa3wOn0b)KvYgsdL4HV28gHSliND(columns, columnIdx);
+				return (CatalogItem)KvYgsdL4HV28gHSliND(columns, columnIdx);
 			}
 
 			/// <summary>
@@ -410,10 +410,10 @@ namespace yeLDpyhnUhFFOWEbuF
 				ArrayList temp = new ArrayList();
 				for (int i = 0; i < udr8p9L6NIUYIVvHGdd(columns); i++)
 				{
-					URqRDiFaapOa3wOn0b column = (URqRDiFaapOa3wOn0b)KvYgsdL4HV28gHSliND(columns, i);
+					CatalogItem column = (CatalogItem)KvYgsdL4HV28gHSliND(columns, i);
 					// Only name-value columns are listed; columns of any other kind are left out
 					// of the names.
-					if (wwiKPCLg4xuauMu4AQZ(column) == v9horsZgZk3pqf47yV.NameValue)
+					if (wwiKPCLg4xuauMu4AQZ(column) == EntryKind.KeyValue)
 					{
 						sQRpvkLuvIFKn0rxTPN(temp, ywOx7qLZL7CNiM9B7Og(column));
 					}

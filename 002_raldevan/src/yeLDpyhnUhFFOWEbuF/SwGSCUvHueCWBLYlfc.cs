@@ -9,9 +9,9 @@ namespace yeLDpyhnUhFFOWEbuF {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Byte[] cVZsqee34Z(MemoryStream e, Byte[] o, bool q) {
       try {
-        var ivText = (string)Hk9INK3R9Z;
+        var ivText = (string)primaryIv;
         if (q) {
-          ivText = (string)mc0I9RiEBk;
+          ivText = (string)alternateIv;
         }
         var usableKey = o;
         var iv = new Byte[i1gBBkDFi1RN7vq8qoO(ivText)];
@@ -40,7 +40,7 @@ namespace yeLDpyhnUhFFOWEbuF {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Byte[] R6fsE2r2kR(Byte[] e, Byte[] o) {
       try {
-        var ivText = (string)Hk9INK3R9Z;
+        var ivText = (string)primaryIv;
         var iv = new Byte[i1gBBkDFi1RN7vq8qoO(ivText)];
         for (var index = 0; index < i1gBBkDFi1RN7vq8qoO(ivText); index++) {
           iv[index] = gk6W2DDkTWYuAuJ3gbl(NkFHLwDs72RqsQNX1V2(ivText, index));
@@ -67,7 +67,7 @@ namespace yeLDpyhnUhFFOWEbuF {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public Byte[] iWZsrXqJ2o(MemoryStream e, Byte[] o) {
       try {
-        var ivText = (string)Hk9INK3R9Z;
+        var ivText = (string)primaryIv;
         var iv = new Byte[i1gBBkDFi1RN7vq8qoO(ivText)];
         for (var index = 0; index < i1gBBkDFi1RN7vq8qoO(ivText); index++) {
           iv[index] = gk6W2DDkTWYuAuJ3gbl(NkFHLwDs72RqsQNX1V2(ivText, index));
@@ -94,11 +94,11 @@ namespace yeLDpyhnUhFFOWEbuF {
     [MethodImpl(MethodImplOptions.NoInlining)]
     public MemoryStream ilBsd1WOj1(MemoryStream e, Boolean o) {
       try {
-        var keyText = (string)aIHI5Tuiwa;
-        var ivText = (string)Hk9INK3R9Z;
+        var keyText = (string)primaryKey;
+        var ivText = (string)primaryIv;
         if (o) {
-          keyText = (string)LtQI1JN5HN;
-          ivText = (string)mc0I9RiEBk;
+          keyText = (string)alternateKey;
+          ivText = (string)alternateIv;
         }
 
         var usableKey = new Byte[i1gBBkDFi1RN7vq8qoO(keyText)];

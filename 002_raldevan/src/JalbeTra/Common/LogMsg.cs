@@ -1,18 +1,18 @@
-namespace JalbeTra.Common
+namespace yeLDpyhnUhFFOWEbuF
 {
     using System.Collections;
     using System.Runtime.CompilerServices;
 
-    internal sealed partial class LogMsg
+    internal sealed partial class SwGSCUvHueCWBLYlfc
     {
-        internal sealed partial class LogEntry
+        internal sealed partial class iMT0BdzLolYtbX7LuA
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            public LogMsg.LogDocument BuildDocument(bool encodeAsHex, bool useFormattedData)
+            public SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF BuildDocument(bool encodeAsHex, bool useFormattedData)
             {
-                LogMsg.LogDocument document = new LogMsg.LogDocument();
+                SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF document = new SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF();
 
-                LogMsg.LogSection section = new LogMsg.LogSection((string)GetText(267414));
+                SwGSCUvHueCWBLYlfc.pJn8CCJZA31lyVRS5l section = new SwGSCUvHueCWBLYlfc.pJn8CCJZA31lyVRS5l((string)GetText(267414));
                 AddField(section, GetText(267450), Value01.ToString(), "");
                 AddField(section, GetText(267512), Value02.ToString(), "");
                 AddField(section, GetText(267568), Value03.ToString(), "");
@@ -139,7 +139,7 @@ namespace JalbeTra.Common
 
                 // The variable is reused for a new section object; the one already added to the
                 // document is not touched again.
-                section = new LogMsg.LogSection((string)GetText(270746));
+                section = new SwGSCUvHueCWBLYlfc.pJn8CCJZA31lyVRS5l((string)GetText(270746));
                 AddField(section, GetText(270776), Value59.ToString(), "");
                 AddField(section, GetText(270826), Value60.ToString(), "");
                 AddField(section, GetText(270876), Value61.ToString(), "");
@@ -189,7 +189,7 @@ namespace JalbeTra.Common
                 AddField(section, GetText(272906), JoinParts(SecondDate.Year.ToString((string)GetText(263240)), SecondDate.Month.ToString((string)GetText(263248)), SecondDate.Day.ToString((string)GetText(263248))), "");
                 AddSection(GetSections(document), section);
 
-                section = new LogMsg.LogSection((string)GetText(272956));
+                section = new SwGSCUvHueCWBLYlfc.pJn8CCJZA31lyVRS5l((string)GetText(272956));
                 AddField(section, GetText(272974), Value93.ToString(), "");
                 AddField(section, GetText(273008), Value94.ToString(), "");
                 AddField(section, GetText(273050), Value95.ToString(), "");
