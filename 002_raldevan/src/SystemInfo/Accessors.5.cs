@@ -525,10 +525,10 @@ public override string ToString()
 		[MethodImpl(MethodImplOptions.NoInlining)]
 public void WriteField(string name)
 		{
-			this.hOenLAa39d();
+			this.EnsureNotClosed();
 			// State becomes Section before the header text is written.
 			this.state = WriterState.Section;
-			this.Gorn6vxi3D(Gw8q6AL7HZ4FUPxIjLC(264892) + name + Gw8q6AL7HZ4FUPxIjLC(264898));
+			this.WriteLine(Gw8q6AL7HZ4FUPxIjLC(264892) + name + Gw8q6AL7HZ4FUPxIjLC(264898));
 		}
 	}
 }

@@ -70,7 +70,7 @@ namespace yeLDpyhnUhFFOWEbuF
 				// A null comment writes an empty line instead of a bare comment marker.
 				if (text != null)
 				{
-					WriteLine((string)ConcatObjects(sXAndEH8qb, GetString(248104), text));
+					WriteLine((string)ConcatObjects(separator, GetString(248104), text));
 				}
 				else
 				{
@@ -87,7 +87,7 @@ namespace yeLDpyhnUhFFOWEbuF
 			protected virtual void Dispose(bool disposing) {
 				// The flag makes repeated Dispose calls do nothing, so the writer and stream are
 				// closed only once.
-				if (Laun4KqO6x)
+				if (disposed)
 				{
 					return;
 				}
@@ -95,7 +95,7 @@ namespace yeLDpyhnUhFFOWEbuF
 				// the stream while the stream is still open.
 				CloseWriter(writer);
 				CloseStream(baseStream);
-				Laun4KqO6x = true;
+				disposed = true;
 				// Only the Dispose() path passes true, which takes this object off the
 				// finalization queue.
 				if (disposing)
@@ -150,7 +150,7 @@ namespace yeLDpyhnUhFFOWEbuF
 				}
 				object[] parts = new object[4];
 				parts[0] = GetString(248104);
-				parts[1] = sXAndEH8qb;
+				parts[1] = separator;
 				parts[2] = GetString(248104);
 				parts[3] = comment;
 				return (string)ConcatAll(parts);
@@ -160,7 +160,7 @@ namespace yeLDpyhnUhFFOWEbuF
 			private void WriteRaw(string text) {
 				// Every line written, including blank ones, is prefixed with the string form of
 				// oorno0wa7l.
-				WriteText(writer, Concat2(oorno0wa7l.ToString(), text));
+				WriteText(writer, Concat2(indentBuilder.ToString(), text));
 			}
 
 			[MethodImpl(MethodImplOptions.NoInlining)]
@@ -390,7 +390,7 @@ namespace yeLDpyhnUhFFOWEbuF
 						return;
 					}
 					BjVF4QV6cCstfkNXmEj(table, key, value);
-					BjVF4QV6cCstfkNXmEj(table, Ps4nFHDWA9(key), new DictionaryEntry(key, value));
+					GvtnubV3aSFGFZDeOSE(entries, Ps4nFHDWA9(key), new DictionaryEntry(key, value));
 				}
 			}
 

@@ -49,7 +49,7 @@ namespace yeLDpyhnUhFFOWEbuF
                 // that order so the reader gets the data before that step runs.
                 SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF reader = new SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF(output);
                 SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.k9Lva5iftBIPcRDKSK9(output);
-                SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.i86UD3B2Fj(reader);
+                this.i86UD3B2Fj(reader);
 
                 // Each field is rewritten as a string from PZeUwPHQNn(path, field). The cast to
                 // string means these fields must hold strings whenever the length check is
@@ -93,7 +93,7 @@ namespace yeLDpyhnUhFFOWEbuF
                 SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.ljVtTaiFIEKWuWMKhi7(output, 0L);
                 SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF reader = new SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF(output);
                 SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.k9Lva5iftBIPcRDKSK9(output);
-                SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.i86UD3B2Fj(reader);
+                this.i86UD3B2Fj(reader);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -162,7 +162,7 @@ namespace yeLDpyhnUhFFOWEbuF
                 SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.ljVtTaiFIEKWuWMKhi7(plainOutput, 0L);
                 SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF plainReader = new SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF(plainOutput);
                 SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.k9Lva5iftBIPcRDKSK9(plainOutput);
-                SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.gtWUA4VLcT(plainReader);
+                this.gtWUA4VLcT(plainReader);
 
                 this.LbLUNgVHif = verify;
             }
@@ -256,7 +256,7 @@ namespace yeLDpyhnUhFFOWEbuF
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void kRnUW0o1D2(string path)
             {
-                SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.i86UD3B2Fj(new SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF(path));
+                this.i86UD3B2Fj(new SwGSCUvHueCWBLYlfc.UwdBSQXFZERia833RF(path));
 
                 if (SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.jqhi0MiT7so3N8vKs7P(this.hlnCsdAL91) > 0)
                     this.hlnCsdAL91 = SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA.PZeUwPHQNn(path, (string)this.hlnCsdAL91);
