@@ -240,7 +240,8 @@ namespace yeLDpyhnUhFFOWEbuF {
 		
 		
 		internal partial class PkcsRsaProvider : RSA {
-			private static object signaturePrefix;
+			// The MD5 DigestInfo header with the algorithm byte (13) zeroed, as VerifySignature compares it.
+			private static object signaturePrefix = new byte[] { 0x30, 0x20, 0x30, 0x0C, 0x06, 0x08, 0x2A, 0x86, 0x48, 0x86, 0xF7, 0x0D, 0x02, 0x00, 0x05, 0x00, 0x04, 0x10 };
 			
 			private int keySizeBytes;
 			

@@ -12,7 +12,7 @@ internal sealed partial class SwGSCUvHueCWBLYlfc
 /// Keyed store of pJn8CCJZA31lyVRS5l objects. Every member forwards to an IItemDictionary held as object,
 /// so each helper casts, and a store of any other type fails with InvalidCastException.
 /// </summary>
-internal class EntryCollection : ICollection, IEnumerable
+internal partial class EntryCollection : ICollection, IEnumerable
 	{
 		private object entries;
 

@@ -41,6 +41,12 @@ namespace yeLDpyhnUhFFOWEbuF
 			public void ehVnDLrqAM(string key, string value, string comment) => SaveItem(key, value, comment);
 		}
 
+		internal partial class EntryCollection
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public void EhVnWo6Coo(pJn8CCJZA31lyVRS5l section) => AddItem(section);
+		}
+
 		internal partial class ConfigWriter
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]

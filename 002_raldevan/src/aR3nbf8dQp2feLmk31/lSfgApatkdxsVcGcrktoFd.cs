@@ -27,6 +27,11 @@ namespace aR3nbf8dQp2feLmk31
 			qEurA9CxWx8aqechOX.QOAl8vUWpS26VKVsty.SnKwjh5z2mUBW();
 		}
 
+		// Hidden base-constructor call: the compiler emits the base call itself.
+		internal static void NONkEQKRy25RlU2bIkW(object form)
+		{
+		}
+
 		internal static void DisposeContainer(object container)
 		{
 			((Container)container).Dispose();

@@ -135,6 +135,62 @@ namespace raldevan
             SupportAgentEmailAddress = @"support@mail-vendor.example";
             SupportAgentPwd = @"<SUPPORT_AGENT_PASSWORD>";
         }
+
+        // Licence check and licence wizard texts.
+        public static string License_Invalidate_NotExist = @"没有找到授权文件。";
+        public static string License_Invalidate_Hardware_NotMatch = @"授权文件与本机的机器码不符。";
+        public static string License_Invalidate_Date_Expired = @"授权已过期。";
+        public static string DateForeverFriendly = @"永久";
+        public static string SerialIncomplete = @"序列号不完整，请输入完整的序列号。";
+        public static string TitleError = @"错误";
+        public static string TitleMessage = @"消息";
+        public static string TitleLicReq = @"申请授权";
+        public static string Prompt = @"提示";
+        public static string UsernameNull = @"请输入用户名。";
+        public static string UsernameTooLong = @"用户名不能超过16个字符。";
+        public static string OrgNameTooLong = @"单位名称不能超过256个字符。";
+        public static string TelTooLong = @"电话不能超过32个字符。";
+        public static string EmailNull = @"请输入Email地址。";
+        public static string OrderNoNull = @"请输入订单号。";
+        public static string OrderNoTooLong = @"订单号不能超过256个字符。";
+        public static string MachineCodeSucceed = @"激活成功，重新启动程序后生效。";
+        public static string LicenseFileImportSucceed = @"授权文件导入成功，重新启动程序后生效。";
+        public static string ReactiveSucceed = @"重激活成功，重新启动程序后生效。";
+        public static string ReactiveNull = @"请输入激活码。";
+        public static string SerialFileNull = @"请选择授权文件。";
+        public static string ColorSucceedLightGreen = @"#FF32CD32";
+        public static string ColorErrorDarkRed = @"#FF8B0000";
+        public static string LicReqPrompt = @"申请授权需要把本机的机器码和您的联系方式发给厂家，是否继续？";
+        public static string LicReqSend1 = @"授权申请将发送到厂家，授权文件将发到您的邮箱 ";
+        public static string LicReqSend2 = @" ，是否发送？";
+        public static string LicReqSendSucceed = @"授权申请已发送。";
+        public static string LicReqSendError = @"授权申请发送失败，请保存申请文件后用邮件发给厂家。";
+        public static string LicReqExtVersion = @"EGR1";
+        public static string LicReqFilterTitle = @"授权申请文件";
+        public static string LicenseFilterTitle = @"授权文件";
+        public static string SaveUserInfoSucceed = @"授权申请文件已保存。";
+        public static string SaveUserInfoError = @"授权申请文件保存失败。";
+        public static string WizardPageInvalid = @"向导页无效。";
+        public static string HelpFileName = @"http://www.product.example/download/evaguide.html";
+        public static string UrlUserManual = @"http://www.product.example/download/evaguide.html";
+        public static string UrlOnlineLicenseFile => ServerSetting("UrlOnlineLicenseFile", @"http://www.product.example/download/evageneral.html");
+
+        /// <summary>
+        /// An address of the vendor's servers: the value of the key in servers.xml next to the
+        /// program (a Settings document, one element per key) when it holds one, else the default
+        /// the code names.
+        /// </summary>
+        public static string ServerSetting(string key, string defaultValue)
+        {
+            try
+            {
+                return new global::Common.Settings.Settings(System.IO.Path.Combine(AppContext.BaseDirectory, "servers.xml")).GetValueByKey(key);
+            }
+            catch (Exception)
+            {
+                return defaultValue;
+            }
+        }
     }
 
 }

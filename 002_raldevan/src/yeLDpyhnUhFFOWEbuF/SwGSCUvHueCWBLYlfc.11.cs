@@ -563,6 +563,13 @@ namespace yeLDpyhnUhFFOWEbuF
 
 			internal bool IsVerified => verified;
 
+			// What LicenseManager checks. Which labelled values of the document hold them is hidden,
+			// so nothing here sets them.
+			internal string HardwareId;
+			internal DateTime? ExpireDate;
+			internal int? TotalDays;
+			internal int? UsedDays;
+
 			internal UwdBSQXFZERia833RF OZjnkBLykP(bool e, bool o) => BuildDocument(e, o);
 
 			// Applies a licence document read without a signature check.
@@ -671,6 +678,447 @@ namespace yeLDpyhnUhFFOWEbuF
 			internal byte[] KsunbFE9da() => throw NotInTree(nameof(KsunbFE9da));
 			internal static object Kbs5hxi5mGasd7yYyFo(object e) => throw NotInTree(nameof(Kbs5hxi5mGasd7yYyFo));
 			internal static object lYkUxE568F(object e) => throw NotInTree(nameof(lYkUxE568F));
+		}
+
+		// .3.cs helpers of the identifier builders.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object m3DGZ5gaTwiSxKG0QOt(object e) => throw NotInTree(nameof(m3DGZ5gaTwiSxKG0QOt));
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object nL2x6mgTEPyfLCpatSe(object e, object o) => string.Concat((string)e, (string)o);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object BcT2lCgHlWa01jYa7m0(object e, int o, int q) => ((string)e).Substring(o, q);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object s3ma6UgW7PC0Qe60CJ2(object e) => string.Concat((string[])e);
+
+		// Fingerprint-source builders: which of the five in .2.cs each proxy reached is hidden.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object awxqGnglcyLaL6gew0T(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(awxqGnglcyLaL6gew0T));
+
+		// Accessors: the renamed halves' caches, proxies and one-liners.
+		private static object serialCache;
+		private static bool serialCacheLoaded;
+		private static object boardValue;
+		private static object diskValue;
+		private static bool nonEmptyValueLoaded;
+		private static object fallbackValue;
+		private static bool fallbackValueLoaded;
+		private static object environmentValue;
+		private static bool environmentValueLoaded;
+		private static object combinedValue;
+		private static bool combinedValueLoaded;
+		private static object cachedName;
+		private static bool cachedNameLoaded;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool s9iI3w49g4xZsKws3jK(object e, object o) => StringEquals(e, o);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object DPC4dT4ihT50Ho4wiYS(object e, object o) => StringSplit(e, o);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool i9wfRl4qgHIHQBTeI0A(object e) => ManagementEnumeratorMoveNext(e);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int SdR8Ou4Lxfcb84NSNwt(object e, object o) => StringIndexOf(e, o);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object SXqNis4KoOptbQMd691(object e) => SearcherGet(e);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object a99VKP4ABalcjxptdIS(object e, object o) => GetManagementProperty(e, o);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static int qhBGJR4M6mj97yiTSiF(object e, object o) => ArrayListAdd(e, o);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object HXaph5481e7lMekSXQX(object e) => ArrayListGetEnumerator(e);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool jvne1u4jvHGyVL2YBmY(object e) => EnumeratorMoveNext(e);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object uPfuKH4PG2jWCs433f2(object e) => EnumeratorCurrent(e);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object QpDy4D4120Yd4KbITt8(object e, object o, object q) => StringReplace(e, o, q);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object k7ScAD4VjSIsPPYst6J(object e) => StringToUpper(e);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object KerghX4gHTQhQ3gIRLe(object e, object o, object q) => ConcatThree(e, o, q);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static bool ouJuc44FtC6nKAZJ91p(object e, object o) => StringNotEquals(e, o);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object wbBDJZ4kHZJdVkyVMHG(object e) => ConcatArray(e);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static char JqbrlM42gpiWa0F9q3J(int e) => IntToChar(e);
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object tEsCbp4o8adW8aeOMgs(object e) => StringTrim(e);
+
+		// Identifier getters behind these proxies are hidden.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object u5gBfH4c6KGMrU5ABIA() => throw NotInTree(nameof(u5gBfH4c6KGMrU5ABIA));
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object ixnL1V4xRnsAODiRFkP() => throw NotInTree(nameof(ixnL1V4xRnsAODiRFkP));
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object HIF5464JdY8j0hbJD4L() => throw NotInTree(nameof(HIF5464JdY8j0hbJD4L));
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object mplwNG4vuqdikTHkMlq() => throw NotInTree(nameof(mplwNG4vuqdikTHkMlq));
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object aPNTkW4s4IFDbicFnrQ() => throw NotInTree(nameof(aPNTkW4s4IFDbicFnrQ));
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static object UNOe9Z4nMWduOGA22Et() => throw NotInTree(nameof(UNOe9Z4nMWduOGA22Et));
+
+		internal partial class wuCUOrO6yPWka2pgKH
+		{
+			private static object ado3DBKfcs;
+			private static object wIg3AgAngY;
+			private static object mkp3sISgaY;
+			private static object TTS3I0wghF;
+			private static bool Uve33vhHOH;
+			private static object AhM3HjC3N2;
+			internal static bool tOJ307O4S2;
+			internal static bool OKK3PoKjJ7;
+			internal static bool wK43wHbwGQ;
+			internal static bool e7b3p7vSA0;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object g83VaUgE1rivt2boshi(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(g83VaUgE1rivt2boshi));
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object P8iHt9g5qrIvVnXtBAf(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(P8iHt9g5qrIvVnXtBAf));
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object HXrTJKgY1d3ysKnZKdw(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(HXrTJKgY1d3ysKnZKdw));
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object QehqLFgpcda1JGvJNXg(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(QehqLFgpcda1JGvJNXg));
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void vnl6W8g3xQQ2G2cyKRt() => qEurA9CxWx8aqechOX.QOAl8vUWpS26VKVsty.SnKwjh5z2mUBW();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void uAsOHgg6u8GZvhPsJId(object e)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object HPCy5vgRyUYc6fByx4E(object e, object o, object q) => string.Concat((string)e, (string)o, (string)q);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static int QmiwPCgDXQ9AeNv5rdP(object e) => Convert.ToInt32((string)e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static System.Drawing.Color KRIJbsg4GTvFoaTqyNl(int e, int o, int q) => System.Drawing.Color.FromArgb(e, o, q);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void bpLBsMggnGXA5qvPqeR(object e, object o, int q, int r) => ((System.Drawing.Graphics)e).DrawIcon((System.Drawing.Icon)o, q, r);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object cavepBgCw753e1f5aek(object e) => ((string)e).Trim();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object sDp18tguR7I2UngwovV(object e, object o, object q) => ((string)e).Replace((string)o, (string)q);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object QSZaF2gZJIyNjSRHbmv(object e) => StringToUpper(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static int EunpAAg9BwTAb7ryuhr(object e) => ((string)e).Length;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void Rr93angL5BYw5YIr4RY() => fnO3xDcDhE();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool sF9w6ygVc0eFqNsQwle(object e, object o) => (string)e != (string)o;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool rMe6cXgiJ5BZ8dQOijw(object e, object o) => ((ArrayList)e).Contains(o);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void DaxMWggxayFDNVnb5g2(object e) => ((IDisposable)e).Dispose();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object c0UU9TgokKEYIqesUUS(object e) => ComputeHash(CreateSha256(), e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object INdO3fgF4MMYhcvCCCb(object e, object o) => ((System.Text.Encoding)e).GetBytes((string)o);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object uMMLRqgKiX7ZsxKFlnU() => System.Text.Encoding.Unicode;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static int vI0N75g8gj8bTbOoev5(object e, object o) => ((ArrayList)e).Add(o);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object JLLnreg1kAuRMVIpHcZ(object e) => ((System.Management.ManagementObjectCollection)e).GetEnumerator();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object wP4b6ngkNRY2rHr6BaI(object e) => ((System.Management.ManagementObjectSearcher)e).Get();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool HcUmAvgdEKTIP64yAlJ(object e) => ((System.Management.ManagementObjectCollection.ManagementObjectEnumerator)e).MoveNext();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object BaayeOgj2r1u7IjZ16j(object e) => ((System.Management.ManagementObjectCollection.ManagementObjectEnumerator)e).Current;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object VriHapgcKHVB7ekXA2d(object e, object o) => ((System.Management.ManagementBaseObject)e)[(string)o];
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool II9WRhgn8sWHqOdQrco(object e, object o) => (string)e == (string)o;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static char dPEiY8gOGGnKVQNNK1r(object e, int o) => ((string)e)[o];
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static char kbyetxgmXZmuZAY7iK1(int e) => Convert.ToChar(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object CrbeLngMaWOjKfvJkZ2() => j19foXqbL6kCrUHEd4.F0nYOwEFWB();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object Uxogj7gPe8sebiVQCIu(object e) => ((System.Management.ManagementClass)e).GetInstances();
+
+			// Identifier getters hashed in fnO3xDcDhE: which getter each proxy reached is hidden.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object idsKyagvxnJIiB8JCyG() => throw NotInTree(nameof(idsKyagvxnJIiB8JCyG));
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object uIM2HtgJEkJLO3vWnXA() => throw NotInTree(nameof(uIM2HtgJEkJLO3vWnXA));
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object ySDoJ2gsIyZUrWev11T() => throw NotInTree(nameof(ySDoJ2gsIyZUrWev11T));
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object XOt5TYgA97OqkH3sDYZ() => throw NotInTree(nameof(XOt5TYgA97OqkH3sDYZ));
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object ESjCkYg27qYVtrSA0my() => throw NotInTree(nameof(ESjCkYg27qYVtrSA0my));
+		}
+
+		private sealed partial class BcqItLQhptRmU20g4h
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void lU3KQIuTYwkx5AROObQ(object e)
+			{
+			}
+
+			// Compares the magnitudes of two big integers.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static FlduxBmAAIZy3gPLgS g6h3FQGd6p(object e, object o)
+			{
+				return (FlduxBmAAIZy3gPLgS)((i0unVkyAkkx7rkZiXY)e).Value.CompareTo(((i0unVkyAkkx7rkZiXY)o).Value);
+			}
+
+			// Quotient of a big integer by one word.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object sHh3JLClny(object e, uint o)
+			{
+				return new i0unVkyAkkx7rkZiXY(((i0unVkyAkkx7rkZiXY)e).Value / o);
+			}
+
+			// { quotient, remainder } of two big integers.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object v9I3eIZsAv(object e, object o)
+			{
+				BigInteger remainder;
+				BigInteger quotient = BigInteger.DivRem(((i0unVkyAkkx7rkZiXY)e).Value, ((i0unVkyAkkx7rkZiXY)o).Value, out remainder);
+				return new i0unVkyAkkx7rkZiXY[] { new i0unVkyAkkx7rkZiXY(quotient), new i0unVkyAkkx7rkZiXY(remainder) };
+			}
+		}
+
+		internal partial class j19foXqbL6kCrUHEd4
+		{
+			// Opaque predicates of the protector's control flow: the live branch is the one taken.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool LEqiH3uY7jViixnIawa() => true;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool wOhkhSu3lZDLAL7rq4X() => true;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static int E3gNRBuD1jnH7Dluj2V(object e) => Marshal.SizeOf((Type)e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object NE7vCCuR7V0AeB5HkJQ(RuntimeTypeHandle e) => Type.GetTypeFromHandle(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static RuntimeTypeHandle ioXNvmu6mwbyIKJR3F1(int e) => cQ7SOZGELuDaVLi0o9.k3vVjRWdw5EW0S0fnO.RMFwjhcYfHG07(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static IntPtr vDicF3u46hNIhKpL8ee(IntPtr e) => Marshal.AllocHGlobal(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static IntPtr CSoHLZugCMdoC8fyhAj(IntPtr e, IntPtr o) => Marshal.ReAllocHGlobal(e, o);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object XwmXDQuZBNXaWPv8oRi(IntPtr e, object o) => Marshal.PtrToStructure(e, (Type)o);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object oGbJdJuubJbkgOTFB6y(int e) => N5ykPNpmOykMEU1PgU.ynlI7rwjBhdgs8nsul.U4sADwt0UA(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object IoiNfEuCkuGngcOKmbF(object e, object o) => string.Concat((string)e, (string)o);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void jPmVWMu9p1X3KypOdgf(IntPtr e) => Marshal.FreeHGlobal(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool FYjY5KuLqsEYNA6loDu(object e, object o) => (string)e == (string)o;
+		}
+
+		internal sealed partial class DHVwvCoKaosrmWusNn
+		{
+			private object xSQYkQwTHt;
+			private object xL9Yfr2V64;
+			private bool swmYbTPpha;
+			private object JpmYeNe2KT;
+
+			// A fresh key store with a new, empty RSA key.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public DHVwvCoKaosrmWusNn() : this(new PkcsRsaProvider())
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void NJwwNfCqb3tsqfQMfMn(object e)
+			{
+			}
+
+			public object tNKpSNevYR() => GetAlgorithm();
+
+			public object tmapPgbym2() => GetKey();
+
+			public object W1fYZEHNTM() => ToPublicString();
+		}
+
+		internal sealed partial class yv0gURV6D1tNjLFTf0
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void OpeYQUC27r6296IVr9w(uint e) => Initialize(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void YimMxKmikI() => ApplyDefaultPolynomial();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object IICoJXCMjOI02FLRmkF(int e) => N5ykPNpmOykMEU1PgU.ynlI7rwjBhdgs8nsul.U4sADwt0UA(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object AhiLq4C81yUXEq6VPbV(uint e) => BitConverter.GetBytes(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object Qb5FF3C1tx33hZGhIgY(object e, object o) => ((System.Security.Cryptography.HashAlgorithm)o).ComputeHash((byte[])e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object SOeH20CPBRSprd8wPEc() => CreateSha256();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object gNaGBmCjCMhghJYjDsH(object e, object o) => string.Concat((string)e, (string)o);
+
+			// Key bytes followed by the data bytes.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object RWdSB8CcNl6B80bhGt7(object e, object o)
+			{
+				byte[] key = (byte[])e, data = (byte[])o, combined = new byte[key.Length + data.Length];
+				Array.Copy(key, combined, key.Length);
+				Array.Copy(data, 0, combined, key.Length, data.Length);
+				return combined;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object TLPjJQCd2Q2dMbvvIvR(object e) => ComputeHash(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static void EFquVFCAZyhs9FERxvy(object e)
+			{
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static bool ohIxW1CViC5xIxyEjne() => true;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object wLeWllCFe2Amf6rHHCr(int e) => BitConverter.GetBytes(e);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static uint fpEHekCoxgQea3SUDbk(object e, int o) => BitConverter.ToUInt32((byte[])e, o);
+		}
+
+		internal partial class PkcsRsaProvider
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			public bool dBd3UNGTFq(byte[] data, byte[] signature) => VerifyDataSignature(data, signature);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			internal static object DecodeString(int id) => N5ykPNpmOykMEU1PgU.ynlI7rwjBhdgs8nsul.U4sADwt0UA(id);
+
+			// MD5, the digest its DigestInfo check expects.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static object HashData(object data) => System.Security.Cryptography.MD5.HashData((byte[])data);
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static bool AreEqual(object e, object o) => e == o;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static object ToBytes(object e) => e == null ? null : ((i0unVkyAkkx7rkZiXY)e).ToBytes();
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static bool IsOutOfRange(i0unVkyAkkx7rkZiXY e, object o) => e.Value >= ((i0unVkyAkkx7rkZiXY)o).Value;
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static object ModPow(i0unVkyAkkx7rkZiXY e, object o, object q) => new i0unVkyAkkx7rkZiXY(BigInteger.ModPow(e.Value, ((i0unVkyAkkx7rkZiXY)o).Value, ((i0unVkyAkkx7rkZiXY)q).Value));
+
+			// Left-pads with zeros to the given length.
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static byte[] PadToLength(byte[] e, int o)
+			{
+				if (e.Length >= o)
+					return e;
+				byte[] padded = new byte[o];
+				Array.Copy(e, 0, padded, o - e.Length, e.Length);
+				return padded;
+			}
+
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			private static bool RangeEquals(byte[] e, int o, byte[] q, int r, int s)
+			{
+				for (int i = 0; i < s; i++)
+				{
+					if (e[o + i] != q[r + i])
+						return false;
+				}
+				return true;
+			}
+		}
+
+		internal partial class NativeShims
+		{
+			// Renamed names of members whose bodies are hidden or lost.
+			internal static void RunDeferred() => throw NotInTree(nameof(RunDeferred));
+			internal static string QueryHardwareId() => throw NotInTree(nameof(QueryHardwareId));
+			internal static string BuildCompactId(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(BuildCompactId));
+			internal static string BuildIdVariantB(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(BuildIdVariantB));
+			internal static string BuildIdVariantC(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(BuildIdVariantC));
+			internal static string BuildIdVariantD(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(BuildIdVariantD));
+			internal static string BuildIdVariantE(bool e, bool o, bool q, bool r) => throw NotInTree(nameof(BuildIdVariantE));
+		}
+
+		internal static class POD4lOjv7suZ9UQAhB
+		{
+			internal static object BmeY4CNeYJ() => throw NotInTree(nameof(BmeY4CNeYJ));
 		}
 
 		// Error in an INI text, with the line it was found on.

@@ -147,5 +147,36 @@ namespace raldevan.LicenseHelper
             }
 
         }
+
+        /// <summary>
+        /// The limits of a mode while no valid licence is in force: [0] the largest number of
+        /// evaluated objects, [1] of indicators. Empty when licensed, so no licence dialog shows.
+        /// </summary>
+        public static long[] GetModeParameters(EvaMode mode)
+        {
+            string reason;
+            if (IsLicenseValidate(out reason))
+                return new long[0];
+
+            return new long[] { VersionPara.FreeMaxEvaObject, VersionPara.FreeMaxEvaIndicator };
+        }
+
+        /// <summary>
+        /// Stores a value in the program's settings file.
+        /// </summary>
+        public static void SetValueByKey(string key, string value)
+        {
+            new global::Common.Settings.Settings(Consts.ConfigFilePathname).SetValueByKey(key, value);
+        }
+
+        /// <summary>
+        /// True when the licence has an expiry date and it has passed; dates before 2000 mean no
+        /// expiry.
+        /// </summary>
+        public static bool IsExpired()
+        {
+            DateTime expireDate = GetExpireDate();
+            return expireDate >= new DateTime(2000, 1, 1) && DateTime.Now > expireDate;
+        }
     }
 }

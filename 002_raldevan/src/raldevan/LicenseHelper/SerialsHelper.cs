@@ -31,9 +31,9 @@ namespace raldevan.LicenseHelper
             
             string urlProtocol;
             if (isRent == true)
-                urlProtocol = "rent";
+                urlProtocol = Consts.ServerSetting("TimelySerialUrl", Consts.TimelySerialUrl);
             else
-                urlProtocol = "buy";
+                urlProtocol = Consts.ServerSetting("PermanentSerialUrl", Consts.PermanentSerialUrl);
             var url = new StringBuilder();
             url.Append(urlProtocol);
             url.Append(@"?keyGenSignature=");
@@ -76,6 +76,19 @@ namespace raldevan.LicenseHelper
             fs.Write(bytes,0,bytes.Length);
             fs.Flush();
             fs.Close();
+        }
+
+        /// <summary>
+        /// 机器码：保护器运行时按所选的部件算出的机器码。
+        /// </summary>
+        public static string BuildHardwareKey(bool first, bool second, bool third)
+        {
+            return BuildHardwareKey(first, second, third, false);
+        }
+
+        public static string BuildHardwareKey(bool first, bool second, bool third, bool fourth)
+        {
+            return yeLDpyhnUhFFOWEbuF.SwGSCUvHueCWBLYlfc.wuCUOrO6yPWka2pgKH.Ok0IJ631kV(first, second, third, fourth);
         }
 
         private static void CopyStream(Stream src,Stream dest)
@@ -200,7 +213,7 @@ namespace raldevan.LicenseHelper
             }
 
             var client = new SmtpClient();
-            client.Host = Consts.SMTPServer;
+            client.Host = Consts.ServerSetting("SMTPServer", Consts.SMTPServer);
             client.Credentials = new NetworkCredential(smtpUser.Trim(), smtpPwd.Trim());
             client.Send(message);
         }
