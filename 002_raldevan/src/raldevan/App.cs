@@ -31,6 +31,12 @@ namespace raldevan
 			isReportingException = false;
 		}
 
+		// Hidden base-constructor call of the protector: the compiler emits the base call itself.
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		internal static void G9XbQiqm9YcnNZPmGK(object e)
+		{
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnApplicationDispatcherUnhandledException(object sender, DispatcherUnhandledExceptionEventArgs e)
 		{
