@@ -14,6 +14,12 @@ namespace raldevan
             this.ButtonDownload.Focus();
         }
 
+        // The system's warning sound, as the dialog opens.
+        private void SoundEffectN()
+        {
+            System.Media.SystemSounds.Exclamation.Play();
+        }
+
         private void ButtonDownload_OnClick(object sender, RoutedEventArgs e)
         {
             _ = Process.Start(new ProcessStartInfo(Consts.DownloadUrl));
