@@ -70,6 +70,17 @@ namespace raldevan.Tests
         }
 
         [Fact]
+        public void ActivationCodeWithoutValidSignatureIsRefused()
+        {
+            string code = Convert.ToBase64String(Encoding.UTF8.GetBytes(new string('x', 600)));
+
+            Exception error = Assert.ThrowsAny<Exception>(() => SerialsHelper.Reactive(code));
+
+            Assert.Equal("重激活失败，请重新启动程序，如仍未成功请联系客服。", error.Message);
+            Assert.False(File.Exists(Consts.LicenseFilePathname));
+        }
+
+        [Fact]
         public void FreeModeLimitsComeFromModeParametersWhenNotLicensed()
         {
             Assert.Equal(new long[] { 10, 3 }, LicenseOperator.GetModeParameters(EvaMode.Raldevan));

@@ -22,7 +22,7 @@ namespace raldevan
 
         private void ButtonDownload_OnClick(object sender, RoutedEventArgs e)
         {
-            _ = Process.Start(new ProcessStartInfo(Consts.DownloadUrl));
+            _ = Process.Start(new ProcessStartInfo(Consts.DownloadUrl) { UseShellExecute = true });
             this.Close();
         }
     }

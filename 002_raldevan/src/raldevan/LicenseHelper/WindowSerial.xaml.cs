@@ -131,7 +131,7 @@ namespace raldevan.LicenseHelper
         #region WizardEvents
         private void Hyperlink_RequestNavigate(object sender, System.Windows.Navigation.RequestNavigateEventArgs e)
         {
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(e.Uri.AbsoluteUri));
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
             e.Handled = true;
         }
 
@@ -167,7 +167,7 @@ namespace raldevan.LicenseHelper
                 else if (RbLicImport.IsChecked == true)
                     url = Consts.UrlOnlineLicenseFile;
             }
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(url));
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(url) { UseShellExecute = true });
         }
 
         //关闭程序
