@@ -27,8 +27,8 @@ namespace raldevan.CustomFunctions
                 FunctionName,
                 FunctionCategory.Statistical,
                 "Normalization of input o,b,c: (o-c)/(b-c), Example BenefitNormalize(xij, bj, cj) = (xij-cj)/(bj-cj).",
-                new ArgumentInfo[] { new ArgumentInfo("xij", "js", ArgumentType.IndirectNumber) },
-                new ArgumentInfo[] { new ArgumentInfo("num", "js", ArgumentType.IndirectNumber) },
+                new ArgumentInfo[] { new ArgumentInfo("xij", "js", ArgumentType.Number) },
+                new ArgumentInfo[] { new ArgumentInfo("num", "js", ArgumentType.Number) },
                 254, true, null);
         }
 

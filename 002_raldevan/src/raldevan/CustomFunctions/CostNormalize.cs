@@ -27,8 +27,8 @@ namespace raldevan.CustomFunctions
                 FunctionName,
                 FunctionCategory.Statistical,
                 "Normalization of input o,b,c: (B-o)/(b-c), Example CostNormalize(xij, bj, cj) = (xij-bj)/(cj-bj).",
-                new ArgumentInfo[] { new ArgumentInfo("xij", "js", ArgumentType.IndirectNumber) },
-                new ArgumentInfo[] { new ArgumentInfo("num", "js", ArgumentType.IndirectNumber) },
+                new ArgumentInfo[] { new ArgumentInfo("xij", "js", ArgumentType.Number) },
+                new ArgumentInfo[] { new ArgumentInfo("num", "js", ArgumentType.Number) },
                 254, true, null);
         }
 

@@ -7,11 +7,8 @@ using raldevan.Common;
 using System.Threading;
 using System.Windows.Threading;
 using static System.Math;
-using Telerik.Windows.Documents.Spreadsheet.Proofing;
-using raldevan.Spreadsheet;
 using Telerik.Windows.Documents.Spreadsheet.Model;
 using raldevan.CalcBackgroundRelated;
-using Telerik.Windows.Documents.Spreadsheet.Formulas;
 
 namespace raldevan.Eva
 {
