@@ -38,6 +38,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
     public class FormulaCellValue : ICellValue
     {
         internal readonly string Text;
+        private readonly Worksheet worksheet;
         private readonly RadExpression expression;
         private RadExpression result;
         private int resultVersion = -1;
@@ -46,16 +47,18 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         internal FormulaCellValue(Worksheet worksheet, string text)
         {
             Text = text;
+            this.worksheet = worksheet;
             expression = FormulaParser.Parse(text.Substring(1), worksheet);
         }
 
         public CellValueType ValueType => CellValueType.Formula;
-        public CellValueType ResultValueType => CellValues.TypeOf(Result(0));
+        public CellValueType ResultValueType => CellValues.TypeOf(Result());
         public string GetValueAsString(CellValueFormat format) => Text;
-        public string GetResultValueAsString(CellValueFormat format) => CellValues.Display(Result(0), format);
+        public string GetResultValueAsString(CellValueFormat format) => CellValues.Display(Result(), format);
 
-        internal RadExpression Result(int version)
+        internal RadExpression Result()
         {
+            int version = worksheet.Workbook.Version;
             if (evaluating)
                 return ErrorExpressions.ReferenceError;
             if (resultVersion != version || result == null)
@@ -99,7 +102,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         {
             ICellValue value = worksheet.Cell(row, column, false)?.Value;
             if (value is FormulaCellValue formula)
-                return formula.Result(worksheet.Workbook.Version);
+                return formula.Result();
             return (value as ConstantCellValue)?.Value ?? EmptyExpression.Instance;
         }
 
