@@ -71,8 +71,8 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx
                         CellData data = worksheet.Cell(index.RowIndex, index.ColumnIndex, true);
                         string text = cell.CellValue?.Text;
                         X.CellValues type = cell.DataType?.Value ?? X.CellValues.Number;
-                        if (cell.CellFormula != null)
-                            data.Value = new FormulaCellValue(worksheet, "=" + cell.CellFormula.Text);
+                        if (!string.IsNullOrEmpty(cell.CellFormula?.Text) && Formula(worksheet, cell.CellFormula.Text) is FormulaCellValue formula)
+                            data.Value = formula;
                         else if (type == X.CellValues.SharedString)
                             data.Value = CellValues.Constant(new StringExpression(sharedStrings[int.Parse(text, CultureInfo.InvariantCulture)]));
                         else if (type == X.CellValues.InlineString)
@@ -108,6 +108,19 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx
                     workbook.Active = workbook.List[(int)active];
             }
             return workbook;
+        }
+
+        /// <summary>A formula this engine can read, or null (a shared formula's other cells, or syntax it lacks): the cell keeps its last result.</summary>
+        private static FormulaCellValue Formula(Worksheet worksheet, string text)
+        {
+            try
+            {
+                return new FormulaCellValue(worksheet, "=" + text);
+            }
+            catch (FormatException)
+            {
+                return null;
+            }
         }
 
         public void Export(Workbook workbook, Stream output)

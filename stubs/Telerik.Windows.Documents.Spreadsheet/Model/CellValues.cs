@@ -90,7 +90,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
                 return Empty;
             if (text.Length > 1 && text[0] == '=')
                 return new FormulaCellValue(worksheet, text);
-            if (double.TryParse(text, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out double number))
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double number))
                 return Constant(new NumberExpression(number));
             if (bool.TryParse(text, out bool logical))
                 return Constant(new BooleanExpression(logical));
