@@ -7,7 +7,9 @@ using Telerik.Windows.Documents.Spreadsheet.FormatProviders;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders.Pdf;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders.TextBased.Csv;
+using Telerik.Windows.Documents.Media;
 using Telerik.Windows.Documents.Spreadsheet.Model;
+using Telerik.Windows.Documents.Spreadsheet.Model.Shapes;
 using Xunit;
 
 namespace raldevan.Tests
@@ -76,6 +78,41 @@ namespace raldevan.Tests
             Assert.Equal("1", formula.GetResultValueAsString(new CellValueFormat("0")));
             Assert.Equal(Consts.ScoreColumnStyle, sheet.Cells[1, 1].GetStyleName().Value);
             Assert.Equal(RadHorizontalAlignment.Center, opened.Styles.Add(Consts.StdMethodSettingStyle).HorizontalAlignment);
+        }
+
+        [Fact]
+        public void PictureInsertedIntoASheetIsSavedInTheXlsx()
+        {
+            // As the chart windows insert their PNG: anchored at a cell, sized to the image, then halved.
+            var workbook = new Workbook();
+            Worksheet ws = workbook.Worksheets.Add();
+            byte[] png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNkYPhfDwAChwGA60e6kgAAAABJRU5ErkJggg==");
+            var image = new FloatingImage(ws, new CellIndex(2, 1), 0, 0);
+            image.ImageSource = new ImageSource(new MemoryStream(png), ".png");
+            image.Width /= 2.0;
+            ws.Shapes.Add(image);
+
+            var stream = new MemoryStream();
+            new XlsxFormatProvider().Export(workbook, stream);
+
+            stream.Position = 0;
+            using (var document = DocumentFormat.OpenXml.Packaging.SpreadsheetDocument.Open(stream, false))
+            {
+                var drawings = document.WorkbookPart.WorksheetParts.Single().DrawingsPart;
+                Assert.Equal(png, ReadAll(drawings.ImageParts.Single().GetStream()));
+                var anchor = drawings.WorksheetDrawing.GetFirstChild<DocumentFormat.OpenXml.Drawing.Spreadsheet.OneCellAnchor>();
+                Assert.Equal("2", anchor.FromMarker.RowId.Text);
+                Assert.Equal(9525 / 2, anchor.Extent.Cx.Value);
+            }
+            stream.Position = 0;
+            Assert.Single(new XlsxFormatProvider().Import(stream).Worksheets);
+        }
+
+        static byte[] ReadAll(Stream stream)
+        {
+            var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            return copy.ToArray();
         }
 
         static Workbook SmallSheet()

@@ -1,6 +1,6 @@
 // Stands in for Telerik's spreadsheet document library (Telerik.Windows.Documents.Spreadsheet):
 // the xlsx import and export, written with DocumentFormat.OpenXml. Values, formulas (with their
-// last results), number formats, named cell styles, column widths and merged cells are kept.
+// last results), number formats, named cell styles, column widths, merged cells and PNG pictures are kept.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -9,8 +9,12 @@ using System.Linq;
 using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using Telerik.Windows.Documents.Spreadsheet.Expressions;
+using Telerik.Windows.Documents.Media;
 using Telerik.Windows.Documents.Spreadsheet.Model;
+using Telerik.Windows.Documents.Spreadsheet.Model.Shapes;
+using A = DocumentFormat.OpenXml.Drawing;
 using X = DocumentFormat.OpenXml.Spreadsheet;
+using Xdr = DocumentFormat.OpenXml.Drawing.Spreadsheet;
 
 namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders
 {
@@ -24,6 +28,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx
 {
     public class XlsxFormatProvider : IWorkbookFormatProvider
     {
+        private const double Emu = 9525;
         private static readonly Dictionary<uint, string> BuiltInFormats = new Dictionary<uint, string>
         {
             [0] = "General", [1] = "0", [2] = "0.00", [3] = "#,##0", [4] = "#,##0.00", [9] = "0%", [10] = "0.00%", [49] = "@"
@@ -102,6 +107,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx
                         CellIndex from = FormulaParser.Index(ends[0]), to = FormulaParser.Index(ends[ends.Length - 1]);
                         worksheet.MergedRanges.Add(new CellRange(from.RowIndex, from.ColumnIndex, to.RowIndex, to.ColumnIndex));
                     }
+                    ReadImages(worksheet, ((WorksheetPart)part.GetPartById(sheet.Id.Value)).DrawingsPart);
                 }
                 uint active = part.Workbook.BookViews?.GetFirstChild<X.WorkbookView>()?.ActiveTab?.Value ?? 0;
                 if (active < workbook.List.Count)
@@ -136,6 +142,8 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx
                 {
                     var sheetPart = part.AddNewPart<WorksheetPart>();
                     sheetPart.Worksheet = Write(worksheet, styles);
+                    if (worksheet.Shapes.All.Count > 0)
+                        WriteImages(worksheet, sheetPart);
                     sheets.Append(new X.Sheet { Name = worksheet.Name, SheetId = id++, Id = part.GetIdOfPart(sheetPart) });
                 }
                 part.AddNewPart<WorkbookStylesPart>().Stylesheet = styles.Build();
@@ -200,6 +208,50 @@ namespace Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx
                     break;
             }
             return cell;
+        }
+
+        /// <summary>The pictures, each anchored at its cell (offsets and sizes in EMU, 9525 a pixel).</summary>
+        private static void WriteImages(Worksheet worksheet, WorksheetPart sheetPart)
+        {
+            var drawings = sheetPart.AddNewPart<DrawingsPart>();
+            sheetPart.Worksheet.Append(new X.Drawing { Id = sheetPart.GetIdOfPart(drawings) });
+            drawings.WorksheetDrawing = new Xdr.WorksheetDrawing();
+            uint id = 1;
+            foreach (FloatingImage image in worksheet.Shapes.All)
+            {
+                ImagePart imagePart = drawings.AddImagePart(ImagePartType.Png);
+                imagePart.FeedData(new MemoryStream(image.ImageSource.Data));
+                long cx = (long)(image.Width * Emu), cy = (long)(image.Height * Emu);
+                drawings.WorksheetDrawing.Append(new Xdr.OneCellAnchor(
+                    new Xdr.FromMarker(new Xdr.ColumnId(image.CellIndex.ColumnIndex.ToString()), new Xdr.ColumnOffset(((long)(image.OffsetX * Emu)).ToString()),
+                        new Xdr.RowId(image.CellIndex.RowIndex.ToString()), new Xdr.RowOffset(((long)(image.OffsetY * Emu)).ToString())),
+                    new Xdr.Extent { Cx = cx, Cy = cy },
+                    new Xdr.Picture(
+                        new Xdr.NonVisualPictureProperties(new Xdr.NonVisualDrawingProperties { Id = id, Name = "Picture " + id++ }, new Xdr.NonVisualPictureDrawingProperties()),
+                        new Xdr.BlipFill(new A.Blip { Embed = drawings.GetIdOfPart(imagePart) }, new A.Stretch(new A.FillRectangle())),
+                        new Xdr.ShapeProperties(new A.Transform2D(new A.Offset { X = 0, Y = 0 }, new A.Extents { Cx = cx, Cy = cy }),
+                            new A.PresetGeometry(new A.AdjustValueList()) { Preset = A.ShapeTypeValues.Rectangle })),
+                    new Xdr.ClientData()));
+            }
+        }
+
+        private static void ReadImages(Worksheet worksheet, DrawingsPart drawings)
+        {
+            foreach (Xdr.Picture picture in drawings?.WorksheetDrawing.Descendants<Xdr.Picture>() ?? Enumerable.Empty<Xdr.Picture>())
+            {
+                Xdr.FromMarker from = picture.Parent.GetFirstChild<Xdr.FromMarker>();
+                A.Extents size = picture.ShapeProperties?.Transform2D?.Extents;
+                string embed = picture.BlipFill?.Blip?.Embed?.Value;
+                if (from == null || size == null || embed == null || drawings.GetPartById(embed).ContentType != "image/png")
+                    continue;
+                var image = new FloatingImage(worksheet, new CellIndex(int.Parse(from.RowId.Text), int.Parse(from.ColumnId.Text)),
+                    long.Parse(from.ColumnOffset.Text) / Emu, long.Parse(from.RowOffset.Text) / Emu);
+                using (Stream stream = drawings.GetPartById(embed).GetStream())
+                    image.ImageSource = new ImageSource(stream, "png");
+                image.Width = size.Cx.Value / Emu;
+                image.Height = size.Cy.Value / Emu;
+                worksheet.Shapes.Add(image);
+            }
         }
 
         private static string Name(CellIndex index)
