@@ -1,0 +1,113 @@
+// Stands in for Telerik UI for WPF's ribbon (Telerik.Windows.Controls.RibbonView): the ribbon is a
+// tab control of tabs holding groups of buttons.
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Markup;
+using System.Windows.Media;
+using Telerik.Windows.Controls.Primitives;
+
+namespace Telerik.Windows.Controls
+{
+    public class RadRibbonView : System.Windows.Controls.TabControl
+    {
+        public static readonly RoutedEvent HelpRequestedEvent = EventManager.RegisterRoutedEvent(
+            "HelpRequested", RoutingStrategy.Bubble, typeof(System.EventHandler<RadRoutedEventArgs>), typeof(RadRibbonView));
+
+        /// <summary>Raised when the ribbon's help is asked for.</summary>
+        public event System.EventHandler<RadRoutedEventArgs> HelpRequested
+        {
+            add => AddHandler(HelpRequestedEvent, value);
+            remove => RemoveHandler(HelpRequestedEvent, value);
+        }
+
+        bool _backstageOpen;
+
+        /// <summary>While open, the backstage (the application menu) covers the tabs.</summary>
+        public bool IsBackstageOpen
+        {
+            get => _backstageOpen;
+            set { _backstageOpen = value; foreach (var item in Items) if (item is UIElement u) u.IsEnabled = !value; }
+        }
+
+        bool _minimized;
+
+        /// <summary>A minimised ribbon shows only its tab headers.</summary>
+        public bool IsMinimized
+        {
+            get => _minimized;
+            set { _minimized = value; foreach (var item in Items) if (item is TabItem t && t.Content is UIElement c) c.Visibility = value ? Visibility.Collapsed : Visibility.Visible; }
+        }
+    }
+
+    /// <summary>A ribbon tab: its groups stand in a row.</summary>
+    [ContentProperty("Groups")]
+    public class RadRibbonTab : TabItem
+    {
+        readonly StackPanel _panel = new StackPanel { Orientation = Orientation.Horizontal };
+
+        public RadRibbonTab()
+        {
+            Content = _panel;
+        }
+
+        public UIElementCollection Groups => _panel.Children;
+    }
+
+    /// <summary>A titled group of ribbon items, laid out in a row.</summary>
+    public class RadRibbonGroup : HeaderedItemsControl
+    {
+        public RadRibbonGroup()
+        {
+            var panel = new FrameworkElementFactory(typeof(StackPanel));
+            panel.SetValue(StackPanel.OrientationProperty, Orientation.Horizontal);
+            ItemsPanel = new ItemsPanelTemplate(panel);
+            Margin = new Thickness(4, 2, 4, 2);
+        }
+    }
+
+    /// <summary>A ribbon button; Text is its caption, LargeImage its picture.</summary>
+    public class RadRibbonButton : Button
+    {
+        string _text;
+        ImageSource _largeImage;
+
+        public string Text
+        {
+            get => _text;
+            set { _text = value; Rebuild(); }
+        }
+
+        public ImageSource LargeImage
+        {
+            get => _largeImage;
+            set { _largeImage = value; Rebuild(); }
+        }
+
+        void Rebuild()
+        {
+            var panel = new StackPanel();
+            if (_largeImage != null) panel.Children.Add(new Image { Source = _largeImage, Width = 32, Height = 32 });
+            if (_text != null) panel.Children.Add(new TextBlock { Text = _text, HorizontalAlignment = HorizontalAlignment.Center });
+            Content = panel;
+        }
+    }
+
+    public class RadRibbonDropDownButton : RadRibbonButton { }
+
+    public class RadRibbonSplitButton : RadRibbonButton { }
+
+    public class RadRibbonComboBox : ItemsControlSelector { }
+
+    public class RadButtonGroup : ItemsControl { }
+
+    public class RadRibbonContextualGroup : HeaderedItemsControl { }
+
+    /// <summary>The application menu.</summary>
+    public class RadRibbonBackstage : ItemsControl { }
+
+    /// <summary>An entry of the application menu, with an icon.</summary>
+    public class RadRibbonBackstageItem : HeaderedContentControl
+    {
+        public object Icon { get; set; }
+    }
+}
