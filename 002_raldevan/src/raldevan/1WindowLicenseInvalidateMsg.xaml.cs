@@ -14,6 +14,14 @@ namespace raldevan
             this.ButtonDownload.Focus();
         }
 
+        /// <summary>
+        /// Plays the system notification sound as the window opens.
+        /// </summary>
+        private void SoundEffectN()
+        {
+            System.Media.SystemSounds.Asterisk.Play();
+        }
+
         private void ButtonDownload_OnClick(object sender, RoutedEventArgs e)
         {
             _ = Process.Start(new ProcessStartInfo(Consts.DownloadUrl));

@@ -4,7 +4,7 @@ namespace raldevan
     using System.Diagnostics;
     using System.Windows;
     using System.Windows.Navigation;
-    using Common.Settings;
+    using global::Common.Settings;
 
     public partial class WindowTips
     {
@@ -15,6 +15,14 @@ namespace raldevan
             // The box reads "Do not show at startup", so a first display starts unchecked and
             // later displays start checked.
             this.CheckBoxShow.IsChecked = !firstShow;
+        }
+
+        /// <summary>
+        /// Plays the system notification sound as the window opens.
+        /// </summary>
+        private void SoundEffectN()
+        {
+            System.Media.SystemSounds.Asterisk.Play();
         }
 
         private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)

@@ -17,6 +17,8 @@ namespace raldevan
         public static string LicReqExtFilename;
 
         public static string WeightDataSeparator;
+        public static string CSVFileFilter;
+        public static string WeightFileDialogTitle;
 
         public static string RowHeaderStyle;
         public static string ColumnHeaderStyle;
@@ -113,6 +115,8 @@ namespace raldevan
             // Multi-character separator for weight data; changing it makes text written with the
             // old value split differently.
             WeightDataSeparator = @"#;a%";
+            CSVFileFilter = @"CSV files (*.csv)|*.csv";
+            WeightFileDialogTitle = @"Import Weights";
 
             RowHeaderStyle = @"RowHeader3";
             RowHeaderStdStyle = @"ThinLeftGrayCenter";

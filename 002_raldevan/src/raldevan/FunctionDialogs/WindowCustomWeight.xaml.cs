@@ -79,7 +79,7 @@ namespace raldevan.FunctionDialogs
             RadGridViewMain.Columns[1].IsFilterable = false;
             // Weight edits start on a single click of the current cell, and names cannot be
             // edited.
-            RadGridViewMain.Columns[1].CellEditTemplate = new DataTemplate(typeof(RadTextBox));
+            RadGridViewMain.Columns[1].CellEditTemplate = new DataTemplate(typeof(TextBox));
             RadGridViewMain.Columns[0].IsReadOnly = true;
             RadGridViewMain.Columns[1].EditTriggers = Telerik.Windows.Controls.GridView.GridViewEditTriggers.CurrentCellClick;
             RadGridViewMain.Columns[1].IsSortable = false;
@@ -235,10 +235,8 @@ namespace raldevan.FunctionDialogs
                         }
 
                         _name = line.Substring(0, firstIndex);
-                        // Parsing starts three characters past where the separator begins, so this
-                        // reads correctly only when the separator is three characters long, as
-                        // written on export.
-                        if (!Double.TryParse(line.Substring(firstIndex + 3), out _weight))
+                        // The number starts right after the separator, as written on export.
+                        if (!Double.TryParse(line.Substring(firstIndex + Consts.WeightDataSeparator.Length), out _weight))
                         {
                             MessageBox.Show(this, String.Concat("Invalid number: ", _name), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                             return ;
@@ -337,7 +335,7 @@ namespace raldevan.FunctionDialogs
 
                 if (customWeights == null)
                 {
-                    MessageBox.Show(this, String.Concat("Invalid Information: ", customWeights.Name), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    MessageBox.Show(this, String.Concat("Invalid Information: ", index + 1), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                     return;
                 }
 
