@@ -251,10 +251,10 @@ namespace raldevan.Charts {
                     image.Width = image.Width / 1.5;
                     image.Height = image.Height / 1.5;
                 }
+                activeWorksheet.Shapes.Add(image);
             } catch(Exception ex) {
                 MessageBox.Show("将图像插入到表格中时出现错误。\r\n" + ex.Message , "错误" , MessageBoxButton.OK , MessageBoxImage.Error);
             }
-            activeWorksheet.Shapes.Add(image);
             try {
                 // A failed delete is ignored and leaves the file in the temp folder.
                 System.IO.File.Delete(tmp);

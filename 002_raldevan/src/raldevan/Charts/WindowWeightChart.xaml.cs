@@ -239,6 +239,7 @@ namespace raldevan.Charts
                     image.Width /= 1.5;
                     image.Height /= 1.5;
                 }
+                this.worksheet.Shapes.Add(image);
             }
             catch (Exception ex)
             {
@@ -248,7 +249,6 @@ namespace raldevan.Charts
                     MessageBoxImage.Hand);
             }
 
-            this.worksheet.Shapes.Add(image);
             // A failed delete is ignored, and the temp file is left on disk in that case.
             try { System.IO.File.Delete(fileName); } catch (Exception) { }
         }
