@@ -140,7 +140,7 @@ namespace raldevan {
             // Any weight change invalidates pairwise-comparison results; keeps the alternative
             // names but resets each weight to NaN.
             if(this.MainViewModel.AhpWeights != null) {
-                this.MainViewModel.AhpWeights = (from i in this.MainViewModel.AhpWeights select new AhpAlternative(i.Text, Double.NaN)).ToArray();
+                this.MainViewModel.AhpWeights = (from i in this.MainViewModel.AhpWeights select new AhpAlternative(i.ID, i.Text, Double.NaN)).ToArray();
             }
 
             this.Text.Focus();

@@ -177,7 +177,7 @@ namespace raldevan
 
         raldevan.Charts.WindowScoreChart window = new raldevan.Charts.WindowScoreChart(
           this.radSpreadsheet.ActiveWorksheet, x_pos, y_pos, data_list, "クラス", null, null);
-        window.IsMultiSeries = false;
+        window.ShowMultiChart = false;
         window.Owner = this;
         window.ShowDialog();
         return;
@@ -214,7 +214,7 @@ namespace raldevan
 
         raldevan.Charts.WindowScoreChart window2 = new raldevan.Charts.WindowScoreChart(
           this.radSpreadsheet.ActiveWorksheet, x_pos, y_pos, data_list, "基準値", null, null);
-        window2.IsMultiSeries = false;
+        window2.ShowMultiChart = false;
         window2.Owner = this;
         window2.ShowDialog();
         return;
@@ -305,7 +305,7 @@ namespace raldevan
 
       raldevan.Charts.WindowScoreChart window3 = new raldevan.Charts.WindowScoreChart(
         this.radSpreadsheet.ActiveWorksheet, row_pos, col_pos, wklist, "自大学評価点", null, null);
-      window3.IsMultiSeries = true;
+      window3.ShowMultiChart = true;
       window3.Owner = this;
       window3.ShowDialog();
     }

@@ -455,9 +455,7 @@ namespace raldevan
         /// <param name="e">The <see cref="RoutedEventArgs" /> instance containing the event data.</param>
         private void MaxMinClick(object sender, RoutedEventArgs e)
         {
-            WindowMinMaxInput wMMinp = new WindowMinMaxInput();
-            wMMinp.Min = 0;
-            wMMinp.Max = 100;
+            WindowMinMaxInput wMMinp = new WindowMinMaxInput(100, 0);
 
             if (wMMinp.ShowDialog() == true)
             {

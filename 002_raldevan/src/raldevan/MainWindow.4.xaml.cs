@@ -206,7 +206,7 @@ namespace raldevan
                 // each wrapped by the marker text. For example, 0, 40, 60 and 100 give
                 // "&TomeEval0&TomeEval40&TomeEval60&TomeEval100&TomeEval". The numbers are
                 // formatted with the current culture.
-                var txt = $"&TomeEval{window.Min}&TomeEval{window.CenterByFirst}&TomeEval{window.CenterBySecond}&TomeEval{window.Max}&TomeEval";
+                var txt = $"&TomeEval{window.WorstMin}&TomeEval{window.BestMin}&TomeEval{window.BestMax}&TomeEval{window.WorstMax}&TomeEval";
                 foreach (var t in columns)
                 {
                     var cell = EgccI5QViA.Workbook.ActiveWorksheet.Cells[row, t];

@@ -46,7 +46,7 @@ namespace raldevan
                 System.Collections.Generic.List<int> LNCells = new System.Collections.Generic.List<int>();
                 int valueRep;
                 this.pZozLcfc3(out valueRep, LNCells);
-                string newFormula = string.Concat("", window.GetMin().ToString(), "", window.GetMax().ToString(), "");
+                string newFormula = string.Concat("", window.Min.ToString(), "", window.Max.ToString(), "");
                 foreach(var lncell in LNCells)
                 {
                     this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[valueRep, lncell].SetValue(newFormula);

@@ -331,7 +331,7 @@ namespace raldevan
         {
             string title = "Help";
             // The help file path is relative to the current working directory.
-            new WindowPdfViewer("Docs/Help.pdf", title).ShowDialog();
+            new WindowPdfViewer(title, "Docs/Help.pdf").ShowDialog();
         }
     }
 }

@@ -170,10 +170,10 @@ namespace raldevan
                 // Results are copied element by element into the model's existing arrays rather
                 // than replacing them. The loop bound comes from the dialog's array, so that array
                 // must not be longer than the model's.
-                for (int i = 0; i < win.ModelWeight.Length; i++)
+                for (int i = 0; i < win.Weights.Length; i++)
                 {
-                    EgccI5QViA.FactorFilepath[i] = win.FactorFilepath[i];
-                    EgccI5QViA.ModelWeight[i] = win.ModelWeight[i];
+                    EgccI5QViA.FactorFilepath[i] = win.WeightsName[i];
+                    EgccI5QViA.ModelWeight[i] = win.Weights[i];
                 }
             }
         }
@@ -268,7 +268,7 @@ namespace raldevan
                 foreach (raldevan.Models.AhpAlternative element in alternatives)
                 {
                     // When several alternatives share a name, the first one wins.
-                    if (element.DiscreteName.Trim().Equals(filepath[j].Trim()))
+                    if (element.Text.Trim().Equals(filepath[j].Trim()))
                     {
                         temp = element.Weight;
                         found = true;
@@ -297,7 +297,7 @@ namespace raldevan
 
                     for (int i = 0; i < factorNum; i++)
                     {
-                        if (element.DiscreteName.Trim().Equals(filepath[i].Trim()))
+                        if (element.Text.Trim().Equals(filepath[i].Trim()))
                         {
                             matched = true;
                             break;
@@ -306,7 +306,7 @@ namespace raldevan
 
                     if (!matched)
                     {
-                        sequence.Add(element.DiscreteName);
+                        sequence.Add(element.Text);
                         weights.Add(element.Weight);
                     }
                 }
@@ -319,10 +319,10 @@ namespace raldevan
 
             if (dialogResult == true)
             {
-                for (int i = 0; i < win.ModelWeight.Length; i++)
+                for (int i = 0; i < win.Weights.Length; i++)
                 {
-                    EgccI5QViA.FactorFilepath[i] = win.FactorFilepath[i];
-                    EgccI5QViA.ModelWeight[i] = win.ModelWeight[i];
+                    EgccI5QViA.FactorFilepath[i] = win.WeightsName[i];
+                    EgccI5QViA.ModelWeight[i] = win.Weights[i];
                 }
             }
         }

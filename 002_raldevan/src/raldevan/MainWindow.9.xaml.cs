@@ -28,8 +28,8 @@ namespace raldevan
             bool bSetTips;
             try
             {
-                Common.Settings.Settings settings = new Common.Settings.Settings(Common.Settings.Settings.GetSettingsFileName());
-                bSetTips = Convert.ToBoolean(settings.GetSettingValueByKey("SettingsTips"));
+                global::Common.Settings.Settings settings = new global::Common.Settings.Settings(Consts.ConfigFilePathname);
+                bSetTips = settings.GetValueByKey("IsShowTipsWindowAtStartup") != "no";
             }
             catch (Exception)
             {
@@ -75,8 +75,8 @@ namespace raldevan
             bool bSetTips;
             try
             {
-                Common.Settings.Settings settings = new Common.Settings.Settings(Common.Settings.Settings.GetSettingsFileName());
-                bSetTips = Convert.ToBoolean(settings.GetSettingValueByKey("SettingsTips"));
+                global::Common.Settings.Settings settings = new global::Common.Settings.Settings(Consts.ConfigFilePathname);
+                bSetTips = settings.GetValueByKey("IsShowTipsWindowAtStartup") != "no";
             }
             catch (Exception)
             {

@@ -91,7 +91,7 @@ namespace raldevan
 		void UpdateDownloadProgress (object sender, DownloadProgressChangedEventArgs e)
 		{
 			if (fRWxbi2mgM != null)
-				fRWxbi2mgM.SetProgress (e.ProgressPercentage);
+				fRWxbi2mgM.Progress = e.ProgressPercentage;
 		}
 		#endregion
 
