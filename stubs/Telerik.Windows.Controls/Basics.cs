@@ -133,3 +133,9 @@ namespace Telerik.Windows.Controls.Primitives
     /// <summary>Base of the Telerik selectors (combo boxes).</summary>
     public class ItemsControlSelector : ComboBox { }
 }
+
+namespace Telerik.Windows.DragDrop
+{
+    /// <summary>Arguments of the Telerik drag-and-drop events.</summary>
+    public class DragEventArgs : RoutedEventArgs { }
+}
