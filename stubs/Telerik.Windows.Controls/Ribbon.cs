@@ -13,11 +13,18 @@ namespace Telerik.Windows.Controls
         public static readonly RoutedEvent HelpRequestedEvent = EventManager.RegisterRoutedEvent(
             "HelpRequested", RoutingStrategy.Bubble, typeof(System.EventHandler<RadRoutedEventArgs>), typeof(RadRibbonView));
 
-        /// <summary>Raised when the ribbon's help is asked for.</summary>
+        /// <summary>Raised when the ribbon's help is asked for (F1).</summary>
         public event System.EventHandler<RadRoutedEventArgs> HelpRequested
         {
             add => AddHandler(HelpRequestedEvent, value);
             remove => RemoveHandler(HelpRequestedEvent, value);
+        }
+
+        protected override void OnKeyDown(System.Windows.Input.KeyEventArgs e)
+        {
+            base.OnKeyDown(e);
+            if (e.Key == System.Windows.Input.Key.F1)
+                RaiseEvent(new RadRoutedEventArgs(HelpRequestedEvent, this));
         }
 
         bool _backstageOpen;

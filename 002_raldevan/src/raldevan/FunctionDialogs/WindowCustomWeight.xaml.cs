@@ -236,7 +236,7 @@ namespace raldevan.FunctionDialogs
 
                         _name = line.Substring(0, firstIndex);
                         // The number starts right after the separator, as written on export.
-                        if (!Double.TryParse(line.Substring(firstIndex + Consts.WeightDataSeparator.Length), out _weight))
+                        if (!Double.TryParse(line.Substring(firstIndex + Consts.WeightDataSeparator.Length), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _weight))
                         {
                             MessageBox.Show(this, String.Concat("Invalid number: ", _name), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                             return ;
@@ -380,9 +380,8 @@ namespace raldevan.FunctionDialogs
                     for (int i = 0; i < weightsName.Length; i++)
                     {
                         // Names are trimmed on write, matching the trimmed comparison on import.
-                        // The number uses the current culture, as does TryParse on import, so a
-                        // file reads back reliably only under the same culture settings.
-                        file.WriteLine(String.Concat(weightsName[i].Trim(), Consts.WeightDataSeparator, weights[i].ToString()));
+                        // The number uses the invariant culture, as does TryParse on import.
+                        file.WriteLine(String.Concat(weightsName[i].Trim(), Consts.WeightDataSeparator, weights[i].ToString(System.Globalization.CultureInfo.InvariantCulture)));
                     }
                 }
 
