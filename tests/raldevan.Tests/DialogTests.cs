@@ -14,6 +14,7 @@ namespace raldevan.Tests
     /// <summary>
     /// What the dialogs rest on without WPF: the exception report mail and the tips setting.
     /// </summary>
+    [Collection("UserFolder")]
     public class DialogTests
     {
         /// <summary>A one-message SMTP server on 127.0.0.1 that records the session.</summary>
@@ -111,6 +112,19 @@ namespace raldevan.Tests
             // The report window catches this and tells the user the report was not sent.
             WithMailServer(port, () =>
                 Assert.ThrowsAny<Exception>(() => Email.SendExceptionMail("", new Exception("x"))));
+        }
+
+        [Fact]
+        public void CustomWeightExportIsReadBackByItsImport()
+        {
+            string line = raldevan.Common.TextDoublePair.FormatWeightLine(" Cost ", 0.25);
+
+            Assert.True(raldevan.Common.TextDoublePair.TryParseWeightLine(line, out string name, out double weight));
+            Assert.Equal(("Cost", 0.25), (name, weight));
+            Assert.False(raldevan.Common.TextDoublePair.TryParseWeightLine("Cost;0.25", out name, out weight));
+            Assert.Null(name);
+            Assert.False(raldevan.Common.TextDoublePair.TryParseWeightLine(line + "x", out name, out weight));
+            Assert.Equal("Cost", name);
         }
 
         [Fact]

@@ -11,6 +11,7 @@ namespace raldevan.Tests
 {
     // The licence file lives under the user's application data folder, which these tests point
     // at a temporary folder (XDG_CONFIG_HOME here), so they run one after another in this class.
+    [Collection("UserFolder")]
     public class LicenceTests : IDisposable
     {
         [LicenseProvider(typeof(Bd0KWuxxR2qJXBEYuVp.b5hrrjxtYD6rrdOgWZY))]

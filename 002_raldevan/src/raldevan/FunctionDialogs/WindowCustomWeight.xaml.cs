@@ -190,7 +190,6 @@ namespace raldevan.FunctionDialogs
             int count;
             int index;
             string line;
-            int firstIndex;
             List<TextDoublePair> weightPairs;
             Common.CustomWeights customWeights;
 
@@ -223,22 +222,11 @@ namespace raldevan.FunctionDialogs
                 {
                     while ((line = file.ReadLine()) != null)
                     {                        
-                        firstIndex = line.IndexOf(Consts.WeightDataSeparator);
-                        
-                        // A result of -1 means the line has no separator, and 0 means the name
-                        // before it is empty; both are rejected. The first bad line aborts the
-                        // whole import, so the grid is left unchanged.
-                        if (firstIndex <= 0)
+                        // The first bad line aborts the whole import, so the grid is left
+                        // unchanged.
+                        if (!TextDoublePair.TryParseWeightLine(line, out _name, out _weight))
                         {
-                            MessageBox.Show(this, "Invalid information.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
-                            return ;
-                        }
-
-                        _name = line.Substring(0, firstIndex);
-                        // The number starts right after the separator, as written on export.
-                        if (!Double.TryParse(line.Substring(firstIndex + Consts.WeightDataSeparator.Length), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out _weight))
-                        {
-                            MessageBox.Show(this, String.Concat("Invalid number: ", _name), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                            MessageBox.Show(this, _name == null ? "Invalid information." : String.Concat("Invalid number: ", _name), "Error", MessageBoxButton.OK, MessageBoxImage.Error);
                             return ;
                         }
                         weightPairs.Add(new TextDoublePair(_name, _weight));
@@ -380,8 +368,7 @@ namespace raldevan.FunctionDialogs
                     for (int i = 0; i < weightsName.Length; i++)
                     {
                         // Names are trimmed on write, matching the trimmed comparison on import.
-                        // The number uses the invariant culture, as does TryParse on import.
-                        file.WriteLine(String.Concat(weightsName[i].Trim(), Consts.WeightDataSeparator, weights[i].ToString(System.Globalization.CultureInfo.InvariantCulture)));
+                        file.WriteLine(TextDoublePair.FormatWeightLine(weightsName[i], weights[i]));
                     }
                 }
 
