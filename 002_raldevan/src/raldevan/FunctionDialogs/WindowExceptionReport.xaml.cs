@@ -78,6 +78,7 @@ namespace raldevan.FunctionDialogs
 			
 			try
 			{
+				Email.SmtpServer = Consts.ServerSetting("SMTPServer", Consts.SMTPServer);
 				Email.SendExceptionMail(strEmail, AppException);
 				MessageBox.Show(this, Properties.Resources.StringErrorExceptionReport2, Properties.Resources.StringSuccess, MessageBoxButton.OK, MessageBoxImage.Information);
 			}
