@@ -36,13 +36,25 @@ namespace Telerik.Windows.Controls
 
     public class RadTreeViewItem : TreeViewItem { }
 
-    /// <summary>Shows its content greyed out while IsBusy.</summary>
+    /// <summary>Shows its content greyed out while IsBusy, with BusyContent as its tool tip.</summary>
     public class RadBusyIndicator : ContentControl
     {
+        public static readonly DependencyProperty IsBusyProperty = DependencyProperty.Register(
+            "IsBusy", typeof(bool), typeof(RadBusyIndicator), new PropertyMetadata(false, (d, e) => ((UIElement)d).IsEnabled = !(bool)e.NewValue));
+
+        public static readonly DependencyProperty BusyContentProperty = DependencyProperty.Register(
+            "BusyContent", typeof(object), typeof(RadBusyIndicator), new PropertyMetadata(null, (d, e) => ((FrameworkElement)d).ToolTip = e.NewValue));
+
         public bool IsBusy
         {
-            get => !IsEnabled;
-            set => IsEnabled = !value;
+            get => (bool)GetValue(IsBusyProperty);
+            set => SetValue(IsBusyProperty, value);
+        }
+
+        public object BusyContent
+        {
+            get => GetValue(BusyContentProperty);
+            set => SetValue(BusyContentProperty, value);
         }
     }
 

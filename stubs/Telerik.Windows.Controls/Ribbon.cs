@@ -27,13 +27,36 @@ namespace Telerik.Windows.Controls
                 RaiseEvent(new RadRoutedEventArgs(HelpRequestedEvent, this));
         }
 
-        bool _backstageOpen;
+        public static readonly RoutedEvent IsBackstageOpenChangedEvent = EventManager.RegisterRoutedEvent(
+            "IsBackstageOpenChanged", RoutingStrategy.Bubble, typeof(System.EventHandler<RadRoutedEventArgs>), typeof(RadRibbonView));
 
-        /// <summary>While open, the backstage (the application menu) covers the tabs.</summary>
+        /// <summary>Raised when the backstage opens or closes.</summary>
+        public event System.EventHandler<RadRoutedEventArgs> IsBackstageOpenChanged
+        {
+            add => AddHandler(IsBackstageOpenChangedEvent, value);
+            remove => RemoveHandler(IsBackstageOpenChangedEvent, value);
+        }
+
+        TabItem _backstageTab;
+
+        /// <summary>The application menu; it stands as the first tab, and it is open while that tab is selected.</summary>
+        public RadRibbonBackstage Backstage
+        {
+            get => (RadRibbonBackstage)_backstageTab?.Content;
+            set { _backstageTab = new TabItem { Header = "File", Content = value }; Items.Insert(0, _backstageTab); }
+        }
+
         public bool IsBackstageOpen
         {
-            get => _backstageOpen;
-            set { _backstageOpen = value; foreach (var item in Items) if (item is UIElement u) u.IsEnabled = !value; }
+            get => _backstageTab != null && SelectedItem == _backstageTab;
+            set => SelectedIndex = value || _backstageTab == null ? 0 : 1;
+        }
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            base.OnSelectionChanged(e);
+            if (_backstageTab != null && (e.AddedItems.Contains(_backstageTab) || e.RemovedItems.Contains(_backstageTab)))
+                RaiseEvent(new RadRoutedEventArgs(IsBackstageOpenChangedEvent, this));
         }
 
         bool _minimized;
@@ -90,7 +113,7 @@ namespace Telerik.Windows.Controls
             set { _largeImage = value; Rebuild(); }
         }
 
-        void Rebuild()
+        protected virtual void Rebuild()
         {
             var panel = new StackPanel();
             if (_largeImage != null) panel.Children.Add(new Image { Source = _largeImage, Width = 32, Height = 32 });
@@ -99,7 +122,23 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    public class RadRibbonDropDownButton : RadRibbonButton { }
+    /// <summary>A ribbon button with a drop-down; the stand-in shows the drop-down content under its caption.</summary>
+    public class RadRibbonDropDownButton : RadRibbonButton
+    {
+        UIElement _dropDownContent;
+
+        public UIElement DropDownContent
+        {
+            get => _dropDownContent;
+            set { _dropDownContent = value; Rebuild(); }
+        }
+
+        protected override void Rebuild()
+        {
+            base.Rebuild();
+            if (_dropDownContent != null) ((Panel)Content).Children.Add(_dropDownContent);
+        }
+    }
 
     public class RadRibbonSplitButton : RadRibbonButton { }
 
@@ -116,5 +155,30 @@ namespace Telerik.Windows.Controls
     public class RadRibbonBackstageItem : HeaderedContentControl
     {
         public object Icon { get; set; }
+
+        public System.Windows.Input.ICommand Command { get; set; }
+
+        /// <summary>Raised when the item is clicked; the item's command then runs.</summary>
+        public event RoutedEventHandler Click;
+
+        protected override void OnMouseLeftButtonUp(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            Click?.Invoke(this, new RoutedEventArgs());
+            if (Command != null && Command.CanExecute(null))
+                Command.Execute(null);
+        }
+    }
+
+    /// <summary>A menu entry whose Click carries Telerik's routed event arguments.</summary>
+    public class RadMenuItem : HeaderedContentControl
+    {
+        public event System.EventHandler<RadRoutedEventArgs> Click;
+
+        protected override void OnMouseLeftButtonUp(System.Windows.Input.MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonUp(e);
+            Click?.Invoke(this, new RadRoutedEventArgs());
+        }
     }
 }

@@ -34,6 +34,22 @@ namespace raldevan
         public static string StdMethodSettingStyle;
 
         /// <summary>
+        /// The normalisation markers of the settings row above the header row: each starts with
+        /// the three-digit code of its NormalizeType (benefit, cost, linear benefit, linear cost,
+        /// vector), which the calculation reads back.
+        /// </summary>
+        public static string FilledFactorCell;
+        public static string FilledAlterCell;
+        public static string FilledCategoryCell;
+        public static string FilledProbabilityCell;
+        public static string FilledWeightCell;
+
+        /// <summary>
+        /// Shows a number with every decimal it has, so that the text converts back to the same value.
+        /// </summary>
+        public static string DecimalFormat;
+
+        /// <summary>
         /// 65535 is the largest value an unsigned 16-bit number holds, so these are the upper
         /// bounds for column and row counts.
         /// </summary>
@@ -132,6 +148,13 @@ namespace raldevan
             // Reuses the WeightRowStyle name, so both kinds of cell take the same spreadsheet
             // style.
             StdMethodSettingStyle = @"WeightRowStyle";
+
+            FilledFactorCell = @"000 benefit";
+            FilledAlterCell = @"001 cost";
+            FilledCategoryCell = @"003 linear benefit";
+            FilledProbabilityCell = @"004 linear cost";
+            FilledWeightCell = @"006 vector";
+            DecimalFormat = @"0.###############";
 
             DownloadUrl = @"http://www.product.example/download/evageneral.html";
             HelpUrl = @"http://www.product.example/download/evaguide.html";

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx;
 using Telerik.Windows.Documents.Spreadsheet.Model;
-using Telerik.Windows.Documents.Spreadsheet.Utilities;
 using raldevan.Common;
 using raldevan.ViewModel;
 

@@ -30,11 +30,8 @@ namespace raldevan {
         /// </summary>
         public MainWindow() {
             this.InitializeComponent();
-            // The view model is assigned before the dispatcher and save delegate so bindings on
-            // Text resolve from the start.
+            // The view model is assigned first so bindings on Text resolve from the start.
             this.Text.DataContext = this.MainViewModel;
-            this.MainViewModel.ThreadUIDispatcher = this.Dispatcher;
-            this.MainViewModel.SaveWorkbookInvokeDelegate = this.SaveWorkbookInvokeDelegate;
 
             this.Loaded += (s, e) =>
             {
@@ -44,22 +41,6 @@ namespace raldevan {
                 this.CustomWeightsComboBox.SelectedIndex = 0;
             };
         }
-
-        /// <summary>
-        /// LICENSE INFORMATION
-        /// </summary>
-        private string LicenseClientName { get { return LicenseOperator.GetLicenseVarByName("ClientName"); } }
-
-        /// <summary>
-        /// LICENSE INFORMATION
-        /// </summary>
-        private DateTime LicenseExpireDate { get { return LicenseOperator.GetExpireDate();  } }
-
-        private int LicenseTotalDays { get { return LicenseOperator.GetTotalDays(); } }
-
-        private int LicenseRemainDays { get { return LicenseOperator.GetRemainDays(); } }
-
-        private string VersionString { get; set; }
 
         private void CustomWeightsComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e) {
             // Setting SelectedItem to null re-enters this handler with index -1; this stops that
@@ -258,41 +239,6 @@ namespace raldevan {
         }
 
         private void PasteButton_Click(object sender, RoutedEventArgs e) {
-        }
-
-        // Update windows Width/Height
-        private void Window_SizeChanged(object sender, SizeChangedEventArgs e) {
-            this.MainViewModel.WindowHeight = this.ActualHeight;
-            this.MainViewModel.WindowWidth = this.ActualWidth;
-        }
-
-        private void Window_ContentRendered(object sender, EventArgs e) {
-            // evaluate the number of parameters
-            long[] para = LicenseOperator.GetModeParameters(EvaMode.Raldevan);
-            // An empty parameter array skips the licence dialog entirely. Element 0 is the object
-            // limit, element 1 the indicator limit.
-            if(para.Length > 0) {
-                WindowLicense winLicense = new WindowLicense {
-                    ExpiredDate = LicenseOperator.GetExpireDate(),
-                    MaxObjectNumber = (int)para[0],
-                    MaxIndicatorNumber = (int)para[1]
-                };
-                winLicense.ShowDialog();
-                // On restart the new expiry date is saved first, then a fresh instance of the same
-                // executable is launched before this one shuts down.
-                if(winLicense.IsRestart) {
-                    LicenseOperator.SetValueByKey("ExpiredDate", winLicense.ExpiredDate.ToString("d"));
-                    Process restart = new Process();
-                    restart.StartInfo.FileName = Process.GetCurrentProcess().MainModule.FileName;
-                    restart.Start();
-                    Application.Current.Shutdown();
-                }
-                // Still runs after a restart request; Shutdown is asynchronous, so this check is
-                // reached either way.
-                if(LicenseHelper.LicenseOperator.IsExpired()) {
-                    Application.Current.Shutdown();
-                }
-            }
         }
 
         private void Window_Closing(object sender, CancelEventArgs e) {

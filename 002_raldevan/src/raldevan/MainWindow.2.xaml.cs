@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -17,13 +18,10 @@ using Telerik.Windows.Documents.Spreadsheet.Model;
 using MathNet.Numerics;
 using MathNet.Numerics.LinearAlgebra;
 using Microsoft.Win32;
-using raldevan.Forms;
 using System.ComponentModel;
 using raldevan.Common;
 using System.Text;
 using raldevan.Eva;
-using raldevan.Forms.CalcResultViewer;
-using raldevan.Forms.TestResultViewer;
 using Lang = raldevan.Language;
 
 namespace raldevan
@@ -88,7 +86,7 @@ namespace raldevan
             calcStep = 1;
             // The evaluation method adds one more step to the overall progress. For example, with
             // 4 steps, step 2 reports an overall value of (2-1)*100/4 = 25.
-            calcStepCount = spreadsheet.EvaMethod == raldevan.Common.EvaMethod.None ? 4 : 5;
+            calcStepCount = EgccI5QViA.EvaMethod == raldevan.Common.EvaMethodType.None ? 4 : 5;
 
             // Every progress report carries the overall percentage,
             // (calcStep-1)*100/calcStepCount, and the percentage within the current step as the
@@ -178,7 +176,7 @@ namespace raldevan
             // the resultRow-- in the else branch further down. standardHeaderRow is fixed here,
             // before that decrement, so it is not affected by it. Example: weightRow 8 gives
             // resultRow 9 and standardHeaderRow 12, and resultRow then becomes 8.
-            if (weightMethod == WeightCalcMethod.ScatterDegree || weightMethod == WeightCalcMethod.None || weightMethod == WeightCalcMethod.Custom || weightMethod == WeightCalcMethod.Ahp)
+            if (weightMethod == WeightCalcMethod.ScatterDegree || weightMethod == WeightCalcMethod.Average || weightMethod == WeightCalcMethod.Custom || weightMethod == WeightCalcMethod.Ahp)
             {
                 standardHeaderRow--;
             }
@@ -187,9 +185,9 @@ namespace raldevan
             worker.ReportProgress(0, userData);
 
             // A degree row exists only for methods that compute a per-column entropy or
-            // correlation degree. Scatter-degree, None, Custom and AHP go straight to the result
+            // correlation degree. Scatter-degree, Average, Custom and AHP go straight to the result
             // row.
-            if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.None && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp)
+            if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.Average && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp)
             {
                 for (int i = startColumn + 1; i < endColumn; i++)
                 {
@@ -399,15 +397,15 @@ namespace raldevan
                     return;
                 }
                 this.Dispatcher.Invoke(setStyleName, standardHeaderRow + i + 1, startColumn, Consts.ColumnHeaderStdStyle);
-                CellValueFormat cvf = ((SelectionBase)spreadsheet.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn]).GetFormat().Value;
-                this.Dispatcher.Invoke(setValue, standardHeaderRow + i + 1, startColumn, spreadsheet.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf));
+                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)EgccI5QViA.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn]).GetFormat().Value);
+                this.Dispatcher.Invoke(setValue, standardHeaderRow + i + 1, startColumn, this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
                 // When a right-hand name column is enabled, the same names also go into the column
                 // just right of the source table, on the source rows.
-                if (spreadsheet.RightAlternativeNameColumn)
+                if (EgccI5QViA.RightAlternativeNameColumn)
                 {
                     this.Dispatcher.Invoke(setStyleName, startRow + i + 1, lastColumn + 1, Consts.ColumnHeaderStdRightStyle);
-                    cvf = ((SelectionBase)spreadsheet.Workbook.ActiveWorksheet.Cells[startRow + i + 1, lastColumn + 1]).GetFormat().Value;
-                    this.Dispatcher.Invoke(setValue, startRow + i + 1, lastColumn + 1, spreadsheet.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf));
+                    cvf = this.Dispatcher.Invoke(() => ((SelectionBase)EgccI5QViA.Workbook.ActiveWorksheet.Cells[startRow + i + 1, lastColumn + 1]).GetFormat().Value);
+                    this.Dispatcher.Invoke(setValue, startRow + i + 1, lastColumn + 1, this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
                 }
             }
 
@@ -425,8 +423,8 @@ namespace raldevan
                     return;
                 }
                 this.Dispatcher.Invoke(setStyleName, standardHeaderRow, i, Consts.RowHeaderStdStyle);
-                CellValueFormat cvf = ((SelectionBase)spreadsheet.Workbook.ActiveWorksheet.Cells[standardHeaderRow, i]).GetFormat().Value;
-                this.Dispatcher.Invoke(setValue, standardHeaderRow, i, spreadsheet.Workbook.ActiveWorksheet.Cells[startRow, i].GetValue().Value.GetValueAsString(cvf));
+                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)EgccI5QViA.Workbook.ActiveWorksheet.Cells[standardHeaderRow, i]).GetFormat().Value);
+                this.Dispatcher.Invoke(setValue, standardHeaderRow, i, this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[startRow, i].GetValue().Value.GetValueAsString(cvf)));
             }
 
             userData = new CalcBackgroundRelated.CalcProgressUserData(Lang.NormalizeStep + calcStep.ToString() + Lang.Slash + calcStepCount.ToString() + Lang.Success, Lang.NormalizeStep + calcStep.ToString() + Lang.BeforeStepping, (int)((double)((calcStep - 1) * 100) / calcStepCount), 100);
@@ -452,7 +450,7 @@ namespace raldevan
             {
                 for (int j = 0; j < fieldCount; j++)
                 {
-                    if (spreadsheet.Workbook.ActiveWorksheet.Cells[start1 + j, start2 + i].GetValue().Value.ValueType != CellValueType.Number)
+                    if (this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[start1 + j, start2 + i].GetValue().Value.ValueType) != CellValueType.Number)
                     {
                         this.Dispatcher.Invoke(setValue, start1 + j, start2 + i, Lang.UnDefineAlpha);
                     }
@@ -468,7 +466,7 @@ namespace raldevan
             // Two modes. With IsCalcWithoutFormula, everything is computed here and written as
             // numbers. Otherwise each output cell gets a live formula, and sclaedStandard stays
             // null.
-            if (spreadsheet.IsCalcWithoutFormula)
+            if (EgccI5QViA.IsCalcWithoutFormula)
             {
                 // Indexing is standard[row][column], that is [field][alternative]. Normalisation
                 // works down each column.
@@ -484,7 +482,7 @@ namespace raldevan
                         {
                             // A cell that cannot be parsed with the given format counts as 0. This
                             // includes the marker text written above.
-                            standard[i][j] = Convert.ToDouble(spreadsheet.Workbook.ActiveWorksheet.Cells[start1 + i, start2 + j].GetValue().Value.GetValueAsString(cellFormat));
+                            standard[i][j] = Convert.ToDouble(this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[start1 + i, start2 + j].GetValue().Value.GetValueAsString(cellFormat)));
                         }
                         catch (Exception)
                         {
@@ -499,7 +497,7 @@ namespace raldevan
                 {
                     // Column minimum and maximum are taken from the data for these types. Scanning
                     // starts from row 0, so a table with no data rows fails on the first index.
-                    if (normalizeInfos[j].Type == NormalizeType.Max || normalizeInfos[j].Type == NormalizeType.Cost || normalizeInfos[j].Type == NormalizeType.LinearBenefit || normalizeInfos[j].Type == NormalizeType.LinearCost)
+                    if (normalizeInfos[j].Type == NormalizeType.Benefit || normalizeInfos[j].Type == NormalizeType.Cost || normalizeInfos[j].Type == NormalizeType.LinearBenefit || normalizeInfos[j].Type == NormalizeType.LinearCost)
                     {
                         double max = standard[0][j];
                         double min = standard[0][j];
@@ -551,13 +549,13 @@ namespace raldevan
                         // min). For example, min 2, max 10 and x 4 give 0.25 as benefit and 0.75
                         // as cost. A column with a spread below 1e-6 maps every value to 1 instead
                         // of dividing by almost zero.
-                        if (normalizeInfos[j].Type == NormalizeType.Max || normalizeInfos[j].Type == NormalizeType.Cost)
+                        if (normalizeInfos[j].Type == NormalizeType.Benefit || normalizeInfos[j].Type == NormalizeType.Cost)
                         {
                             if (maxValues[j] - minValues[j] < 0.000001)
                             {
                                 sclaedStandard[i][j] = 1;
                             }
-                            else if (normalizeInfos[j].Type == NormalizeType.Max)
+                            else if (normalizeInfos[j].Type == NormalizeType.Benefit)
                             {
                                 sclaedStandard[i][j] = (standard[i][j] - minValues[j]) / (maxValues[j] - minValues[j]);
                             }
@@ -691,7 +689,7 @@ namespace raldevan
                         double value;
                         // Only the values written to the sheet are scaled to 100. sclaedStandard
                         // keeps the 0..1 scale used by the weight calculations below.
-                        if (spreadsheet.IsStdDataMax100)
+                        if (EgccI5QViA.IsStdDataMax100)
                         {
                             value = 100 * sclaedStandard[j][i];
                         }
@@ -729,9 +727,9 @@ namespace raldevan
                         StringBuilder sb = new StringBuilder();
                         // The formula mode indexes normalizeInfos by the column index i, the same
                         // axis that [j] uses in the value mode above.
-                        if (normalizeInfos[i].Type == NormalizeType.Max || normalizeInfos[i].Type == NormalizeType.Cost)
+                        if (normalizeInfos[i].Type == NormalizeType.Benefit || normalizeInfos[i].Type == NormalizeType.Cost)
                         {
-                            if (normalizeInfos[i].Type == NormalizeType.Max)
+                            if (normalizeInfos[i].Type == NormalizeType.Benefit)
                             {
                                 sb.Append(Lang.StandardizeArtFormulaHead_Benefit);
                             }
@@ -742,7 +740,7 @@ namespace raldevan
                             // The data-max-100 variant closes the formula with the percent
                             // bracket, so the live formula matches the value mode's multiplication
                             // by 100.
-                            if (spreadsheet.IsStdDataMax100)
+                            if (EgccI5QViA.IsStdDataMax100)
                             {
                                 sb.Append(cellIName + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
@@ -754,15 +752,15 @@ namespace raldevan
                         else if (normalizeInfos[i].Type == NormalizeType.MaxMin)
                         {
                             sb.Append(Lang.StandardizeArtFormulaHead_PositionMid);
-                            if (spreadsheet.IsStdDataMax100)
+                            if (EgccI5QViA.IsStdDataMax100)
                             {
                                 // Numeric bounds are embedded as text with the current culture's
                                 // default ToString.
-                                sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].MinValue.ToString() + Lang.SplitComma + normalizeInfos[i].MaxValue.ToString() + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
+                                sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].MinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].MaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
                             else
                             {
-                                sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].MinValue.ToString() + Lang.SplitComma + normalizeInfos[i].MaxValue.ToString() + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.CloseBracket);
+                                sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].MinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].MaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.CloseBracket);
                             }
                         }
                         else if (normalizeInfos[i].Type == NormalizeType.LinearBenefit || normalizeInfos[i].Type == NormalizeType.LinearCost)
@@ -775,7 +773,7 @@ namespace raldevan
                             {
                                 sb.Append(Lang.StandardizeArtFormulaHead_AverageCost);
                             }
-                            if (spreadsheet.IsStdDataMax100)
+                            if (EgccI5QViA.IsStdDataMax100)
                             {
                                 sb.Append(cellIName + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
@@ -787,19 +785,19 @@ namespace raldevan
                         else if (normalizeInfos[i].Type == NormalizeType.Range)
                         {
                             sb.Append(Lang.StandardizeArtFormulaHead_Range);
-                            if (spreadsheet.IsStdDataMax100)
+                            if (EgccI5QViA.IsStdDataMax100)
                             {
-                                sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].RangeMinValue.ToString() + Lang.SplitComma + normalizeInfos[i].RangeMaxValue.ToString() + Lang.FormulaComma + normalizeInfos[i].TolerateMinValue.ToString() + Lang.SplitComma + normalizeInfos[i].TolerateMaxValue.ToString() + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
+                                sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].RangeMinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].RangeMaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + normalizeInfos[i].TolerateMinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].TolerateMaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
                             else
                             {
-                                sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].RangeMinValue.ToString() + Lang.SplitComma + normalizeInfos[i].RangeMaxValue.ToString() + Lang.FormulaComma + normalizeInfos[i].TolerateMinValue.ToString() + Lang.SplitComma + normalizeInfos[i].TolerateMaxValue.ToString() + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.CloseBracket);
+                                sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].RangeMinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].RangeMaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + normalizeInfos[i].TolerateMinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].TolerateMaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.CloseBracket);
                             }
                         }
                         else if (normalizeInfos[i].Type == NormalizeType.Vector)
                         {
                             sb.Append(Lang.StandardizeArtFormulaHead_Vector);
-                            if (spreadsheet.IsStdDataMax100)
+                            if (EgccI5QViA.IsStdDataMax100)
                             {
                                 sb.Append(cellIName + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
@@ -875,15 +873,15 @@ namespace raldevan
             double[] corelation = null;
 
             progressTotal = alternativeCount;
-            if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.None && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp)
+            if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.Average && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp)
             {
-                if (spreadsheet.IsCalcWithoutFormula)
+                if (EgccI5QViA.IsCalcWithoutFormula)
                 {
                     // Only the formula mode leaves sclaedStandard null. This check protects the
                     // value-mode calculations below.
                     if (sclaedStandard == null)
                     {
-                        MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error);
+                        this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
                         doWorkArgs.Cancel = true;
                         return;
                     }
@@ -1110,7 +1108,7 @@ namespace raldevan
                 }
                 else
                 {
-                    if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.None && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp)
+                    if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.Average && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp)
                     {
                         for (int i = 0; i < alternativeCount; i++)
                         {
@@ -1213,13 +1211,13 @@ namespace raldevan
             double[] combinedScore = null;
 
             progressTotal = alternativeCount;
-            if (spreadsheet.IsCalcWithoutFormula)
+            if (EgccI5QViA.IsCalcWithoutFormula)
             {
                 // This guard and the one below only apply to the value mode. The formula mode
                 // computes no arrays here.
-                if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.None && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp && entropy == null)
+                if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.Average && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp && entropy == null)
                 {
-                    MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error);
+                    this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
                     doWorkArgs.Cancel = true;
                     return;
                 }
@@ -1228,7 +1226,7 @@ namespace raldevan
                 {
                     if (entropyWhenAvgDiff == null || corelation == null)
                     {
-                        MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error);
+                        this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
                         doWorkArgs.Cancel = true;
                         return;
                     }
@@ -1515,13 +1513,11 @@ namespace raldevan
                             matrixMultiple2 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt2, sclaedStandard);
                             if (matrixMultiple2 == null || matrixMultiple2.Length == 0 || matrixMultiple2.Length != matrixMultiple2[0].Length || matrixMultiple2.Length != alternativeCount)
                             {
-                                for (int i = 0; i < alternativeCount; i++)
-                                {
-                                    diffScore[i] = 0;
-                                }
-                                // This break exits the switch case early, skipping the combination
-                                // below, so combinedScore stays all zeros in this path.
-                                break;
+                                // The scatter degree cannot be computed, so there is no combination
+                                // to write: the run is reported and stops.
+                                this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
+                                doWorkArgs.Cancel = true;
+                                return;
                             }
 
                             vKArr2 = raldevan.Common.MatrixAlgorithms.CalcMatrixEigen(MatrixCalcType.Power, matrixMultiple2, out eigenValueTmp2);
@@ -1594,11 +1590,9 @@ namespace raldevan
                             matrixMultiple3 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt3, sclaedStandard);
                             if (matrixMultiple3 == null || matrixMultiple3.Length == 0 || matrixMultiple3.Length != matrixMultiple3[0].Length || matrixMultiple3.Length != alternativeCount)
                             {
-                                for (int i = 0; i < alternativeCount; i++)
-                                {
-                                    diffScore[i] = 0;
-                                }
-                                break;
+                                this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
+                                doWorkArgs.Cancel = true;
+                                return;
                             }
 
                             vKArr3 = raldevan.Common.MatrixAlgorithms.CalcMatrixEigen(MatrixCalcType.Power, matrixMultiple3, out eigenValueTmp3);
@@ -1818,11 +1812,9 @@ namespace raldevan
                             matrixMultiple4 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt4, sclaedStandard);
                             if (matrixMultiple4 == null || matrixMultiple4.Length == 0 || matrixMultiple4.Length != matrixMultiple4[0].Length || matrixMultiple4.Length != alternativeCount)
                             {
-                                for (int i = 0; i < alternativeCount; i++)
-                                {
-                                    diffScore[i] = 0;
-                                }
-                                break;
+                                this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
+                                doWorkArgs.Cancel = true;
+                                return;
                             }
 
                             vKArr4 = raldevan.Common.MatrixAlgorithms.CalcMatrixEigen(MatrixCalcType.Power, matrixMultiple4, out eigenValueTmp4);
@@ -2095,9 +2087,9 @@ namespace raldevan
             }
             else
             {
-                if (weightMethod == WeightCalcMethod.ScatterDegree || weightMethod == WeightCalcMethod.None || weightMethod == WeightCalcMethod.Custom || weightMethod == WeightCalcMethod.Ahp)
+                if (weightMethod == WeightCalcMethod.ScatterDegree || weightMethod == WeightCalcMethod.Average || weightMethod == WeightCalcMethod.Custom || weightMethod == WeightCalcMethod.Ahp)
                 {
-                    // Starts as the equal-weight formula, which the None method writes as it is.
+                    // Starts as the equal-weight formula, which the Average method writes as it is.
                     // Scatter-degree replaces it with one formula per column.
                     string tmpFormula = Lang.ArtFormulaWeight + alternativeCount.ToString();
 
@@ -2122,7 +2114,7 @@ namespace raldevan
                             formulaArrayWhenCustom[i] = tmpFormula;
                         }
                     }
-                    else if (weightMethod == WeightCalcMethod.None)
+                    else if (weightMethod == WeightCalcMethod.Average)
                     {
                         for (int i = 0; i < alternativeCount; i++)
                         {
@@ -2156,7 +2148,7 @@ namespace raldevan
                             doWorkArgs.Cancel = true;
                             return;
                         }
-                        if (weightMethod == WeightCalcMethod.None || weightMethod == WeightCalcMethod.ScatterDegree)
+                        if (weightMethod == WeightCalcMethod.Average || weightMethod == WeightCalcMethod.ScatterDegree)
                         {
                             this.Dispatcher.Invoke(setValueAsFormula, resultRow, start2 + i, formulaArrayWhenCustom[i]);
                             this.Dispatcher.Invoke(setFormat, resultRow, start2 + i, cellFormat);
@@ -2203,6 +2195,12 @@ namespace raldevan
                         {
                             string cellStan1Name = Index2Name.RowColumnIndexToName(firstDegreeRow + 1, start2 + i + 1);
                             string cellStan2Name = Index2Name.RowColumnIndexToName(secondDegreeRow + 1, start2 + i + 1);
+                            // DiffAndCorlation weighs its second row by 1 - ratio, as its numerator does.
+                            if (weightMethod == WeightCalcMethod.DiffAndCorlation)
+                            {
+                                cellStan1Name = Index2Name.RowColumnIndexToName(secondDegreeRow + 1, start2 + i + 1);
+                                cellStan2Name = Index2Name.RowColumnIndexToName(firstDegreeRow + 1, start2 + i + 1);
+                            }
                             if (isMultiply)
                             {
                                 if (i == 0)
@@ -2222,11 +2220,11 @@ namespace raldevan
                                     // display precision. A later change of ratio therefore needs a
                                     // rerun, and rounding can make the live result differ slightly
                                     // from the value mode.
-                                    sb.Append(Lang.FormulaSplitA + cellStan1Name + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaSplit + cellStan2Name + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.CloseBracket);
+                                    sb.Append(Lang.FormulaSplitA + cellStan1Name + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + cellStan2Name + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.CloseBracket);
                                 }
                                 else
                                 {
-                                    sb.Append(Lang.FormulaSplitB + cellStan1Name + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaSplit + cellStan2Name + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.CloseBracket);
+                                    sb.Append(Lang.FormulaSplitB + cellStan1Name + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + cellStan2Name + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.CloseBracket);
                                 }
                             }
                         }
@@ -2280,7 +2278,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.EntropyAndDiff:
@@ -2302,7 +2300,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.DiffAndCorlation:
@@ -2323,7 +2321,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + rightCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaSplit + leftCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + rightCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + leftCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.EntropyAndAvg:
@@ -2340,7 +2338,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.CorlationAndAvg:
@@ -2357,7 +2355,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.DiffAndAvg:
@@ -2375,7 +2373,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + spreadsheet.CellDisplayPrecise.ToString()) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             default:
@@ -2455,7 +2453,7 @@ namespace raldevan
             // calculations above, and the evaluator receives IsCalcWithoutFormula to choose its
             // own path.
             Evaluator evaluator;
-            if (spreadsheet.EvaMethod != raldevan.Common.EvaMethod.None)
+            if (EgccI5QViA.EvaMethod != raldevan.Common.EvaMethodType.None)
             {
                 double[] weightValues;
                 double[][] inputValues = null;
@@ -2474,9 +2472,9 @@ namespace raldevan
                 }
                 // In value mode with the max-100 setting, the evaluator gets a copy scaled by 100,
                 // matching the numbers shown on the sheet. In formula mode inputValues stays null.
-                if (spreadsheet.IsStdDataMax100)
+                if (EgccI5QViA.IsStdDataMax100)
                 {
-                    if (spreadsheet.IsCalcWithoutFormula)
+                    if (EgccI5QViA.IsCalcWithoutFormula)
                     {
                         inputValues = new double[sclaedStandard.Length][];
                         for (int i = 0; i < sclaedStandard.Length; i++)
@@ -2492,11 +2490,11 @@ namespace raldevan
                             }
                         }
                     }
-                    evaluator = new Evaluator(spreadsheet.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, inputValues, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, spreadsheet.IsCalcWithoutFormula, spreadsheet.CellDisplayPrecise);
+                    evaluator = new Evaluator(EgccI5QViA.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, inputValues, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, EgccI5QViA.IsCalcWithoutFormula, EgccI5QViA.CellDisplayPrecise);
                 }
                 else
                 {
-                    evaluator = new Evaluator(spreadsheet.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, sclaedStandard, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, spreadsheet.IsCalcWithoutFormula, spreadsheet.CellDisplayPrecise);
+                    evaluator = new Evaluator(EgccI5QViA.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, sclaedStandard, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, EgccI5QViA.IsCalcWithoutFormula, EgccI5QViA.CellDisplayPrecise);
                 }
                 // A false result means the evaluator stopped, for example through cancellation.
                 // The title row and frozen panes are then not written.
@@ -2504,6 +2502,9 @@ namespace raldevan
                 {
                     return;
                 }
+                // The sensitivity analysis works on the data of this evaluation, read from the sheet as written.
+                EgccI5QViA.SensitiveData = this.Dispatcher.Invoke(() => Sensitive.SensitiveData.FromSheet(EgccI5QViA.Workbook.ActiveWorksheet, startRow, startColumn, fieldCount, alternativeCount, resultRow, start1Final));
+                EgccI5QViA.SensitiveResult = EgccI5QViA.SensitiveData.GetResultOriScore();
             }
             else
             {

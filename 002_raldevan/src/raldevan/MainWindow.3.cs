@@ -43,11 +43,6 @@ namespace raldevan
             this.SetUiStyle();
         }
 
-        public void OpenFileFromPathName(string pathName)
-        {
-            this.viewModel.OpenCommand.Execute(pathName);
-        }
-
         /// <summary>
         /// Gets or sets the numbers of threads how many jalbetras can use to do multithread task.
         /// </summary>
@@ -117,36 +112,6 @@ namespace raldevan
         {
             this.viewModel.MainRibbon.IsBackstageOpen = false;
             this.viewModel.SaveCommand.Execute(null);
-        }
-
-        /// <summary>
-        /// Handles the Closing event of the Window control.
-        /// </summary>
-        /// <param name="sender">The source of the event.</param>
-        /// <param name="e">The <see cref="CancelEventArgs" /> instance containing the event data.</param>
-        private void Window_Closing(object sender, CancelEventArgs e)
-        {
-            // Choosing Yes saves before the window closes, Cancel keeps the window open, and No
-            // closes without saving.
-            if (this.viewModel.IsDirty == true)
-            {
-                MessageBoxResult result = MessageBox.Show(
-                    string.Format(EvaUi.UIStr("MainWindow_Closing_Save")),
-                    EvaUi.UIStr("MainWindow_Closing_Save_Chap"),
-                    MessageBoxButton.YesNoCancel,
-                    MessageBoxImage.Exclamation,
-                    MessageBoxResult.Yes);
-                if (result == MessageBoxResult.Yes)
-                {
-                    this.viewModel.SaveCommand.Execute(null);
-
-                    // 恭喜你「救」了使用者的檔案一次了！
-                }
-                else if (result == MessageBoxResult.Cancel)
-                {
-                    e.Cancel = true;
-                }
-            }
         }
 
         /// <summary>
@@ -472,19 +437,6 @@ namespace raldevan
         }
 
         /// <summary>
-        /// Handles the Click event of the aboutCmd control.
-        /// 顯示關於 JalbeTra 畫面
-        /// </summary>
-        /// <param name="sender">The source of the event.</param>
-        /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
-        private void AboutCmd_Click(object sender, RoutedEventArgs e)
-        {
-            WindowAbout windowAboutDlg = new WindowAbout();
-            windowAboutDlg.Owner = this;
-            windowAboutDlg.ShowDialog();
-        }
-
-        /// <summary>
         /// Handles the Click event of the miTable control.
         /// 製作磁區表
         /// </summary>
@@ -710,7 +662,7 @@ namespace raldevan
                     FileInfo file = new FileInfo(args[1]);
                     if (file.Extension == Consts.ExtNames[3]) // 只能開檔案 .xlsx
                     {
-                        this.OpenFileFromPathName(args[1]);
+                        this.EgccI5QViA.OpenByName(args[1]);
                     }
                 }
                 catch (Exception ex)

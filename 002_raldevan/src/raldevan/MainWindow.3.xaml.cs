@@ -20,7 +20,7 @@ namespace raldevan
         {
             // Every calculation command is guarded by this check. On failure nothing is changed,
             // not even the evaluation method.
-            if (!GetVersionMajorMinor(out var num, out var num2))
+            if (!CheckLicense(out var num, out var num2))
             {
                 MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + num2 + "." + JdLcPolYtb + ". Minor Version: " + num + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -101,7 +101,7 @@ namespace raldevan
             // IsChecked is null. The slider value is passed through unchanged as the mix for
             // combined methods.
             bool flag = RadioButtonCompEvaScaleWeight.IsChecked == false;
-            CalculateWeight(method, flag, SliderCompEvaWeight.Value, EgccI5QViA.EvaResults);
+            CalculateWeight(method, flag, SliderCompEvaWeight.Value, EgccI5QViA.CustomWeights);
         }
 
         private void CalcEva_CanExecute(object e, CanExecuteRoutedEventArgs o)
@@ -118,7 +118,7 @@ namespace raldevan
         {
             int rev = default;
             int build = default;
-            if (!GetVersionMajorMinor(out rev, out build))
+            if (!CheckLicense(out rev, out build))
             {
                 MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + build + "." + JdLcPolYtb + ". Minor Version: " + rev + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -139,7 +139,7 @@ namespace raldevan
         {
             int rev = default;
             int build = default;
-            if (!GetVersionMajorMinor(out rev, out build))
+            if (!CheckLicense(out rev, out build))
             {
                 MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + build + "." + JdLcPolYtb + ". Minor Version: " + rev + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
@@ -158,7 +158,7 @@ namespace raldevan
         {
             int rev = default;
             int build = default;
-            if (!GetVersionMajorMinor(out rev, out build))
+            if (!CheckLicense(out rev, out build))
             {
                 MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + build + "." + JdLcPolYtb + ". Minor Version: " + rev + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;

@@ -20,7 +20,7 @@ namespace raldevan
         private void RatioButtonWeightComputeMethod_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
         {
             // Проверяем размерность данных
-            if (!TryGetDataSize(out var rowCount, out var columnCount))
+            if (!CheckLicense(out var rowCount, out var columnCount))
             {
                 // The message puts each measured count next to the matching limit value, with
                 // columns first and rows second, and the command stops without touching the method
@@ -32,31 +32,31 @@ namespace raldevan
 
             // The method type is reset before any weights are applied, so a stale choice does not
             // survive this command.
-            EgccI5QViA.MethodType = EvaMethodType.None;
+            EgccI5QViA.EvaMethod = EvaMethodType.None;
 
             // Получаем вариант задания метода объективизации
             var isNotScale = RadioButtonScaleWeight.IsChecked == false;
 
             // Обработка случая выбора адаптивного алгоритма
             if (RadioButtonWeightCompEvaEntropyRelation.IsChecked == true)
-                ApplyWeights(WeightCalcMethod.EntropyAndCorlation, isNotScale, SliderWeight.Value, null);
+                CalculateWeight(WeightCalcMethod.EntropyAndCorlation, isNotScale, SliderWeight.Value, null);
 
             // Each option is tested on its own. Every checked option calls ApplyWeights with the
             // same slider value and the same scale flag.
             if (RadioButtonWeightCompEvaEntropyDiff.IsChecked == true)
-                ApplyWeights(WeightCalcMethod.EntropyAndDiff, isNotScale, SliderWeight.Value, null);
+                CalculateWeight(WeightCalcMethod.EntropyAndDiff, isNotScale, SliderWeight.Value, null);
 
             if (RadioButtonWeightCompEvaDiffRelation.IsChecked == true)
-                ApplyWeights(WeightCalcMethod.DiffAndCorlation, isNotScale, SliderWeight.Value, null);
+                CalculateWeight(WeightCalcMethod.DiffAndCorlation, isNotScale, SliderWeight.Value, null);
 
             if (RadioButtonWeightCompEvaEntropyAvg.IsChecked == true)
-                ApplyWeights(WeightCalcMethod.EntropyAndAvg, isNotScale, SliderWeight.Value, null);
+                CalculateWeight(WeightCalcMethod.EntropyAndAvg, isNotScale, SliderWeight.Value, null);
 
             if (RadioButtonWeightCompEvaDiffAvg.IsChecked == true)
-                ApplyWeights(WeightCalcMethod.DiffAndAvg, isNotScale, SliderWeight.Value, null);
+                CalculateWeight(WeightCalcMethod.DiffAndAvg, isNotScale, SliderWeight.Value, null);
 
             if (RadioButtonWeightCompEvaRelationAvg.IsChecked == true)
-                ApplyWeights(WeightCalcMethod.CorlationAndAvg, isNotScale, SliderWeight.Value, null);
+                CalculateWeight(WeightCalcMethod.CorlationAndAvg, isNotScale, SliderWeight.Value, null);
         }
 
         /// <summary>
@@ -75,13 +75,13 @@ namespace raldevan
         {
             // PrepareCommand runs before the sheet update starts, and every path in this handler
             // reaches the matching EndSheetUpdate.
-            PrepareCommand();
-            BeginSheetUpdate();
+            AddStdMethodSettingStyle();
+            SetWaitCursor();
 
             var columns = new List<int>();
             // This fills the row index and the list of selected columns. Every marked cell goes in
             // that one row.
-            GetSelectedRowAndColumns(out var row, columns);
+            GetSelectedColumns(out var row, columns);
 
             foreach (var column in columns)
             {
@@ -94,7 +94,7 @@ namespace raldevan
 
             // This closes the update opened by BeginSheetUpdate, so each Begin must be paired with
             // an End.
-            EndSheetUpdate();
+            RestoreCursor();
         }
 
         /// <summary>
@@ -102,11 +102,11 @@ namespace raldevan
         /// </summary>
         private void SaveAlters_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
         {
-            PrepareCommand();
-            BeginSheetUpdate();
+            AddStdMethodSettingStyle();
+            SetWaitCursor();
 
             var columns = new List<int>();
-            GetSelectedRowAndColumns(out var row, columns);
+            GetSelectedColumns(out var row, columns);
 
             foreach (var column in columns)
             {
@@ -115,7 +115,7 @@ namespace raldevan
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
-            EndSheetUpdate();
+            RestoreCursor();
         }
 
         /// <summary>
@@ -123,11 +123,11 @@ namespace raldevan
         /// </summary>
         private void SaveCategories_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
         {
-            PrepareCommand();
-            BeginSheetUpdate();
+            AddStdMethodSettingStyle();
+            SetWaitCursor();
 
             var columns = new List<int>();
-            GetSelectedRowAndColumns(out var row, columns);
+            GetSelectedColumns(out var row, columns);
 
             foreach (var column in columns)
             {
@@ -136,7 +136,7 @@ namespace raldevan
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
-            EndSheetUpdate();
+            RestoreCursor();
         }
 
         /// <summary>
@@ -144,11 +144,11 @@ namespace raldevan
         /// </summary>
         private void SaveProbabilities_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
         {
-            PrepareCommand();
-            BeginSheetUpdate();
+            AddStdMethodSettingStyle();
+            SetWaitCursor();
 
             var columns = new List<int>();
-            GetSelectedRowAndColumns(out var row, columns);
+            GetSelectedColumns(out var row, columns);
 
             foreach (var column in columns)
             {
@@ -157,7 +157,7 @@ namespace raldevan
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
-            EndSheetUpdate();
+            RestoreCursor();
         }
 
         /// <summary>
@@ -165,8 +165,8 @@ namespace raldevan
         /// </summary>
         private void SetRange_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
         {
-            PrepareCommand();
-            BeginSheetUpdate();
+            AddStdMethodSettingStyle();
+            SetWaitCursor();
 
             // Определяем столбец по выделенным диапазонам
             var column = -999999;
@@ -190,7 +190,7 @@ namespace raldevan
             {
                 // The dialog is seeded from the values already in the found column, replacing the
                 // 0 to 100 defaults.
-                GetColumnRange(column, out max, out min);
+                GetXij(column, out max, out min);
             }
 
             var window = new WindowRangeInput(max, min) { Owner = this };
@@ -200,13 +200,11 @@ namespace raldevan
             if (result == true)
             {
                 var columns = new List<int>();
-                GetSelectedRowAndColumns(out var row, columns);
+                GetSelectedColumns(out var row, columns);
 
                 // The four values are written in the order min, first centre, second centre, max,
-                // each wrapped by the marker text. For example, 0, 40, 60 and 100 give
-                // "&TomeEval0&TomeEval40&TomeEval60&TomeEval100&TomeEval". The numbers are
-                // formatted with the current culture.
-                var txt = $"&TomeEval{window.WorstMin}&TomeEval{window.BestMin}&TomeEval{window.BestMax}&TomeEval{window.WorstMax}&TomeEval";
+                // after the range code. For example, 0, 40, 60 and 100 give "0050,40,60,100)".
+                var txt = NormalizeInfo.RangeMarker(window.WorstMin, window.BestMin, window.BestMax, window.WorstMax);
                 foreach (var t in columns)
                 {
                     var cell = EgccI5QViA.Workbook.ActiveWorksheet.Cells[row, t];
@@ -215,7 +213,7 @@ namespace raldevan
                 }
             }
 
-            EndSheetUpdate();
+            RestoreCursor();
         }
 
         /// <summary>
@@ -223,11 +221,11 @@ namespace raldevan
         /// </summary>
         private void SaveWeight_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
         {
-            PrepareCommand();
-            BeginSheetUpdate();
+            AddStdMethodSettingStyle();
+            SetWaitCursor();
 
             var columns = new List<int>();
-            GetSelectedRowAndColumns(out var row, columns);
+            GetSelectedColumns(out var row, columns);
 
             foreach (var column in columns)
             {
@@ -236,7 +234,7 @@ namespace raldevan
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
-            EndSheetUpdate();
+            RestoreCursor();
         }
 
     }

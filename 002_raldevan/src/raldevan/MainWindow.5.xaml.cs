@@ -21,8 +21,8 @@ namespace raldevan
     {
         private void MinMax(object sender, ExecutedRoutedEventArgs e)
         {
-            this.aRmxDU20g4();
-            this.I8gxtOVqld();
+            this.AddStdMethodSettingStyle();
+            this.SetWaitCursor();
             int countZeroPoint = -999999;
             foreach(CellRange cr in this.radSpreadsheet.ActiveWorksheetEditor.Selection.CellRanges)
             {
@@ -36,7 +36,7 @@ namespace raldevan
             double minValue = 0;
             if(countZeroPoint >= 0)
             {
-                this.ggKSHvrSF(countZeroPoint, out maxValue, out minValue);
+                this.GetXij(countZeroPoint, out maxValue, out minValue);
             }
             WindowMinMaxInput window = new WindowMinMaxInput(maxValue, minValue);
             window.Owner = this;
@@ -45,42 +45,42 @@ namespace raldevan
             {
                 System.Collections.Generic.List<int> LNCells = new System.Collections.Generic.List<int>();
                 int valueRep;
-                this.pZozLcfc3(out valueRep, LNCells);
-                string newFormula = string.Concat("", window.Min.ToString(), "", window.Max.ToString(), "");
+                this.GetSelectedColumns(out valueRep, LNCells);
+                string newFormula = raldevan.Common.NormalizeInfo.MaxMinMarker(window.Min, window.Max);
                 foreach(var lncell in LNCells)
                 {
                     this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[valueRep, lncell].SetValue(newFormula);
                     this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[valueRep, lncell].SetStyleName(Consts.StdMethodSettingStyle);
                 }
             }
-            this.x1ExA1abxB();
+            this.RestoreCursor();
         }
 
-        private void CreatOpenDocument(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.yrkx0ZiXYw();
+        private void CreatOpenDocument(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA.IsBusy;
 
-        private void SaveXls(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.SaveXlsCommand.Execute(null);
+        private void SaveXls(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.SaveCommand.Execute(null);
 
         private void SaveXls(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = true;
 
         private void SaveSelectXLS(object sender, ExecutedRoutedEventArgs e)
         {
             RibbonViewMain.IsMinimized = false;
-            this.EgccI5QViA.SaveSelectedXlsCommand.Execute(null);
+            this.EgccI5QViA.SaveAsCommand.Execute(null);
         }
 
         private void SaveSelectXLS(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = true;
 
-        private void exportAsXLSFile(object sender, ExecutedRoutedEventArgs e) => this.nPMx3EIUdF();
+        private void exportAsXLSFile(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.ExportCommand.Execute(null);
 
-        private void SaveBookSelectXLSX(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.yrkx0ZiXYw();
+        private void SaveBookSelectXLSX(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.EgccI5QViA.IsBusy;
 
-        private void OpenXLSXDocument(object sender, ExecutedRoutedEventArgs e) => this.Lj2xY8rUtK();
+        private void OpenXLSXDocument(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.OpenCommand.Execute(null);
 
-        private void OpenBook(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.yrkx0ZiXYw();
+        private void OpenBook(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.EgccI5QViA.IsBusy;
 
-        private void openDataContainer(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.yrkx0ZiXYw();
+        private void openDataContainer(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.EgccI5QViA.IsBusy;
 
-        private void closeDocument(object sender, ExecutedRoutedEventArgs e) => this.HmwxMsomIo();
+        private void closeDocument(object sender, ExecutedRoutedEventArgs e) => this.Close();
 
         private void createWorkbook_Click(object sender, EventArgs e)
         {
@@ -134,7 +134,7 @@ namespace raldevan
 
         private void OnClosing(object sender, CancelEventArgs e)
         {
-            if(!this.EgccI5QViA.IsModified)
+            if(!this.EgccI5QViA.IsDirty)
             {
                 return;
             }
@@ -146,7 +146,25 @@ namespace raldevan
             }
             else if(result == System.Windows.MessageBoxResult.Yes)
             {
+                // The save runs in the background: the window closes once it has written the file.
+                e.Cancel = true;
                 this.EgccI5QViA.SaveCommand.Execute(null);
+                if(this.EgccI5QViA.IsBusy)
+                {
+                    this.EgccI5QViA.PropertyChanged += this.CloseAfterSave;
+                }
+            }
+        }
+
+        private void CloseAfterSave(object sender, PropertyChangedEventArgs e)
+        {
+            if(e.PropertyName == "IsBusy" && !this.EgccI5QViA.IsBusy)
+            {
+                this.EgccI5QViA.PropertyChanged -= this.CloseAfterSave;
+                if(!this.EgccI5QViA.IsDirty)
+                {
+                    this.Close();
+                }
             }
         }
 
@@ -240,13 +258,13 @@ namespace raldevan
             try
             {
                 WebClient client = new WebClient();
-                client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.YuFfvuCUO);
-                client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.mUhkFFOWE);
+                client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.UpdateDownloadProgress);
+                client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.UpdateCompleted);
                 client.DownloadFileAsync(new Uri(qwestprog), this.zB6xkaJJwr);
 
-                this.fRWxbi2mgM = new WindowProgress();
-                this.fRWxbi2mgM.Owner = this;
-                this.fRWxbi2mgM.ShowDialog();
+                this.progressWindow = new WindowProgress();
+                this.progressWindow.Owner = this;
+                this.progressWindow.ShowDialog();
             }
             catch(WebException e)
             {

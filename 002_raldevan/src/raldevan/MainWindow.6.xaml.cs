@@ -38,13 +38,13 @@ namespace raldevan
 
             if (useActiveSheet)
             {
-                worksheet = (Worksheet)EgccI5QViA.Document.ActiveSheet;
+                worksheet = (Worksheet)EgccI5QViA.Workbook.ActiveSheet;
             }
             else
             {
                 // With no worksheets all four bounds are zero, which ExportCsv treats as an empty
                 // area.
-                if (EgccI5QViA.Document.Worksheets == null || EgccI5QViA.Document.Worksheets.Count <= 0)
+                if (EgccI5QViA.Workbook.Worksheets == null || EgccI5QViA.Workbook.Worksheets.Count <= 0)
                 {
                     startRow = 0;
                     endRow = 0;
@@ -52,7 +52,7 @@ namespace raldevan
                     endColumn = 0;
                     return;
                 }
-                worksheet = EgccI5QViA.Document.Worksheets[0];
+                worksheet = EgccI5QViA.Workbook.Worksheets[0];
             }
 
             // UsedCellRange only sets the upper limit of the scan. Each cell is still checked, so
@@ -113,69 +113,6 @@ namespace raldevan
         }
 
         /// <summary>
-        /// 解析坐标字符串中的两个数值
-        /// </summary>
-        void ParsePoint(string text, out double first, out double second)
-        {
-            double firstValue = -1d;
-            double secondValue = -1d;
-            try
-            {
-                // This expects three leading characters, then the first number, a comma, and the
-                // second number followed by one trailing character. For "abc1.5,2.0)" the comma is
-                // at 6, the first text is "1.5", and the second is Substring(7, 3) = "2.0".
-                int commaIndex = text.IndexOf(',');
-                string firstText = text.Substring(3, commaIndex - 3);
-                string secondText = text.Substring(text.IndexOf(',') + 1, text.Length - commaIndex - 2);
-                firstValue = double.Parse(firstText);
-                secondValue = double.Parse(secondText);
-            }
-            catch (Exception)
-            {
-                // Any failure, such as no comma, text that is too short, or a bad number, surfaces
-                // as this one message. The out values are assigned only after both parses succeed.
-                throw new Exception("坐标格式错误");
-            }
-            first = firstValue;
-            second = secondValue;
-        }
-
-        /// <summary>
-        /// 解析字符串中的四个数值
-        /// </summary>
-        void ParseBounds(string text, out double first, out double second, out double third, out double fourth)
-        {
-            double firstValue = -1d;
-            double secondValue = -1d;
-            double thirdValue = -1d;
-            double fourthValue = -1d;
-            try
-            {
-                // This drops three leading characters and one trailing character, then splits on
-                // commas. Exactly four numbers are required.
-                string[] parts = text.Substring(3, text.Length - 4).Split(new char[] { ',' });
-                if (parts.Length != 4)
-                {
-                    // This exception is caught just below and replaced by the general format
-                    // message.
-                    throw new Exception("数值个数错误");
-                }
-                firstValue = double.Parse(parts[0]);
-                secondValue = double.Parse(parts[1]);
-                thirdValue = double.Parse(parts[2]);
-                fourthValue = double.Parse(parts[3]);
-            }
-            catch (Exception)
-            {
-                throw new Exception("坐标格式错误");
-            }
-            first = firstValue;
-            second = secondValue;
-            third = thirdValue;
-            fourth = fourthValue;
-        }
-
-        /// <summary>
         /// 显示等待光标
         /// </summary>
         void SetWaitCursor()
@@ -183,7 +120,7 @@ namespace raldevan
             // Only the window's cursor is saved, and RestoreCursor applies it to all four
             // controls. Calling this twice without a restore saves Cursors.Wait and leaves the
             // wait cursor in place.
-            avMccUYDaa = this.Cursor;
+            currentCursor = this.Cursor;
             this.Cursor = Cursors.Wait;
             RibbonViewMain.Cursor = Cursors.Wait;
             formulaBar.Cursor = Cursors.Wait;
@@ -195,10 +132,10 @@ namespace raldevan
         /// </summary>
         void RestoreCursor()
         {
-            this.Cursor = avMccUYDaa;
-            RibbonViewMain.Cursor = avMccUYDaa;
-            formulaBar.Cursor = avMccUYDaa;
-            radSpreadsheet.Cursor = avMccUYDaa;
+            this.Cursor = currentCursor;
+            RibbonViewMain.Cursor = currentCursor;
+            formulaBar.Cursor = currentCursor;
+            radSpreadsheet.Cursor = currentCursor;
         }
 
         /// <summary>
@@ -215,13 +152,13 @@ namespace raldevan
             // below.
             Export(out startRow, out endRow, out startColumn, out endColumn, false);
 
-            if (EgccI5QViA.Document.Worksheets == null || EgccI5QViA.Document.Worksheets.Count <= 0)
+            if (EgccI5QViA.Workbook.Worksheets == null || EgccI5QViA.Workbook.Worksheets.Count <= 0)
             {
                 csvNames = null;
                 return 0;
             }
 
-            worksheet = EgccI5QViA.Document.Worksheets[0];
+            worksheet = EgccI5QViA.Workbook.Worksheets[0];
 
             int row = endRow - startRow;
             int column = endColumn - startColumn;
@@ -302,119 +239,21 @@ namespace raldevan
         void ExportWindowWeightChartData()
         {
             Worksheet worksheet;
-            List<string> categories;
-            List<double> values;
-            CellValueFormat format, format1;
             List<BaseData> datas;
             int activeRow, activeColumn;
 
-            if (EgccI5QViA.Document.Worksheets == null || EgccI5QViA.Document.Worksheets.Count <= 0)
+            if (EgccI5QViA.Workbook.Worksheets == null || EgccI5QViA.Workbook.Worksheets.Count <= 0)
             {
                 MessageBox.Show("文件中不存在sheet表，请先导入表", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
-            worksheet = (Worksheet)EgccI5QViA.Document.ActiveSheet;
-            categories = new List<string>();
-            values = new List<double>();
-            format1 = new CellValueFormat("0.0#");
-            format = new CellValueFormat("#,##0");
-
-            try
-            {
-                // The results sheet must have window header cells in row 2 starting at column 1,
-                // marked by Consts.RowHeaderStyle.
-                if (!((CellSelection)worksheet.Cells[2, 1]).GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
-                {
-                    MessageBox.Show("选中sheet表中不存在窗口信息", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
-                    return;
-                }
-
-                int maxIndex = 1;//一行的最大值
-                int i;
-                for (i = 2; i < Consts.MaxColumnNumber; i++)
-                {
-                    if (!((CellSelection)worksheet.Cells[2, i]).GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
-                    {
-                        // maxIndex is the number of header cells from column 1. With headers in
-                        // columns 1 to 4, column 5 fails the check and maxIndex is 4.
-                        maxIndex = i - 1;
-                        break;
-                    }
-                }
-
-                // If no column up to Consts.MaxColumnNumber ends the header run, the sheet is
-                // rejected rather than charting that many windows.
-                if (i == Consts.MaxColumnNumber)
-                {
-                    MessageBox.Show("选中sheet表中不存在窗口信息", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
-                    return;
-                }
-
-                int colMaxIndex = maxIndex;
-
-                //列头名称
-                for (i = 0; i < colMaxIndex; i++)
-                {
-                    string value = ((CellSelection)worksheet.Cells[2, 1 + i]).GetValue().Value.GetValueAsString(format);
-                    categories.Add(value);
-                }
-
-                int value1Index = -1;
-
-                // The search starts in column 0 below the headers and takes the first weight row
-                // labelled with either square-root name.
-                for (i = 3; i < Consts.MaxRowNumber; i++)
-                {
-                    if (((CellSelection)worksheet.Cells[i, 0]).GetStyleName().Value.Trim().Equals(Consts.WeightRowHeaderStyle))
-                    {
-                        string x = ((CellSelection)worksheet.Cells[i, 0]).GetValue().Value.GetValueAsString(format);
-                        if (x.Trim().Equals("平方根WiWt") || x.Trim().Equals("平方根WiLt"))
-                        {
-                            value1Index = i;
-                            break;
-                        }
-                    }
-                }
-
-                // The loop breaks on a match, so reaching MaxRowNumber means no row was found.
-                if ((i == Consts.MaxRowNumber) || value1Index == -1)
-                {
-                    MessageBox.Show("选中sheet表中不存在窗口信息", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
-                    return;
-                }
-
-                for (i = 0; i < colMaxIndex; i++)
-                {
-                    double val;
-                    try
-                    {
-                        val = double.Parse(((CellSelection)worksheet.Cells[value1Index, 1 + i]).GetValue().Value.GetResultValueAsString(format1));
-                    }
-                    catch (Exception e)
-                    {
-                        // An unreadable or non-numeric value is charted as 0 so that values stay
-                        // aligned with categories.
-                        val = 0.0;
-                    }
-
-                    values.Add(val);
-                }
-            }
-            catch (Exception e)
+            worksheet = (Worksheet)EgccI5QViA.Workbook.ActiveSheet;
+            datas = Charts.WindowWeightChartViewModel.ReadWeights(worksheet);
+            if (datas == null)
             {
                 MessageBox.Show("选中sheet表中不存在窗口信息", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
-            }
-
-            datas = new List<BaseData>();
-
-            // categories and values always have the same length here, since both loops run
-            // colMaxIndex times.
-            for (int j = 0; j < categories.Count; j++)
-            {
-                BaseData data = new BaseData(categories[j], values[j], (Brush)null);
-                datas.Add(data);
             }
 
             // The chart dialog is given the active sheet and the selected cell as its anchor.

@@ -4,6 +4,7 @@ using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -12,7 +13,6 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Documents.Spreadsheet.Model;
-using Telerik.Windows.Documents.Spreadsheet.Utilities;
 using Telerik.Windows.Documents.Spreadsheet.Model.Shapes;
 using raldevan.CalcBackgroundRelated;
 using raldevan.FunctionDialogs;
@@ -34,27 +34,9 @@ namespace raldevan
 
         private void WindowSensitiveDemo()
         {
-            // This demo feeds five fixed parameter names, each with direction 1. The two lists
-            // must stay the same length and in the same order.
-            System.Collections.Generic.List<string> param_string = new List<String>();
-            param_string.Add("BOILER EFF");
-            param_string.Add("HT_RATE");
-            param_string.Add("FG_OXY");
-            param_string.Add("CO");
-            param_string.Add("NET_BOILER_OT");
-
-            System.Collections.Generic.List<double> param_direction = new List<double>();
-            param_direction.Add(1);
-            param_direction.Add(1);
-            param_direction.Add(1);
-            param_direction.Add(1);
-            param_direction.Add(1);
-
-            // Three constructor arguments are null, so the analysis window runs without any
-            // workbook data.
-            SensitiveData senData = new SensitiveData(null, param_string, param_direction, null, null);
+            // The analysis works on the data of the last evaluation.
             SensitiveAnalyzer senAnalyzer = new SensitiveAnalyzer();
-            WindowSenAnalysis window = new WindowSenAnalysis(senData, senAnalyzer){
+            WindowSenAnalysis window = new WindowSenAnalysis(EgccI5QViA.SensitiveData, senAnalyzer){
                 Owner = this
             };
             window.ShowDialog();
@@ -68,7 +50,7 @@ namespace raldevan
             int firstRow, lastRow, firstCol, lastCol;
             // The limits ruOc07sMT0 and JdLcPolYtb must already be set by MainWindow_Loaded, or
             // the comparison uses their defaults.
-            GetDataRange(out firstRow, out lastRow, out firstCol, out lastCol, false);
+            Export(out firstRow, out lastRow, out firstCol, out lastCol, false);
             // Worked example: a used range spanning rows 0 to 12 gives dataRows 12 and genCount
             // 10. Columns 0 to 4 give dataCols 4 and threadCount 3.
             int dataRows = lastRow - firstRow;
@@ -85,6 +67,19 @@ namespace raldevan
                 return false;
 
             return true;
+        }
+
+        private void ButtonCleanRecentFileList_Click(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                new global::Common.Settings.RecentFiles(Consts.RecentFilePathname).CleanRecentFileList();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(this, ex.Message, Properties.Resources.ErrorMsgTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
+            }
+            RecentFileListCtrl.ItemsSource = EgccI5QViA.RecentFileInfos;
         }
 
         private void RecentFiles_Refresh(object sender, RoutedEventArgs e)
@@ -105,12 +100,12 @@ namespace raldevan
         {
             EgccI5QViA.Config.Load();
 
-            // The worker starts before the licence check and the field set-up, so worker_DoWork
+            // The worker starts before the licence check and the field set-up, so backgroundWorker_DoWork
             // must not depend on any field assigned below.
             BackgroundWorker worker = new BackgroundWorker();
-            worker.DoWork += new DoWorkEventHandler(worker_DoWork);
+            worker.DoWork += new DoWorkEventHandler(backgroundWorker_DoWork);
 
-            OtherWorkerThreadPara opar = new OtherWorkerThreadPara(UpdateInvokeDialogFromBackgroundThread);
+            OtherWorkerThreadPara opar = new OtherWorkerThreadPara(confirm);
 
             worker.RunWorkerAsync(opar);
 
@@ -120,19 +115,14 @@ namespace raldevan
             {
                 axZcHPOYm2 = false;
 
-                O7LcwuAx5h = Settings.GetString("Scale");
-                if (O7LcwuAx5h == null)
-                    O7LcwuAx5h = "1";
+                // The about box shows the licence's own data.
+                O7LcwuAx5h = LicenseClientName;
+                HrjcpYD6rr = VersionString;
+                HOgcDWZYQd = LicenseExpireDate;
+                OBEcsYuVpW = LicenseTotalDays;
+                dKWcAuR2qJ = LicenseRemainDays;
 
-                HrjcpYD6rr = Settings.GetString("ResultPath");
-                if (HrjcpYD6rr == null)
-                    HrjcpYD6rr = "Result";
-
-                HOgcDWZYQd = DateTime.Now;
-                OBEcsYuVpW = APP.DesColCount;
-                dKWcAuR2qJ = APP.DesRowCount;
-
-                string threads = Settings.GetString("Thread");
+                string threads = EgccI5QViA.Config.GetString("Thread");
                 if (threads != null)
                 {
                     try
@@ -151,7 +141,7 @@ namespace raldevan
                     JdLcPolYtb = 3;
                 }
 
-                string gens = Settings.GetString("Generation");
+                string gens = EgccI5QViA.Config.GetString("Generation");
                 if (gens != null)
                 {
                     try
@@ -197,11 +187,13 @@ namespace raldevan
             }
 
             // The workbook is initialised only after all limits and settings above are in place.
-            EgccI5QViA.InitWorkbook.Execute(null);
+            EgccI5QViA.NewCommand.Execute(null);
             radSpreadsheet.Focus();
-            EgccI5QViA.NormalizeType = Common.NormalizeType.Benefit;
+            EgccI5QViA.DataNormalizeType = Common.NormalizeType.Benefit;
             EgccI5QViA.SetDesiredPlotColorCount(4);
-            mi4xzVqJbQ = (CellValueFormat)EgccI5QViA.CellFormat;
+            // The precision list has chosen its first entry before the view model existed.
+            EgccI5QViA.CellDisplayPrecise = cbPrecision.SelectedIndex + 2;
+            defaultNumberFormat = (CellValueFormat)EgccI5QViA.CellDisplayFormat;
             EgccI5QViA.WindowWidth = ActualWidth;
             EgccI5QViA.WindowHeight = ActualHeight;
             // The list fills the window width less a fixed 239 units. A window narrower than 239
@@ -212,7 +204,7 @@ namespace raldevan
             // args[0] is the executable path, so a workbook path is expected in args[1]. Any
             // further arguments are ignored.
             if (args.Length >= 2)
-                EgccI5QViA.OpenWorkbook(args[1]);
+                EgccI5QViA.OpenByName(args[1]);
         }
         #endregion private method
 
@@ -275,18 +267,28 @@ namespace raldevan
             // window with its controls.
             EgccI5QViA = new MainViewModel();
             EgccI5QViA.GetUiFromFrm(this);
-            EgccI5QViA.SaveWorkbookDelegate = new SaveWorkbookInvokeDelegate(OnDoSaveFile);
+            EgccI5QViA.SaveWorkbookInvokeDelegate = new SaveWorkbookInvokeDelegate(exportToStream);
 
             base.DataContext = EgccI5QViA;
 
             RecentFileListCtrl.ItemsSource = EgccI5QViA.RecentFileInfos;
 
             Loaded += new RoutedEventHandler(MainWindow_Loaded);
+            ContentRendered += ShowStartupTips;
+
+            // The chart, sensitivity and custom-weight commands run the methods that do their jobs.
+            CommandBindings.Add(new CommandBinding(CustomCommands.WeightGraphCommand, (s, e) => ExportWindowWeightChartData()));
+            CommandBindings.Add(new CommandBinding(CustomCommands.EvaGraphCommand, (s, e) => OpenProg()));
+            CommandBindings.Add(new CommandBinding(CustomCommands.SenAnalysisCommand, (s, e) => WindowSensitiveDemo(), (s, e) => e.CanExecute = EgccI5QViA.SensitiveData != null));
+            CommandBindings.Add(new CommandBinding(CustomCommands.SetWeightCommand, ButtonCustInWeight_Click));
+
+            // The custom spreadsheet functions must be known before the calculation writes its formulas.
+            RegisterCustomFunctions();
 
             // Sensitivity controls start hidden and the sensitivity state is reset to null.
             HideAllSensitiveControls();
 
-            Sfmc3XI7PJ = null;
+            calcProgressWindow = null;
             EgccI5QViA.IsCalcWithoutFormula = false;
             EgccI5QViA.EvaMethod = Common.EvaMethodType.None;
             EgccI5QViA.SensitiveData = null;
@@ -299,6 +301,51 @@ namespace raldevan
             TextboxWeightVariability.Foreground = Brushes.Gray;
         }
 
+        /// <summary>
+        /// LICENSE INFORMATION
+        /// </summary>
+        private string LicenseClientName { get { return LicenseOperator.GetLicenseVarByName("ClientName"); } }
+
+        /// <summary>
+        /// LICENSE INFORMATION
+        /// </summary>
+        private DateTime LicenseExpireDate { get { return LicenseOperator.GetExpireDate();  } }
+
+        private int LicenseTotalDays { get { return LicenseOperator.GetTotalDays(); } }
+
+        private int LicenseRemainDays { get { return LicenseOperator.GetRemainDays(); } }
+
+        private string VersionString { get; set; }
+
+        private void Window_ContentRendered(object sender, EventArgs e) {
+            // evaluate the number of parameters
+            long[] para = LicenseOperator.GetModeParameters(EvaMode.Raldevan);
+            // An empty parameter array skips the licence dialog entirely. Element 0 is the object
+            // limit, element 1 the indicator limit.
+            if(para.Length > 0) {
+                WindowLicense winLicense = new WindowLicense {
+                    ExpiredDate = LicenseOperator.GetExpireDate(),
+                    MaxObjectNumber = (int)para[0],
+                    MaxIndicatorNumber = (int)para[1]
+                };
+                winLicense.ShowDialog();
+                // On restart the new expiry date is saved first, then a fresh instance of the same
+                // executable is launched before this one shuts down.
+                if(winLicense.IsRestart) {
+                    LicenseOperator.SetValueByKey("ExpiredDate", winLicense.ExpiredDate.ToString("d"));
+                    Process restart = new Process();
+                    restart.StartInfo.FileName = Process.GetCurrentProcess().MainModule.FileName;
+                    restart.Start();
+                    Application.Current.Shutdown();
+                }
+                // Still runs after a restart request; Shutdown is asynchronous, so this check is
+                // reached either way.
+                if(LicenseHelper.LicenseOperator.IsExpired()) {
+                    Application.Current.Shutdown();
+                }
+            }
+        }
+
         private void MainWindow_KeyDown(object sender, KeyEventArgs e)
         {
             try
@@ -307,7 +354,7 @@ namespace raldevan
                 // combinations also save.
                 if ((Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control && e.Key == Key.S)
                 {
-                    EgccI5QViA.SaveExcel.Execute(null);
+                    EgccI5QViA.SaveCommand.Execute(null);
                     // Marking the key handled stops the spreadsheet from also processing Ctrl+S.
                     e.Handled = true;
                 }

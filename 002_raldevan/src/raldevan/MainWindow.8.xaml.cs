@@ -27,11 +27,11 @@ namespace raldevan
             // kept by the combo box and no format is applied.
             if (EgccI5QViA != null)
             {
-                EgccI5QViA.SetPrecision(decimalnumber);
+                EgccI5QViA.CellDisplayPrecise = decimalnumber;
 
                 // The cached cell format is re-read after SetPrecision so it reflects the new
                 // number of decimals.
-                mi4xzVqJbQ = EgccI5QViA.CellValueFormat;
+                defaultNumberFormat = EgccI5QViA.CellDisplayFormat;
             }
         }
 
@@ -123,7 +123,7 @@ namespace raldevan
             int factorNum;
             bool resetWeight;
 
-            factorNum = ReadAllFilepath(out sFilepath);
+            factorNum = ExportCsv(out sFilepath);
 
             // A zero count or a null path list means the indicator files could not be loaded, so
             // the dialog is not opened.
@@ -137,12 +137,12 @@ namespace raldevan
             // Existing weights are kept only if both arrays exist, both have the indicator count
             // as their length, and the stored paths equal the current ones. Any other state starts
             // over with equal weights.
-            if (EgccI5QViA.ModelWeight == null || EgccI5QViA.FactorFilepath == null)
+            if (EgccI5QViA.CustomWeights == null || EgccI5QViA.CustomWeightsName == null)
                 resetWeight = true;
-            else if (factorNum != EgccI5QViA.ModelWeight.Length || factorNum != EgccI5QViA.FactorFilepath.Length)
+            else if (factorNum != EgccI5QViA.CustomWeights.Length || factorNum != EgccI5QViA.CustomWeightsName.Length)
                 resetWeight = true;
             else
-                resetWeight = !FilepathEquals(sFilepath, EgccI5QViA.FactorFilepath);
+                resetWeight = !ComparArry(sFilepath, EgccI5QViA.CustomWeightsName);
 
             if (resetWeight)
             {
@@ -150,17 +150,17 @@ namespace raldevan
                 // sums to 1.
                 double average = 1.0 / factorNum;
 
-                EgccI5QViA.ModelWeight = new double[factorNum];
-                EgccI5QViA.FactorFilepath = new string[factorNum];
+                EgccI5QViA.CustomWeights = new double[factorNum];
+                EgccI5QViA.CustomWeightsName = new string[factorNum];
 
                 for (int i = 0; i < factorNum; i++)
                 {
-                    EgccI5QViA.ModelWeight[i] = average;
-                    EgccI5QViA.FactorFilepath[i] = sFilepath[i];
+                    EgccI5QViA.CustomWeights[i] = average;
+                    EgccI5QViA.CustomWeightsName[i] = sFilepath[i];
                 }
             }
 
-            raldevan.FunctionDialogs.WindowCustomWeight win = new raldevan.FunctionDialogs.WindowCustomWeight(EgccI5QViA.ModelWeight, EgccI5QViA.FactorFilepath);
+            raldevan.FunctionDialogs.WindowCustomWeight win = new raldevan.FunctionDialogs.WindowCustomWeight(EgccI5QViA.CustomWeights, EgccI5QViA.CustomWeightsName);
             win.Owner = this;
 
             bool? dialogResult = win.ShowDialog();
@@ -172,8 +172,8 @@ namespace raldevan
                 // must not be longer than the model's.
                 for (int i = 0; i < win.Weights.Length; i++)
                 {
-                    EgccI5QViA.FactorFilepath[i] = win.WeightsName[i];
-                    EgccI5QViA.ModelWeight[i] = win.Weights[i];
+                    EgccI5QViA.CustomWeightsName[i] = win.WeightsName[i];
+                    EgccI5QViA.CustomWeights[i] = win.Weights[i];
                 }
             }
         }
@@ -228,9 +228,9 @@ namespace raldevan
 
             // The parsed alternatives are stored before the indicator check, so they stay on the
             // model even if loading the indicators fails below.
-            EgccI5QViA.AhpAlternatives = alternatives.ToArray();
+            EgccI5QViA.AhpWeights = alternatives.ToArray();
 
-            factorNum = ReadAllFilepath(out filepath);
+            factorNum = ExportCsv(out filepath);
             if (factorNum == 0 || filepath == null)
             {
                 MessageBox.Show(this, "加载指标文件异常！", "错误警告", System.Windows.MessageBoxButton.OK, MessageBoxImage.Hand);
@@ -241,19 +241,19 @@ namespace raldevan
             // A count mismatch between the AHP file and the model's indicators only prompts the
             // user. Answering No discards the imported alternatives, while Yes continues with name
             // matching.
-            if (factorNum != EgccI5QViA.AhpAlternatives.Length)
+            if (factorNum != EgccI5QViA.AhpWeights.Length)
             {
                 if (MessageBox.Show("是否依据[ " + System.IO.Path.GetFileName(filename) + " ]文件计算AHP主观权重？", "提示", System.Windows.MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
-                    EgccI5QViA.AhpAlternatives = null;
+                    EgccI5QViA.AhpWeights = null;
                     return;
                 }
             }
 
             // The model's weights and paths are replaced before the dialog opens, so cancelling it
             // still leaves the imported values in place.
-            EgccI5QViA.ModelWeight = new double[factorNum];
-            EgccI5QViA.FactorFilepath = new string[factorNum];
+            EgccI5QViA.CustomWeights = new double[factorNum];
+            EgccI5QViA.CustomWeightsName = new string[factorNum];
 
             bool missing = false;
 
@@ -276,8 +276,8 @@ namespace raldevan
                     }
                 }
 
-                EgccI5QViA.ModelWeight[j] = temp;
-                EgccI5QViA.FactorFilepath[j] = filepath[j];
+                EgccI5QViA.CustomWeights[j] = temp;
+                EgccI5QViA.CustomWeightsName[j] = filepath[j];
 
                 if (!found)
                     missing = true;
@@ -312,7 +312,7 @@ namespace raldevan
                 }
             }
 
-            raldevan.FunctionDialogs.WindowAhpWeight win = new raldevan.FunctionDialogs.WindowAhpWeight(EgccI5QViA.ModelWeight, EgccI5QViA.FactorFilepath, weights.ToArray(), sequence.ToArray());
+            raldevan.FunctionDialogs.WindowAhpWeight win = new raldevan.FunctionDialogs.WindowAhpWeight(EgccI5QViA.CustomWeights, EgccI5QViA.CustomWeightsName, weights.ToArray(), sequence.ToArray());
             win.Owner = this;
 
             bool? dialogResult = win.ShowDialog();
@@ -321,8 +321,8 @@ namespace raldevan
             {
                 for (int i = 0; i < win.Weights.Length; i++)
                 {
-                    EgccI5QViA.FactorFilepath[i] = win.WeightsName[i];
-                    EgccI5QViA.ModelWeight[i] = win.Weights[i];
+                    EgccI5QViA.CustomWeightsName[i] = win.WeightsName[i];
+                    EgccI5QViA.CustomWeights[i] = win.Weights[i];
                 }
             }
         }
@@ -337,8 +337,8 @@ namespace raldevan
 
         private void Window_SizeChanged_1(object sender, SizeChangedEventArgs e)
         {
-            EgccI5QViA.MainWindowHeight = this.Height;
-            EgccI5QViA.MainWindowWidth = this.Width;
+            EgccI5QViA.WindowHeight = this.ActualHeight;
+            EgccI5QViA.WindowWidth = this.ActualWidth;
             // The recent-file list height follows the window height minus a fixed offset, so it
             // shrinks and grows with the window.
             RecentFileListCtrl.MaxHeight = this.Height - 239;
@@ -373,12 +373,12 @@ namespace raldevan
         //摘要：跳转到使用帮助的地址
         private void RibbonViewMain_GoToHelpClicked(object sender, RadRoutedEventArgs e)
         {
-            Process.Start(new ProcessStartInfo(Consts.HelpUrl));
+            Process.Start(new ProcessStartInfo(Consts.HelpUrl) { UseShellExecute = true });
         }
 
         private void ButtonEvaMLHelp_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start(new ProcessStartInfo(Consts.HelpUrl));
+            Process.Start(new ProcessStartInfo(Consts.HelpUrl) { UseShellExecute = true });
         }
 
         private void Button_AboutOpen(object sender, RoutedEventArgs e)

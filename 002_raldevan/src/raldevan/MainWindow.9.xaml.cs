@@ -53,9 +53,9 @@ namespace raldevan
         private void InitLicense(object sender, RoutedEventArgs e)
         {
             raldevan.LicenseHelper.WindowLicense window = new raldevan.LicenseHelper.WindowLicense();
-            window.runseconds = ruOc07sMT0;//带入软件运行秒数
-            window.bscan = JdLcPolYtb;//带入授权状态
-            window.accessDatetime = HOgcDWZYQd;//带入当前时间
+            window.MaxObjectNumber = ruOc07sMT0;//带入最大评价对象数
+            window.MaxIndicatorNumber = JdLcPolYtb;//带入最大指标数
+            window.ExpiredDate = HOgcDWZYQd;//带入授权截止时间
             window.Owner = this;
             window.ShowDialog();
             // Stops here unless the licence dialog returned true, so the background process starts
@@ -96,7 +96,7 @@ namespace raldevan
             OtherWorkerThreadPara cdp = e.Argument as OtherWorkerThreadPara;
 
             if (cdp != null)
-                UpdateChildInvokeDialog(cdp.updateInvokeDialog);
+                UpdateChildInvokeDialog(cdp.UpdateInvokeDialogDelegate);
         }
 
         private void UpdateChildInvokeDialog(UpdateInvokeDialogDelegate updateInvokeDialog)
@@ -193,9 +193,14 @@ namespace raldevan
             thread.Start(parameter);
         }
 
+        /// <summary>
+        /// Starts the program anew, so that the licence the wizard has just put in place takes
+        /// effect.
+        /// </summary>
         private void ExeBackgroundProcess(object parameter)
         {
             Process process = new Process();
+            process.StartInfo.FileName = Environment.ProcessPath;
             //exe启动的参数，这里是执行命令的参数
             process.StartInfo.Arguments = parameter.ToString();
             process.Start();
@@ -232,11 +237,14 @@ namespace raldevan
             {
                 XlsxFormatProvider formatProvider = new XlsxFormatProvider();
                 // FileMode.Open throws if the file was removed after it was picked. The stream is
-                // closed once the import has finished.
+                // closed once the import has finished. The workbook becomes the current document,
+                // as an opened one does.
                 using (Stream input = new FileStream(openFileDialog.FileName, FileMode.Open))
                 {
-                    radSpreadsheet.Workbook = formatProvider.Import(input); //加载表格并显示
+                    EgccI5QViA.Workbook = formatProvider.Import(input); //加载表格并显示
                 }
+                EgccI5QViA.CurrentDocument = openFileDialog.FileName;
+                EgccI5QViA.IsDirty = false;
             }
         }
         #endregion
@@ -300,6 +308,14 @@ namespace raldevan
 
 
         #region “敏感性分析”响应函数
+        /// <summary>
+        /// The combined-weight controls of the evaluation show only while combined weights are chosen.
+        /// </summary>
+        private void HideAllSensitiveControls()
+        {
+            RibbonGroupWeightCombinOfEva.Visibility = Visibility.Hidden;
+        }
+
         /// <summary>
         /// Whichever of the two boxes loads first sets both to 0.02 and 1. The second load writes
         /// the same values again.

@@ -12,8 +12,6 @@ namespace raldevan
 	using Telerik.Windows.Documents.Spreadsheet.Expressions.Functions;
 	using raldevan.ViewModel;
 	using Common;
-	using raldevan.DataModel;
-	using raldevan.DataModel.Helpers;
 	
 	/// <summary>
 	/// Main Window
@@ -24,9 +22,9 @@ namespace raldevan
 		void UpdateCompleted (object sender, AsyncCompletedEventArgs e)
 		{
 			// The progress window is closed before any message box, whatever the outcome.
-			if (fRWxbi2mgM != null) {
-				fRWxbi2mgM.Close ();
-				fRWxbi2mgM = null;
+			if (progressWindow != null) {
+				progressWindow.Close ();
+				progressWindow = null;
 			}
 			if (dW3xfIxZLY == null) {
 				System.Windows.Forms.MessageBox.Show ("Tidak dapat melakukan pembaharuan. Silakan hubungi IT Support.", "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -60,7 +58,7 @@ namespace raldevan
 				}
 			} catch (Exception ex) {
 				// A registry failure lets the user choose to continue; exePath then stays null.
-				if (System.Windows.Forms.MessageBox.Show ("Apakah Anda membutuhkan pembaharuan untuk modul ini? (Y/T)\r\n" + ex.Message, "Perhatian", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+				if (System.Windows.Forms.MessageBox.Show ("Apakah Anda membutuhkan pembaharuan untuk modul ini? (Y/T)\r\n" + ex.Message, "Perhatian", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
 					return;
 			}
 			// This only warns; execution still reaches the confirmation and can write "||" to the
@@ -90,8 +88,8 @@ namespace raldevan
 
 		void UpdateDownloadProgress (object sender, DownloadProgressChangedEventArgs e)
 		{
-			if (fRWxbi2mgM != null)
-				fRWxbi2mgM.Progress = e.ProgressPercentage;
+			if (progressWindow != null)
+				progressWindow.Progress = e.ProgressPercentage;
 		}
 		#endregion
 
@@ -239,12 +237,12 @@ namespace raldevan
 			int botRow;
 			int leftCol;
 			int rightCol;
-			gxLxP6TDW9 (out topRow, out botRow, out leftCol, out rightCol, true);
+			Export (out topRow, out botRow, out leftCol, out rightCol, true);
 			CellValueFormat cvf = new CellValueFormat ("@");
 			bool allowChangeRRTabelHeader = true;
-			// The scan starts one column right of the left edge, so the first selected column's
-			// header is never checked. Values of three characters or fewer never match.
-			for (int c = leftCol + 1; c <= rightCol; c++) {
+			// The scan covers the top row from the left edge. Values of three characters or fewer
+			// never match.
+			for (int c = leftCol; c <= rightCol; c++) {
 				string outVal = this.EgccI5QViA.Workbook.ActiveWorksheet.Cells [topRow, c].GetValue ().Value.GetValueAsString (cvf);
 				if (outVal.Length > 3) {
 					string valueComparer = outVal.Substring (0, 3);
@@ -261,10 +259,10 @@ namespace raldevan
 				}
 			}
 
-			// The header row at topRow is removed before the selected columns are read, so rows
-			// below it shift up by one.
+			// Without a marker row, an empty row is inserted above the header row at topRow to hold
+			// the markers; the header and the rows below it move down by one.
 			if (allowChangeRRTabelHeader)
-				RemoveRows (this.EgccI5QViA.Workbook.ActiveWorksheet, topRow, 1);
+				this.EgccI5QViA.Workbook.ActiveWorksheet.Rows.Insert (topRow, 1);
 
 
 			// Indices are added per range with no deduplication, so overlapping selections give

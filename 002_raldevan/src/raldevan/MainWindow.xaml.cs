@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -7,20 +8,16 @@ using System.Windows.Documents;
 using System.Windows.Shapes;
 using Telerik.Windows;
 using Telerik.Windows.Controls;
-using Telerik.Windows.Controls.Ribbon;
-using Telerik.Windows.Documents.Spreadsheet.History;
 using Telerik.Windows.Documents.Spreadsheet.Model;
-using Telerik.Windows.Documents.Spreadsheet.Model.Styles;
-using Telerik.Windows.Documents.Spreadsheet.Utilities;
 using Common;
-using raldevan.model;
-using Telerik.Windows.Documents.Spreadsheet.Model.DataValidation;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using Telerik.Windows.Controls.Spreadsheet;
 using raldevan.CalcBackgroundRelated;
 using raldevan.ViewModel;
+using raldevan.Common;
+using Lang = raldevan.Language;
 using MessageBox = Telerik.Windows.Controls.RadWindow;
 using Window = Telerik.Windows.Controls.RadWindow;
 using DragEventArgs = Telerik.Windows.DragDrop.DragEventArgs;
@@ -33,6 +30,65 @@ namespace raldevan
     public partial class MainWindow : RadRibbonWindow
     {
         /// <summary>
+        /// Starts the calculation of weights, and of the evaluation that EvaMethod names, on a copy
+        /// of the first sheet, which stays as the result sheet. The table is the data area of that
+        /// sheet: when its top row holds normalisation markers, the header row is the row under
+        /// it, and a column without a marker takes the default normalisation. The progress window
+        /// stays open until the worker completes.
+        /// </summary>
+        void CalculateWeight(WeightCalcMethod weightMethod, bool isMultiply, double ratio, double[] customWeights)
+        {
+            Workbook workbook = EgccI5QViA.Workbook;
+            Worksheet worksheet = workbook.Worksheets.Add();
+            worksheet.CopyFrom(workbook.Worksheets[0]);
+            workbook.Sheets.ActiveSheet = worksheet;
+
+            int startRow, endRow, startColumn, endColumn;
+            Export(out startRow, out endRow, out startColumn, out endColumn, true);
+            CellValueFormat textFormat = new CellValueFormat("@");
+            List<NormalizeInfo> normalizeInfos = new List<NormalizeInfo>();
+            try
+            {
+                for (int c = startColumn + 1; c < endColumn; c++)
+                {
+                    normalizeInfos.Add(NormalizeInfo.FromMarker(worksheet.Cells[startRow, c].GetValue().Value.GetValueAsString(textFormat)));
+                }
+            }
+            catch (Exception ex)
+            {
+                workbook.Worksheets.Remove(worksheet);
+                System.Windows.MessageBox.Show(this, ex.Message, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
+            if (normalizeInfos.Exists(info => info != null))
+            {
+                startRow++;
+            }
+            for (int i = 0; i < normalizeInfos.Count; i++)
+            {
+                if (normalizeInfos[i] == null)
+                    normalizeInfos[i] = new NormalizeInfo(EgccI5QViA.DataNormalizeType);
+            }
+
+            bwCalc = new BackgroundWorker();
+            bwCalc.WorkerReportsProgress = true;
+            bwCalc.WorkerSupportsCancellation = true;
+            bwCalc.DoWork += bwCalc_DoWork;
+            bwCalc.ProgressChanged += bwCalc_ProgressChanged;
+            bwCalc.RunWorkerCompleted += bwCalc_RunWorkerCompleted;
+            calcProgressWindow = new WndCalcProgress(bwCalc);
+            calcProgressWindow.Owner = this;
+            bwCalc.RunWorkerAsync(new CalcThreadPara(weightMethod, isMultiply, ratio, customWeights, startRow, endRow, startColumn, endColumn, normalizeInfos,
+                setStyleToCell, mergeCells, setFormulaToCellAndCheckForDiagramDescription, setFormulaToCell, setFormulaToCell, setFormulaToCell, autoFitColumn, setValueToCell, FreezePanes));
+            calcProgressWindow.ShowDialog();
+        }
+
+        void FreezePanes(int row, int column)
+        {
+            radSpreadsheet.ActiveWorksheetEditor.FreezePanes(new CellIndex(row, column));
+        }
+
+        /// <summary>
         /// Runs on the UI thread when the worker reports progress; a report with no UserState
         /// changes nothing in the progress window.
         /// </summary>
@@ -43,37 +99,39 @@ namespace raldevan
                 // A report carrying any other UserState type throws an invalid cast here.
                 var userData = (CalcProgressUserData)e.UserState;
 
-                Sfmc3XI7PJ.AddText(userData.ProgressText);
+                calcProgressWindow.TotalText = userData.TotalText;
 
-                Sfmc3XI7PJ.AddElapsed(userData.Elapsed);
+                calcProgressWindow.SubText = userData.SubText;
 
-                Sfmc3XI7PJ.AddProgressBar(userData.ProgressBarTotal);
+                calcProgressWindow.TotalProgress = userData.TotalPercent;
 
-                Sfmc3XI7PJ.AddEstimate(userData.Estimate);
+                calcProgressWindow.SubProgress = userData.SubPercent;
             }
         }
 
         void bwCalc_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // Only removes the sheet when the calculation finished without error; after a failure
-            // the working sheet stays in the workbook.
+            // A completed calculation leaves its sheet shown. A cancelled or failed one removes its
+            // working sheet, and the failure is told.
             Worksheet remWs=null;
 
-            if (e.Error == null)
+            if (e.Error != null || e.Cancelled)
             {
-                remWs = (Worksheet)EgccI5QViA.docs.ActiveSheet;
-                // The sheet removed is whichever one is active at completion, so the working sheet
-                // must still be active when the worker finishes.
-                EgccI5QViA.docs.Sheets.Remove(remWs);
+                remWs = (Worksheet)EgccI5QViA.Workbook.ActiveSheet;
+                EgccI5QViA.Workbook.Sheets.Remove(remWs);
 
-                // Shows the first sheet again; this needs at least one sheet left after the
-                // removal.
-                EgccI5QViA.docs.Sheets.ActiveSheet = EgccI5QViA.docs.Sheets[0];
+                // Shows the first sheet again, the one the calculation copied.
+                EgccI5QViA.Workbook.Sheets.ActiveSheet = EgccI5QViA.Workbook.Sheets[0];
             }
 
-            if (Sfmc3XI7PJ != null)
+            if (calcProgressWindow != null)
             {
-                Sfmc3XI7PJ.Close();
+                calcProgressWindow.Close();
+            }
+
+            if (e.Error != null)
+            {
+                System.Windows.MessageBox.Show(this, e.Error.Message, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error);
             }
 
             ExcelMainVersion.AddRemoveConditionalFormattingStep();
@@ -90,8 +148,8 @@ namespace raldevan
 
             if (computeInfo != null)
             {
-                    wrappedSxSec.Run(bw, o, computeInfo.Path, computeInfo.RefPath, computeInfo.AdStoreNum, computeInfo.PWValue, computeInfo.abc, computeInfo.NormalizeInfos, this.mi4xzVqJbQ,
-                    computeInfo.dlgSetStyleName, computeInfo.dlgMerge, computeInfo.dlgSetValueAsText, computeInfo.dlgSetValueAsDouble, computeInfo.dlgSetValue, computeInfo.dlgSetFormat, computeInfo.dlgAutoFitWidth, computeInfo.dlgSetValueAsFormula, computeInfo.dlgFreeze);
+                    CalcWeightAndEvaluate(bw, o, computeInfo.WeightCalcMethod, computeInfo.IsMultiCombin, computeInfo.ScaleOfWeightCombin, computeInfo.CustomWeights, computeInfo.MinX, computeInfo.MaxX, computeInfo.MinY, computeInfo.MaxY, computeInfo.NormalizeInfos, this.defaultNumberFormat,
+                    computeInfo.SetStyleNameInvokeDelegate, computeInfo.MergeInvokeDelegate, computeInfo.SetValueAsTextInvokeDelegate, computeInfo.SetValueAsDoubleInvokeDelegate, computeInfo.SetValueInvokeDelegate, computeInfo.SetFormatInvokeDelegate, computeInfo.AutoFitWidthInvokeDelegate, computeInfo.SetValueAsFormulaInvokeDelegate, computeInfo.FreezeInvokeDelegate);
             }
 
 

@@ -108,7 +108,7 @@ namespace raldevan
         /// Being readonly, this can be assigned only here or in a constructor. It stays null unless
         /// a constructor sets it.
         /// </summary>
-        private readonly MainViewModel viewModel = null;
+        private readonly MainViewModel EgccI5QViA = null;
 
 
         #region Sensitivit analysis ralated
@@ -129,97 +129,40 @@ namespace raldevan
         /// </summary>
         public string lang;
 
+        #region Licence limits and about-box data
+
+        // The largest number of indicators (columns) and of evaluated objects (rows) the data may have.
+        private int JdLcPolYtb;
+        private int ruOc07sMT0;
+        // True while no licence is in force.
+        private bool axZcHPOYm2;
+        // Licensee and version text, expiry date, remaining and total days, as the about box shows them.
+        private string O7LcwuAx5h;
+        private string HrjcpYD6rr;
+        private DateTime HOgcDWZYQd;
+        private int dKWcAuR2qJ;
+        private int OBEcsYuVpW;
+        private bool WwlxS6D2yT;
+
+        #endregion
+
+        #region Calculation and update
+
+        private System.ComponentModel.BackgroundWorker bwCalc;
+        private int calcStep;
+        private int calcStepCount;
+        // The update text that the download must hold, and the temporary file it goes to.
+        private string dW3xfIxZLY;
+        private string zB6xkaJJwr;
+
+        #endregion
+
         #region Controls
 
         /// <summary>
         /// Typed as MainWindow, so the reference can point back to a window of this same class.
         /// </summary>
         internal MainWindow ParentWindow;
-        internal System.Windows.Controls.Grid LayoutRoot;
-        internal Telerik.Windows.Controls.RadRibbonView RibbonViewMain;
-        internal Telerik.Windows.Controls.RadRibbonBackstage StartFilePanel;
-        internal Telerik.Windows.Controls.RadButton ButtonCleanRecentFileList;
-        internal Telerik.Windows.Controls.RadListBox RecentFileListCtrl;
-        internal Telerik.Windows.Controls.RadRibbonBackstageItem ButtonLicenseBackstage;
-        internal Telerik.Windows.Controls.RadRibbonBackstageItem ButtonAboutBackstage;
-        internal Telerik.Windows.Controls.RadRibbonButton ButtonHelp;
-        internal Telerik.Windows.Controls.RadRibbonButton ButtonAbout;
-        internal Telerik.Windows.Controls.RadRibbonButton ButtonLicense;
-        internal Telerik.Windows.Controls.RadRibbonButton ButtonQuickTutorial;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton LinearStdButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton ZeroOneStdButton;
-        internal Telerik.Windows.Controls.RadRibbonButton bnNormalizeMaxMin;
-        internal Telerik.Windows.Controls.RadRibbonButton VectorStdButton;
-        internal Telerik.Windows.Controls.RadRibbonComboBox cbPrecision;
-        internal System.Windows.Controls.CheckBox cbCalcWithoutFormula;
-        internal Telerik.Windows.Controls.RadRibbonButton bnHelpOfQuickCalc;
-        internal Telerik.Windows.Controls.RadRibbonButton PasteButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton InsertCellsButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton DeleteCellsButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton FormatButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton FillButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton ClearButton;
-        internal System.Windows.Controls.RadioButton RadioButtonWeightCompEvaEntropyRelation;
-        internal System.Windows.Controls.RadioButton RadioButtonWeightCompEvaEntropyDiff;
-        internal System.Windows.Controls.RadioButton RadioButtonWeightCompEvaDiffRelation;
-        internal System.Windows.Controls.RadioButton RadioButtonWeightCompEvaEntropyAvg;
-        internal System.Windows.Controls.RadioButton RadioButtonWeightCompEvaDiffAvg;
-        internal System.Windows.Controls.RadioButton RadioButtonWeightCompEvaRelationAvg;
-        internal System.Windows.Controls.RadioButton RadioButtonScaleWeight;
-        internal Telerik.Windows.Controls.RadSlider SliderWeight;
-        internal System.Windows.Controls.TextBlock TextboxWeightVariability;
-        internal System.Windows.Controls.TextBlock TextboxWeightSliderWeight;
-        internal System.Windows.Controls.TextBlock TextboxWeightRelativity;
-        internal Telerik.Windows.Controls.RadRibbonGroup GroupGenData;
-        internal Telerik.Windows.Controls.RadRibbonTab RibbonTabEva;
-        internal System.Windows.Controls.RadioButton RadioButtonWeightedEva;
-        internal System.Windows.Controls.RadioButton RadioButtonTopsisEva;
-        internal System.Windows.Controls.RadioButton RadioButtonVikorEva;
-        internal System.Windows.Controls.RadioButton RadioButtonAvgWeight;
-        internal System.Windows.Controls.RadioButton RadioButtonScatterDegreeWeight;
-        internal System.Windows.Controls.RadioButton RadioButtonManualWeight;
-        internal Telerik.Windows.Controls.RadRibbonButton BnSetWeightManualy;
-        internal System.Windows.Controls.RadioButton RadioButtonEntropyWeight;
-        internal System.Windows.Controls.RadioButton RadioButtonRelationWeight;
-        internal System.Windows.Controls.RadioButton RadioButtonCombinWeight;
-        internal Telerik.Windows.Controls.RadRibbonGroup RibbonGroupWeightCombinOfEva;
-        internal System.Windows.Controls.RadioButton RadioButtonCompEvaEntropyRelation;
-        internal System.Windows.Controls.RadioButton RadioButtonCompEvaEntropyDiff;
-        internal System.Windows.Controls.RadioButton RadioButtonCompEvaDiffRelation;
-        internal System.Windows.Controls.RadioButton RadioButtonCompEvaEntropyAvg;
-        internal System.Windows.Controls.RadioButton RadioButtonCompEvaDiffAvg;
-        internal System.Windows.Controls.RadioButton RadioButtonCompEvaRelationAvg;
-        internal System.Windows.Controls.RadioButton RadioButtonCompEvaScaleWeight;
-        internal Telerik.Windows.Controls.RadSlider SliderCompEvaWeight;
-        internal System.Windows.Controls.TextBlock TextboxCompEvaVariability;
-        internal System.Windows.Controls.TextBlock TextboxCompEvaSliderWeight;
-        internal System.Windows.Controls.TextBlock TextboxCompEvaRelativity;
-        internal Telerik.Windows.Controls.RadButtonGroup FontStylesGroup;
-        internal Telerik.Windows.Controls.RadRibbonSplitButton MergeAndCenterButton;
-        internal Telerik.Windows.Controls.RadRibbonSplitButton AccountingNumberFormatButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton FreezePanesButton;
-        internal Telerik.Windows.Controls.Spreadsheet.Controls.ThemeGallery ThemeGallery;
-        internal Telerik.Windows.Controls.Spreadsheet.Controls.ColorGallery ColorGallery;
-        internal Telerik.Windows.Controls.Spreadsheet.Controls.FontGallery FontGallery;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton PrintAreaButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton BreaksButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton RecentlyUsed;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton AutoSumButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton Financial;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton Logical;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton Text;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton DateAndTime;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton LookupAndReference;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton MathAndTrig;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton MoreFunctionsButton;
-        internal Telerik.Windows.Controls.RadRibbonSplitButton BringForwardButton;
-        internal Telerik.Windows.Controls.RadRibbonSplitButton SendBackwardButton;
-        internal Telerik.Windows.Controls.RadRibbonDropDownButton RotateButton;
-        internal Telerik.Windows.Controls.RadRibbonContextualGroup PictureTools;
-        internal Telerik.Windows.Controls.Spreadsheet.Controls.RadSpreadsheetFormulaBar formulaBar;
-        internal Telerik.Windows.Controls.RadSpreadsheet radSpreadsheet;
-        internal Telerik.Windows.Controls.RadBusyIndicator busyIndicator;
-
         #endregion
     }
 

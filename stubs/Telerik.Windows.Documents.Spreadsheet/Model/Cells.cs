@@ -21,7 +21,10 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
 
     public class CellRange
     {
-        internal CellRange(int fromRow, int fromColumn, int toRow, int toColumn)
+        public CellRange(CellIndex fromIndex, CellIndex toIndex)
+            : this(fromIndex.RowIndex, fromIndex.ColumnIndex, toIndex.RowIndex, toIndex.ColumnIndex) { }
+
+        public CellRange(int fromRow, int fromColumn, int toRow, int toColumn)
         {
             FromIndex = new CellIndex(Math.Min(fromRow, toRow), Math.Min(fromColumn, toColumn));
             ToIndex = new CellIndex(Math.Max(fromRow, toRow), Math.Max(fromColumn, toColumn));
@@ -123,6 +126,30 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public RowSelection this[int fromIndex, int toIndex] => new RowSelection(worksheet, fromIndex, toIndex);
 
         public bool CanRemove(int index, int itemCount) => index >= 0 && itemCount > 0 && index + itemCount <= MaxCount;
+
+        /// <summary>Inserts empty rows at index; the rows from there move down and the formulas of the sheet follow them.</summary>
+        public bool Insert(int index, int itemCount)
+        {
+            var moved = new Dictionary<(int, int), CellData>();
+            foreach (var pair in worksheet.Data)
+            {
+                if (pair.Value.Value is FormulaCellValue formula)
+                    pair.Value.Value = new FormulaCellValue(worksheet, FormulaParser.ShiftRows(formula.Text, index, -itemCount));
+                moved[pair.Key.Row >= index ? (pair.Key.Row + itemCount, pair.Key.Column) : pair.Key] = pair.Value;
+            }
+            worksheet.Data.Clear();
+            foreach (var pair in moved)
+                worksheet.Data[pair.Key] = pair.Value;
+            for (int i = 0; i < worksheet.MergedRanges.Count; i++)
+            {
+                CellRange m = worksheet.MergedRanges[i];
+                if (m.ToIndex.RowIndex >= index)
+                    worksheet.MergedRanges[i] = new CellRange(m.FromIndex.RowIndex >= index ? m.FromIndex.RowIndex + itemCount : m.FromIndex.RowIndex,
+                        m.FromIndex.ColumnIndex, m.ToIndex.RowIndex + itemCount, m.ToIndex.ColumnIndex);
+            }
+            worksheet.Workbook.Version++;
+            return true;
+        }
     }
 
     public class RowSelection

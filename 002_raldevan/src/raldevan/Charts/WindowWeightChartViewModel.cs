@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Windows.Media;
+using Telerik.Windows.Documents.Spreadsheet.Model;
 using System.ComponentModel;
 using Telerik.Windows.Controls.ChartView;
 using raldevan.Annotations;
@@ -81,6 +84,119 @@ namespace raldevan.Charts
                     OnPropertyChanged(nameof(Palettes));
                 }
             }
+        }
+
+        /// <summary>
+        /// The weights of a result sheet, one per indicator, as the weight chart shows them: the
+        /// indicators are the row-header cells of row 2 from column 1 on, and the weights the row
+        /// whose label in column 0 names the final or the combined weight. Null when the sheet
+        /// holds no such rows.
+        /// </summary>
+        public static List<BaseData> ReadWeights(Worksheet worksheet)
+        {
+            List<string> categories;
+            List<double> values;
+            CellValueFormat format, format1;
+
+            categories = new List<string>();
+            values = new List<double>();
+            format1 = new CellValueFormat("0.0#");
+            format = new CellValueFormat("#,##0");
+
+            try
+            {
+                // The results sheet must have window header cells in row 2 starting at column 1,
+                // marked by Consts.RowHeaderStyle.
+                if (!((CellSelection)worksheet.Cells[2, 1]).GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
+                {
+                    return null;
+                }
+
+                int maxIndex = 1;//一行的最大值
+                int i;
+                for (i = 2; i < Consts.MaxColumnNumber; i++)
+                {
+                    if (!((CellSelection)worksheet.Cells[2, i]).GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
+                    {
+                        // maxIndex is the number of header cells from column 1. With headers in
+                        // columns 1 to 4, column 5 fails the check and maxIndex is 4.
+                        maxIndex = i - 1;
+                        break;
+                    }
+                }
+
+                // If no column up to Consts.MaxColumnNumber ends the header run, the sheet is
+                // rejected rather than charting that many windows.
+                if (i == Consts.MaxColumnNumber)
+                {
+                    return null;
+                }
+
+                int colMaxIndex = maxIndex;
+
+                //列头名称
+                for (i = 0; i < colMaxIndex; i++)
+                {
+                    string value = ((CellSelection)worksheet.Cells[2, 1 + i]).GetValue().Value.GetValueAsString(format);
+                    categories.Add(value);
+                }
+
+                int value1Index = -1;
+
+                // The search starts in column 0 below the headers and takes the first weight row
+                // labelled as the final or the combined weight.
+                for (i = 3; i < Consts.MaxRowNumber; i++)
+                {
+                    if (((CellSelection)worksheet.Cells[i, 0]).GetStyleName().Value.Trim().Equals(Consts.WeightRowHeaderStyle))
+                    {
+                        string x = ((CellSelection)worksheet.Cells[i, 0]).GetValue().Value.GetValueAsString(format);
+                        if (x.Trim().Equals(Language.ComprehensiveScore) || x.Trim().Equals(Language.ComprehensiveWeight))
+                        {
+                            value1Index = i;
+                            break;
+                        }
+                    }
+                }
+
+                // The loop breaks on a match, so reaching MaxRowNumber means no row was found.
+                if ((i == Consts.MaxRowNumber) || value1Index == -1)
+                {
+                    return null;
+                }
+
+                for (i = 0; i < colMaxIndex; i++)
+                {
+                    double val;
+                    try
+                    {
+                        val = double.Parse(((CellSelection)worksheet.Cells[value1Index, 1 + i]).GetValue().Value.GetResultValueAsString(format1));
+                    }
+                    catch (Exception e)
+                    {
+                        // An unreadable or non-numeric value is charted as 0 so that values stay
+                        // aligned with categories.
+                        val = 0.0;
+                    }
+
+                    values.Add(val);
+                }
+            }
+            catch (Exception e)
+            {
+                return null;
+            }
+
+            List<BaseData> datas = new List<BaseData>();
+
+            // categories and values always have the same length here, since both loops run
+            // colMaxIndex times.
+            for (int j = 0; j < categories.Count; j++)
+            {
+                BaseData data = new BaseData(categories[j], values[j], (Brush)null);
+                datas.Add(data);
+            }
+
+            return datas;
         }
 
 		/// <summary>

@@ -151,12 +151,12 @@ namespace raldevan.Eva
             {
                 if (stdData == null)
                 {
-                    MessageBox.Show("No data to evaluate.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    dispatcher.Invoke(() => MessageBox.Show("No data to evaluate.", "Error", MessageBoxButton.OK, MessageBoxImage.Error));
                     doWorkEventArgs.Cancel = true; return false;
                 }
                 if (resultsWeight == null)
                 {
-                    MessageBox.Show("No data to evaluate.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    dispatcher.Invoke(() => MessageBox.Show("No data to evaluate.", "Error", MessageBoxButton.OK, MessageBoxImage.Error));
                     doWorkEventArgs.Cancel = true; return false;
                 }
                 // The 1 ms sleep before each cancellation check gives the UI thread time to
@@ -186,7 +186,7 @@ namespace raldevan.Eva
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Error：" + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    dispatcher.Invoke(() => MessageBox.Show("Error：" + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error));
                     doWorkEventArgs.Cancel = true;
                     return false;
                 }
@@ -194,7 +194,7 @@ namespace raldevan.Eva
                 double[][] weightRowsData; double[][] resultsData; string[] weightRowsName; string[] resultsName;
                 if (!evaMethod.Calc(out weightRowsData, out resultsData, out weightRowsName, out resultsName))
                 {
-                    MessageBox.Show("Evaluation method calculation failed.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                    dispatcher.Invoke(() => MessageBox.Show("Evaluation method calculation failed.", "Error", MessageBoxButton.OK, MessageBoxImage.Error));
                     doWorkEventArgs.Cancel = true; return false;
                 }
                 // If a method returns no names, the count becomes 0 and the matching loops are
@@ -315,7 +315,7 @@ namespace raldevan.Eva
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Error：" + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                dispatcher.Invoke(() => MessageBox.Show("Error：" + ex.Message, "Error", MessageBoxButton.OK, MessageBoxImage.Error));
                 doWorkEventArgs.Cancel = true;
                 return false;
             }
@@ -323,7 +323,7 @@ namespace raldevan.Eva
             string[][] weightRowsFormula; string[][] resultsFormula; string[] weightRowsFormulaName; string[] resultsFormulaName;
             if (!formulaEvaMethod.CalcFormula(out weightRowsFormula, out resultsFormula, out weightRowsFormulaName, out resultsFormulaName))
             {
-                MessageBox.Show("Evaluation method calculation failed.", "Error", MessageBoxButton.OK, MessageBoxImage.Error);
+                dispatcher.Invoke(() => MessageBox.Show("Evaluation method calculation failed.", "Error", MessageBoxButton.OK, MessageBoxImage.Error));
                 doWorkEventArgs.Cancel = true; return false;
             }
             weightRowsNumber = weightRowsFormulaName != null ? weightRowsFormulaName.Length : 0;

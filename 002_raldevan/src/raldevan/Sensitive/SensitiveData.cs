@@ -4,6 +4,7 @@ using System.Linq;
 using MDSenAnalysis;
 using Common.MdTree;
 using Common.Interface;
+using Telerik.Windows.Documents.Spreadsheet.Model;
 
 namespace raldevan.Sensitive
 {
@@ -27,6 +28,44 @@ namespace raldevan.Sensitive
             _criteriaWeight = criteriaWeight;
             _resultName = objectName;
             _resultOriScore = objectOriScore;
+        }
+
+        /// <summary>
+        /// The data of an evaluation as the calculation writes it into a sheet: the criteria are
+        /// the header cells right of the name column, their weights stand in the weight row, the
+        /// alternatives' names in the name column under the header with their normalised values
+        /// in the rows of the normalised table, and their scores in the first result column, right
+        /// of the criteria. A cell that holds no number reads as NaN.
+        /// </summary>
+        public static SensitiveData FromSheet(Worksheet worksheet, int headerRow, int nameColumn, int alternativeCount, int criteriaCount, int weightRow, int normalisedRow)
+        {
+            Func<int, int, double> number = (row, column) =>
+            {
+                double value;
+                return double.TryParse(worksheet.Cells[row, column].GetValue().Value.GetResultValueAsString(new CellValueFormat("General")), out value) ? value : double.NaN;
+            };
+            List<List<double>> data = new List<List<double>>();
+            List<string> criteriaName = new List<string>();
+            List<double> criteriaWeight = new List<double>();
+            List<string> objectName = new List<string>();
+            List<double> objectScore = new List<double>();
+            for (int c = 0; c < criteriaCount; ++c)
+            {
+                criteriaName.Add(worksheet.Cells[headerRow, nameColumn + 1 + c].GetValue().Value.GetResultValueAsString(null));
+                criteriaWeight.Add(number(weightRow, nameColumn + 1 + c));
+            }
+            for (int a = 0; a < alternativeCount; ++a)
+            {
+                List<double> values = new List<double>();
+                for (int c = 0; c < criteriaCount; ++c)
+                {
+                    values.Add(number(normalisedRow + a, nameColumn + 1 + c));
+                }
+                data.Add(values);
+                objectName.Add(worksheet.Cells[headerRow + 1 + a, nameColumn].GetValue().Value.GetResultValueAsString(null));
+                objectScore.Add(number(headerRow + 1 + a, nameColumn + 1 + criteriaCount));
+            }
+            return new SensitiveData(data, criteriaName, criteriaWeight, objectName, objectScore);
         }
 
         public List<List<double>> Data { get; }

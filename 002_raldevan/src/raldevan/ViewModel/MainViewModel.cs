@@ -12,7 +12,6 @@ using raldevan.CalcBackgroundRelated;
 using raldevan.Common;
 using raldevan.Models;
 using raldevan.Properties;
-using raldevan.View;
 using System.Windows.Input;
 using Microsoft.Win32;
 using Telerik.Windows.Documents.Spreadsheet.FormatProviders.OpenXml.Xlsx;
@@ -31,6 +30,8 @@ using Telerik.Windows.Controls.GridView;
 
 namespace raldevan.ViewModel
 {
+    using Resources = raldevan.Properties.Resources;
+
     public class MainViewModel : INotifyPropertyChanged
     {
         private static readonly string MODEL_NAME = "Model.xlsx";
@@ -285,6 +286,7 @@ namespace raldevan.ViewModel
                 {
                     m_Workbook.Name = Consts.WindowTitlePrefix + (m_IsDirty ? "*" : "");
                 }
+                OnPropertyChanged("Workbook");
             }
         }
 
@@ -304,6 +306,7 @@ namespace raldevan.ViewModel
                 {
                     m_Workbook.Name = Consts.WindowTitlePrefix + (m_IsDirty ? "*" : "");
                 }
+                OnPropertyChanged("Workbook");
             }
         }
 
@@ -382,6 +385,70 @@ namespace raldevan.ViewModel
         }
 
 
+        private bool m_IsMenuVisible;
+        public bool IsMenuVisible
+        {
+            get { return m_IsMenuVisible; }
+            set { m_IsMenuVisible = value; OnPropertyChanged("IsMenuVisible"); }
+        }
+
+        private bool m_IsCalculatedList;
+        public bool IsCalculatedList
+        {
+            get { return m_IsCalculatedList; }
+            set { m_IsCalculatedList = value; OnPropertyChanged("IsCalculatedList"); }
+        }
+
+        /// <summary>
+        /// The data of the last evaluation (criteria, their weights, the alternatives with their
+        /// normalised values) and the alternatives' scores, for the sensitivity analysis.
+        /// </summary>
+        private Sensitive.SensitiveData m_SensitiveData;
+        public Sensitive.SensitiveData SensitiveData
+        {
+            get { return m_SensitiveData; }
+            set { m_SensitiveData = value; OnPropertyChanged("SensitiveData"); }
+        }
+
+        private List<double> m_SensitiveResult;
+        public List<double> SensitiveResult
+        {
+            get { return m_SensitiveResult; }
+            set { m_SensitiveResult = value; OnPropertyChanged("SensitiveResult"); }
+        }
+
+        /// <summary>
+        /// How many plot colours the charts are to tell apart.
+        /// </summary>
+        public int DesiredPlotColorCount { get; private set; }
+
+        public void SetDesiredPlotColorCount(int count)
+        {
+            DesiredPlotColorCount = count;
+        }
+
+        public Config Config { get; } = new Config();
+
+        /// <summary>
+        /// Takes the window whose dispatcher runs the saves and exports that the workers hand back.
+        /// </summary>
+        public void GetUiFromFrm(Window frm)
+        {
+            ThreadUIDispatcher = frm.Dispatcher;
+        }
+
+        public ICommand GenPdfReportCommand { get; }
+        public ICommand GenRtfReportCommand { get; }
+        public ICommand GenHtmlReportCommand { get; }
+
+        /// <summary>
+        /// A report can be written while no document job runs.
+        /// </summary>
+        public bool CanGenReport
+        {
+            get { return !IsBusy; }
+        }
+
         private ICommand m_NewCommand;
         private ICommand m_OpenCommand;
         private ICommand m_SaveCommand;
@@ -398,6 +465,9 @@ namespace raldevan.ViewModel
             NewCommand = new DelegateCommand(New);
             OpenCommand = new DelegateCommand(Open);
             ExportCommand = new DelegateCommand(Export);
+            GenPdfReportCommand = new DelegateCommand(p => Export("Pdf file (*.pdf)|*.pdf"));
+            GenRtfReportCommand = new DelegateCommand(p => Export("Rtf file (*.rtf)|*.rtf"));
+            GenHtmlReportCommand = new DelegateCommand(p => Export("Html file (*.html)|*.html"));
             // TOPSIS is on by default for every new view model.
             WithTopsis = true;
             SaveWorker = new BackgroundWorker();
@@ -547,10 +617,13 @@ namespace raldevan.ViewModel
             {
                 provider = new TxtFormatProvider();
             }
+            else if (extName.Equals("html") || extName.Equals("rtf"))
+            {
+                provider = new ReportFormatProvider(extName.Equals("html"));
+            }
             else
             {
-                // Any extension not matched above, including the image extensions offered by the
-                // export dialog, is written with the xlsx provider.
+                // Any extension not matched above is written with the xlsx provider.
                 provider = new XlsxFormatProvider();
             }
 
@@ -920,15 +993,11 @@ namespace raldevan.ViewModel
             }
 
             saveFileDialog = new SaveFileDialog();
-            saveFileDialog.Filter = "All files (*.*)|*.*|" +
-                             "Excel Xml File (*.xml)|*.xml|" +
+            // A report names its own format; the export offers the formats ExportFile writes.
+            saveFileDialog.Filter = e as string ?? "Excel Xml File (*.xml)|*.xml|" +
                              "Csv file (*.csv)|*.csv|" +
                              "Text file (*.txt)|*.txt|" +
-                             "Pdf file (*.pdf)|*.pdf|" +
-                             "Jpeg File (*.jpeg)|*.jpeg|" +
-                             "Jpg file(*.jpg)|*.jpg|" +
-                             "Png File(*.png)|*.png|" +
-                             "Bmp File(*.bmp)|*.bmp";
+                             "Pdf file (*.pdf)|*.pdf";
             saveFileDialog.DefaultExt = ".xml";
             saveFileDialog.Title = Resources.SaveAsDlgTitle;
             bool? userClickedOpen = saveFileDialog.ShowDialog();
@@ -955,8 +1024,8 @@ namespace raldevan.ViewModel
         }
 
         /// <summary>
-        /// Only names ending in "xml" (case-sensitive) are opened; every other name returns without
-        /// any message, after m_filename has already been overwritten.
+        /// Only documents, names ending in the document extension (case-sensitive), are opened; every
+        /// other name returns without any message, after m_filename has already been overwritten.
         /// </summary>
         public void OpenByName(string filename)
         {
@@ -964,7 +1033,7 @@ namespace raldevan.ViewModel
 
             string extName;
             extName = filename.Substring(filename.LastIndexOf('.') + 1);
-            if (!extName.Equals("xml"))
+            if (!extName.Equals(Consts.ExtFilename))
             {
                 return;
             }
@@ -972,6 +1041,17 @@ namespace raldevan.ViewModel
             BusyContentString = Resources.Busyhintstr_opening;
             IsBusy = true;
             OpenWorker.RunWorkerAsync();
+        }
+
+        /// <summary>
+        /// Opens a file of the recent list, unless a document job runs.
+        /// </summary>
+        public void OpenFromRecentCommand(string filename)
+        {
+            if (!DocumentIsBusy())
+            {
+                OpenByName(filename);
+            }
         }
 
         /// <summary>
