@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Windows.Media;
 using Telerik.Windows.Documents.Spreadsheet.Model;
 using System.ComponentModel;
 using Telerik.Windows.Controls.ChartView;
@@ -192,7 +191,7 @@ namespace raldevan.Charts
             // colMaxIndex times.
             for (int j = 0; j < categories.Count; j++)
             {
-                BaseData data = new BaseData(categories[j], values[j], (Brush)null);
+                BaseData data = new BaseData(categories[j], values[j]);
                 datas.Add(data);
             }
 
