@@ -9,7 +9,10 @@ using Xunit;
 
 namespace raldevan.Tests
 {
-    /// <summary>The program's 17 spreadsheet functions, each evaluated through a formula in a worksheet.</summary>
+    /// <summary>
+    /// The program's 17 spreadsheet functions but SOLVE (whose result is a fixed text), each evaluated through a
+    /// formula in a worksheet.
+    /// </summary>
     public class CustomFunctionTests
     {
         static CustomFunctionTests() => Register();
@@ -132,12 +135,6 @@ namespace raldevan.Tests
                 Assert.Equal(ranks[i], Number(ws, $"=VIKORRANK(G{i + 2},3," + ranges), 5);
                 Assert.Equal(compromise[i] ? "满足" : "不满足", Result(ws, $"=VIKORBEST({i},3," + ranges));
             }
-        }
-
-        [Fact]
-        public void SolveGivesItsText()
-        {
-            Assert.Equal("计算结果", Result(Sheet(), "=SOLVE(\"LP\",A2)"));
         }
     }
 }

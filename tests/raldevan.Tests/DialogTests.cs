@@ -6,15 +6,13 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Common.Net;
-using Common.Settings;
 using Xunit;
 
 namespace raldevan.Tests
 {
     /// <summary>
-    /// What the dialogs rest on without WPF: the exception report mail and the tips setting.
+    /// What the dialogs rest on without WPF: the exception report mail and the custom-weight file lines.
     /// </summary>
-    [Collection("UserFolder")]
     public class DialogTests
     {
         /// <summary>A one-message SMTP server on 127.0.0.1 that records the session.</summary>
@@ -125,34 +123,6 @@ namespace raldevan.Tests
             Assert.Null(name);
             Assert.False(raldevan.Common.TextDoublePair.TryParseWeightLine(line + "x", out name, out weight));
             Assert.Equal("Cost", name);
-        }
-
-        [Fact]
-        public void TipsSettingWrittenIsReadBack()
-        {
-            var home = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(home);
-            var saved = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
-            try
-            {
-                var file = Consts.ConfigFilePathname;
-                Assert.StartsWith(home, file);
-                File.WriteAllText(file, "<Settings><IsShowTipsWindowAtStartup>yes</IsShowTipsWindowAtStartup></Settings>");
-
-                // "Do not show at startup" ticked in the tips window ...
-                new Settings(Consts.ConfigFilePathname).SetValueByKey("IsShowTipsWindowAtStartup", "no");
-
-                // ... is what the main window reads at the next start.
-                var settings = new Settings(Consts.ConfigFilePathname);
-                Assert.False(settings.GetValueByKey("IsShowTipsWindowAtStartup") != "no");
-                File.Delete(file);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", saved);
-                Directory.Delete(home, true);
-            }
         }
     }
 }

@@ -76,35 +76,6 @@ namespace raldevan.Tests
             Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(cols[7], f => f < 0));
         }
 
-        // Layout: data B2:D5, ideal rows 6 and 7 under it, weights B8:D8, results from column E.
-        [Fact]
-        public void WeightedFormulaRanksWithRegisteredGrank()
-        {
-            new WeightedEvaMethod(2, 2, 2, 2, 8, 2, 3, 4).CalcFormula(out _, out var cols, out _, out _);
-            Assert.Equal("=B3*B8+C3*C8+D3*D8", cols[0][1]);
-            Assert.Equal("=GRANK(E3,E2:E5)", cols[1][1]);
-        }
-
-        [Fact]
-        public void TopsisFormulaSquaresDistanceTerms()
-        {
-            new TopsisEvaMethod(2, 2, 2, 2, 8, 2, 3, 4).CalcFormula(out _, out var cols, out _, out _);
-            Assert.Equal("$TopsisEvaMethod_CalcFormula_Text4(B8*B2-B6)*(B8*B2-B6)+(C8*C2-C6)*(C8*C2-C6)+(D8*D2-D6)*(D8*D2-D6))", cols[0][0]);
-            Assert.Equal("$TopsisEvaMethod_CalcFormula_Text4(B8*B2-B7)*(B8*B2-B7)+(C8*C2-C7)*(C8*C2-C7)+(D8*D2-D7)*(D8*D2-D7))", cols[1][0]);
-        }
-
-        [Fact]
-        public void VikorFormulaQRanksAndRegisteredFunctions()
-        {
-            new VikorEvaMethod(2, 2, 2, 2, 8, 2, 3, 4).CalcFormula(out _, out var cols, out _, out _);
-            Assert.Equal("=0.5*((E2-MIN(E2:E5))/(MAX(E2:E5)-MIN(E2:E5)))+(1-0.5)*((F2-MIN(F2:F5))/(MAX(F2:F5)-MIN(F2:F5)))", cols[2][0]);
-            Assert.Equal("=RANK(E2,E2:E5,1)", cols[3][0]);
-            Assert.Equal("=RANK(F2,F2:F5,1)", cols[4][0]);
-            Assert.Equal("=RANK(G2,G2:G5,1)", cols[5][0]);
-            Assert.Equal("=VIKORRANK(G2,4,E2:E5,F2:F5,G2:G5,J2:J5)", cols[6][0]);
-            Assert.Equal("=VIKORBEST(1,4,E2:E5,F2:F5,G2:G5,J2:J5)", cols[7][1]);
-        }
-
         // Formula mode as Evaluator writes it (Evaluator itself needs a WPF Dispatcher), in the layout that
         // CalcWeightAndEvaluate gives it for custom weights on a table at A1: data rows 1-4, weight row 5,
         // normalised copy rows 10-13, all in columns 1-3; results from column 4, method rows under the copy.

@@ -1,7 +1,7 @@
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading.Tasks;
 using raldevan.LicenseHelper;
@@ -14,11 +14,6 @@ namespace raldevan.Tests
     [Collection("UserFolder")]
     public class LicenceTests : IDisposable
     {
-        [LicenseProvider(typeof(Bd0KWuxxR2qJXBEYuVp.b5hrrjxtYD6rrdOgWZY))]
-        private class Guarded
-        {
-        }
-
         private readonly string home = Path.Combine(Path.GetTempPath(), "licence-" + Guid.NewGuid().ToString("N"));
         private readonly string oldHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         private readonly string servers = Path.Combine(AppContext.BaseDirectory, "servers.xml");
@@ -62,12 +57,18 @@ namespace raldevan.Tests
         }
 
         [Fact]
-        public void AppLicenceProviderRefusesWithoutLicence()
+        public void LicenceReadWithoutItsSignatureCheckIsNotVerified()
         {
             WriteLicenceFile(Encoding.UTF8.GetBytes("[licence]\nname=x\n"));
+            // The runtime's licence reader is internal. It is set up as if it held a verified licence, which
+            // the read without a signature check must not leave standing.
+            Type reader = typeof(LicenseOperator).Assembly.GetType("yeLDpyhnUhFFOWEbuF.SwGSCUvHueCWBLYlfc+iMT0BdzLolYtbX7LuA");
+            object licence = Activator.CreateInstance(reader);
+            reader.GetField("verified", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(licence, true);
 
-            Assert.Throws<LicenseException>(() => System.ComponentModel.LicenseManager.Validate(typeof(Guarded)));
-            Assert.Null(new Bd0KWuxxR2qJXBEYuVp.b5hrrjxtYD6rrdOgWZY().GetLicense(new LicenseContext(), typeof(Guarded), null, false));
+            reader.GetMethod("c1YUnkRQVL").Invoke(licence, new object[] { Consts.LicenseFilePathname, false, Activator.CreateInstance(reader) });
+
+            Assert.False((bool)reader.GetProperty("IsVerified", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(licence));
         }
 
         [Fact]

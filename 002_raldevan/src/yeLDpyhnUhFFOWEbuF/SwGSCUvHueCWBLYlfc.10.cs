@@ -99,6 +99,10 @@ namespace yeLDpyhnUhFFOWEbuF
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void fwUUYb190w(byte[] data, bool verify, SwGSCUvHueCWBLYlfc.iMT0BdzLolYtbX7LuA owner)
             {
+                // The licence counts as verified only once the signature check below has passed:
+                // the plain path, a failed check and an exception all leave it unverified.
+                this.verified = false;
+
                 // The unverified path below runs the same unpack sequence. It hands the reader to
                 // gtWUA4VLcT rather than to the signature check.
                 if (verify)
@@ -130,7 +134,9 @@ namespace yeLDpyhnUhFFOWEbuF
                         // A verified package is fed back through this method with verify set to
                         // false, so the inner content is decoded as plain data. The recursion ends
                         // after one level because the nested call never takes the verify branch.
+                        // The nested call clears the verified flag, so it is set after it returns.
                         this.fwUUYb190w(content, false, owner);
+                        this.verified = true;
                     }
                     else
                     {

@@ -557,7 +557,7 @@ namespace yeLDpyhnUhFFOWEbuF
 			internal object FVOCwoX0qe;
 			private bool LbLUNgVHif;
 
-			// The document last applied, and whether it came through the signature check.
+			// The document last applied, and whether the last read passed the signature check.
 			private UwdBSQXFZERia833RF applied;
 			private bool verified;
 
@@ -579,11 +579,11 @@ namespace yeLDpyhnUhFFOWEbuF
 				verified = false;
 			}
 
-			// Applies the content of a licence whose signature passed.
+			// Applies the content of a licence read by fwUUYb190w, which marks it verified only once
+			// its signature has passed.
 			internal void gtWUA4VLcT(object reader)
 			{
 				Apply((UwdBSQXFZERia833RF)reader);
-				verified = true;
 			}
 
 			// Reads back what BuildDocument writes that has a readable name: the key/value list,
