@@ -37,13 +37,24 @@ namespace Telerik.Windows.Controls
             remove => RemoveHandler(IsBackstageOpenChangedEvent, value);
         }
 
+        RadRibbonBackstage _backstage;
         TabItem _backstageTab;
 
         /// <summary>The application menu; it stands as the first tab, and it is open while that tab is selected.</summary>
         public RadRibbonBackstage Backstage
         {
-            get => (RadRibbonBackstage)_backstageTab?.Content;
-            set { _backstageTab = new TabItem { Header = "File", Content = value }; Items.Insert(0, _backstageTab); }
+            get => _backstage;
+            set => _backstage = value;
+        }
+
+        protected override void OnInitialized(System.EventArgs e)
+        {
+            base.OnInitialized(e);
+            if (_backstage == null)
+                return;
+            _backstageTab = new TabItem { Header = "File", Content = _backstage };
+            Items.Insert(0, _backstageTab);
+            SelectedIndex = Items.Count > 1 ? 1 : 0;
         }
 
         public bool IsBackstageOpen
@@ -156,7 +167,14 @@ namespace Telerik.Windows.Controls
     {
         public object Icon { get; set; }
 
-        public System.Windows.Input.ICommand Command { get; set; }
+        public static readonly DependencyProperty CommandProperty = DependencyProperty.Register(
+            "Command", typeof(System.Windows.Input.ICommand), typeof(RadRibbonBackstageItem));
+
+        public System.Windows.Input.ICommand Command
+        {
+            get => (System.Windows.Input.ICommand)GetValue(CommandProperty);
+            set => SetValue(CommandProperty, value);
+        }
 
         /// <summary>Raised when the item is clicked; the item's command then runs.</summary>
         public event RoutedEventHandler Click;

@@ -173,10 +173,9 @@ namespace raldevan
             CellValueFormat format = new CellValueFormat("#,##0");
             try
             {
-                // If the cell right of the top-left corner starts with "a", the top row is not the
-                // header row and headers are read one row lower. An empty string makes Substring
-                // throw, and the catch then keeps the current row.
-                if (((CellSelection)worksheet.Cells[startRow, startColumn + 1]).GetValue().Value.GetValueAsString(format).Substring(0, 1) == "a")
+                // If the cell right of the top-left corner holds a normalisation marker, the top row
+                // is not the header row and headers are read one row lower.
+                if (raldevan.Common.NormalizeInfo.FromMarker(((CellSelection)worksheet.Cells[startRow, startColumn + 1]).GetValue().Value.GetValueAsString(format)) != null)
                 {
                     ++startRow;
                 }
