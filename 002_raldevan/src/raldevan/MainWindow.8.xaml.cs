@@ -29,7 +29,7 @@ namespace raldevan
             {
                 EgccI5QViA.CellDisplayPrecise = decimalnumber;
 
-                // The cached cell format is re-read after SetPrecision so it reflects the new
+                // The cached cell format is re-read after the precision is set so it reflects the new
                 // number of decimals.
                 defaultNumberFormat = EgccI5QViA.CellDisplayFormat;
             }
