@@ -201,14 +201,17 @@ namespace raldevan.Charts
 
 			row_count = user_column_list.Count;
 
-			if (has_class_back_num)
+			if (has_class_back_num || has_male_female)
 			{
+				// TOPSIS's closeness stands just left of its rank, VIKOR's Q five columns left of
+				// its compromise.
+				int value_col = has_class_back_num ? score_end_col - 1 : score_end_col - 5;
 				for (i = 0; i < row_count; i++)
 				{
 					try
 					{
 						// Blank or non-numeric cells make double.Parse throw, and the value is charted as 0.
-						result = double.Parse(worksheet.Cells[3 + i, score_end_col - 1].GetValue().Value.GetResultValueAsString(put_value_format));
+						result = double.Parse(worksheet.Cells[3 + i, value_col].GetValue().Value.GetResultValueAsString(put_value_format));
 					}
 					catch (Exception)
 					{
@@ -219,39 +222,7 @@ namespace raldevan.Charts
 
 				List<List<BaseMultiData>> data_list = new List<List<BaseMultiData>>();
 				List<BaseMultiData> temp_list = new List<BaseMultiData>();
-				string value_label = worksheet.Cells[2, score_end_col - 1].GetValue().Value.GetValueAsString(format);
-
-				for (i = 0; i < row_count; i++)
-				{
-					BaseMultiData temp_data = new BaseMultiData(user_column_list[i], value_label, user_column_weight_list[i]);
-					temp_list.Add(temp_data);
-				}
-
-				data_list.Add(temp_list);
-
-				label = value_label;
-				isMultiSeries = false;
-				return data_list;
-			}
-
-			if (has_male_female)
-			{
-				for (i = 0; i < row_count; i++)
-				{
-					try
-					{
-						result = double.Parse(worksheet.Cells[3 + i, score_end_col - 5].GetValue().Value.GetResultValueAsString(put_value_format));
-					}
-					catch (Exception)
-					{
-						result = 0;
-					}
-					user_column_weight_list.Add(result);
-				}
-
-				List<List<BaseMultiData>> data_list = new List<List<BaseMultiData>>();
-				List<BaseMultiData> temp_list = new List<BaseMultiData>();
-				string value_label = worksheet.Cells[2, score_end_col - 5].GetValue().Value.GetValueAsString(format);
+				string value_label = worksheet.Cells[2, value_col].GetValue().Value.GetValueAsString(format);
 
 				for (i = 0; i < row_count; i++)
 				{
