@@ -39,10 +39,12 @@ namespace raldevan.Sensitive
         /// </summary>
         public static SensitiveData FromSheet(Worksheet worksheet, int headerRow, int nameColumn, int alternativeCount, int criteriaCount, int weightRow, int normalisedRow)
         {
+            CellValueFormat general = new CellValueFormat("General");
+            Func<int, int, string> text = (row, column) => worksheet.Cells[row, column].GetValue().Value.GetResultValueAsString(general);
             Func<int, int, double> number = (row, column) =>
             {
                 double value;
-                return double.TryParse(worksheet.Cells[row, column].GetValue().Value.GetResultValueAsString(new CellValueFormat("General")), out value) ? value : double.NaN;
+                return double.TryParse(text(row, column), out value) ? value : double.NaN;
             };
             List<List<double>> data = new List<List<double>>();
             List<string> criteriaName = new List<string>();
@@ -51,7 +53,7 @@ namespace raldevan.Sensitive
             List<double> objectScore = new List<double>();
             for (int c = 0; c < criteriaCount; ++c)
             {
-                criteriaName.Add(worksheet.Cells[headerRow, nameColumn + 1 + c].GetValue().Value.GetResultValueAsString(null));
+                criteriaName.Add(text(headerRow, nameColumn + 1 + c));
                 criteriaWeight.Add(number(weightRow, nameColumn + 1 + c));
             }
             for (int a = 0; a < alternativeCount; ++a)
@@ -62,7 +64,7 @@ namespace raldevan.Sensitive
                     values.Add(number(normalisedRow + a, nameColumn + 1 + c));
                 }
                 data.Add(values);
-                objectName.Add(worksheet.Cells[headerRow + 1 + a, nameColumn].GetValue().Value.GetResultValueAsString(null));
+                objectName.Add(text(headerRow + 1 + a, nameColumn));
                 objectScore.Add(number(headerRow + 1 + a, nameColumn + 1 + criteriaCount));
             }
             return new SensitiveData(data, criteriaName, criteriaWeight, objectName, objectScore);
