@@ -104,13 +104,13 @@ namespace raldevan.Tests
         }
 
         [Fact]
-        public void CoefCorrMulGivesTheValueModeCorrelationWeights()
+        public void CorrelationFormulaOfTheProgramsPiecesGivesTheValueModeWeights()
         {
             var expected = new double[3];
             Algorithms.Corelation(Data, expected);
             Worksheet ws = Sheet();
             for (int j = 0; j < 3; j++)
-                Assert.Equal(expected[j], Number(ws, $"=CoefCorrMul(Cnb(A1:A5),{j + 1},A2:C5)"), 5);
+                Assert.Equal(expected[j], Number(ws, Language.FormulaCorelation + "A2" + Language.FormulaColon + "A5" + Language.FormulaColumn + (j + 1) + Language.FormulaComma + "A2:C5" + Language.CloseBracket), 5);
         }
 
         [Fact]

@@ -27,7 +27,7 @@ namespace raldevan
 
         private void Hyperlink_RequestNavigate(object sender, RequestNavigateEventArgs e)
         {
-            _ = Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri));
+            _ = Process.Start(new ProcessStartInfo(e.Uri.AbsoluteUri) { UseShellExecute = true });
             // Handled stops the hyperlink navigating inside WPF after the browser opens.
             e.Handled = true;
         }

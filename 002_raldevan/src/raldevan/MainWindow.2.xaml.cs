@@ -754,8 +754,8 @@ namespace raldevan
                             sb.Append(Lang.StandardizeArtFormulaHead_PositionMid);
                             if (EgccI5QViA.IsStdDataMax100)
                             {
-                                // Numeric bounds are embedded as text with the current culture's
-                                // default ToString.
+                                // Numeric bounds are embedded as text in the invariant culture,
+                                // which formulas read.
                                 sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].MinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].MaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
                             else
@@ -2502,9 +2502,13 @@ namespace raldevan
                 {
                     return;
                 }
-                // The sensitivity analysis works on the data of this evaluation, read from the sheet as written.
-                EgccI5QViA.SensitiveData = this.Dispatcher.Invoke(() => Sensitive.SensitiveData.FromSheet(EgccI5QViA.Workbook.ActiveWorksheet, startRow, startColumn, fieldCount, alternativeCount, resultRow, start1Final));
-                EgccI5QViA.SensitiveResult = EgccI5QViA.SensitiveData.GetResultOriScore();
+                // The sensitivity analysis recomputes a weighted sum, so it works on the data of a
+                // weighted-sum evaluation only, read from the sheet as written.
+                if (EgccI5QViA.EvaMethod == raldevan.Common.EvaMethodType.Weighted)
+                {
+                    EgccI5QViA.SensitiveData = this.Dispatcher.Invoke(() => Sensitive.SensitiveData.FromSheet(EgccI5QViA.Workbook.ActiveWorksheet, startRow, startColumn, fieldCount, alternativeCount, resultRow, start1Final));
+                    EgccI5QViA.SensitiveResult = EgccI5QViA.SensitiveData.GetResultOriScore();
+                }
             }
             else
             {

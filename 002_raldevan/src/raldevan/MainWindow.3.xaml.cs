@@ -181,12 +181,13 @@ namespace raldevan
         }
 
         /// <summary>
-        /// PDF generation is enabled from the view model's CanGenReport. RTF and HTML always report
-        /// CanExecute as true, so their commands may be invoked before a report can be produced.
+        /// PDF generation is enabled from the view model's CanGenReport. RTF and HTML report
+        /// CanExecute as true once the view model exists, so their commands may be invoked before a
+        /// report can be produced. All three are false while the window is being built.
         /// </summary>
         private void GenPdfReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
         {
-            o.CanExecute = EgccI5QViA.CanGenReport;
+            o.CanExecute = EgccI5QViA?.CanGenReport == true;
         }
 
         private void GenRtfReport_Executed(object e, ExecutedRoutedEventArgs o)
@@ -196,7 +197,7 @@ namespace raldevan
 
         private void GenRtfReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
         {
-            o.CanExecute = true;
+            o.CanExecute = EgccI5QViA != null;
         }
 
         private void GenHtmlReport_Executed(object e, ExecutedRoutedEventArgs o)
@@ -206,7 +207,7 @@ namespace raldevan
 
         private void GenHtmlReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
         {
-            o.CanExecute = true;
+            o.CanExecute = EgccI5QViA != null;
         }
 
         #endregion

@@ -49,14 +49,14 @@ namespace raldevan
                 string newFormula = raldevan.Common.NormalizeInfo.MaxMinMarker(window.Min, window.Max);
                 foreach(var lncell in LNCells)
                 {
-                    this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[valueRep, lncell].SetValue(newFormula);
-                    this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[valueRep, lncell].SetStyleName(Consts.StdMethodSettingStyle);
+                    this.EgccI5QViA.Workbook.Worksheets[0].Cells[valueRep, lncell].SetValue(newFormula);
+                    this.EgccI5QViA.Workbook.Worksheets[0].Cells[valueRep, lncell].SetStyleName(Consts.StdMethodSettingStyle);
                 }
             }
             this.RestoreCursor();
         }
 
-        private void CreatOpenDocument(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA.IsBusy;
+        private void CreatOpenDocument(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA?.IsBusy == true;
 
         private void SaveXls(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.SaveCommand.Execute(null);
 
@@ -72,13 +72,13 @@ namespace raldevan
 
         private void exportAsXLSFile(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.ExportCommand.Execute(null);
 
-        private void SaveBookSelectXLSX(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.EgccI5QViA.IsBusy;
+        private void SaveBookSelectXLSX(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA?.IsBusy == false;
 
         private void OpenXLSXDocument(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.OpenCommand.Execute(null);
 
-        private void OpenBook(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.EgccI5QViA.IsBusy;
+        private void OpenBook(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA?.IsBusy == false;
 
-        private void openDataContainer(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = !this.EgccI5QViA.IsBusy;
+        private void openDataContainer(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA?.IsBusy == false;
 
         private void closeDocument(object sender, ExecutedRoutedEventArgs e) => this.Close();
 

@@ -279,7 +279,7 @@ namespace raldevan
             // The chart, sensitivity and custom-weight commands run the methods that do their jobs.
             CommandBindings.Add(new CommandBinding(CustomCommands.WeightGraphCommand, (s, e) => ExportWindowWeightChartData()));
             CommandBindings.Add(new CommandBinding(CustomCommands.EvaGraphCommand, (s, e) => OpenProg()));
-            CommandBindings.Add(new CommandBinding(CustomCommands.SenAnalysisCommand, (s, e) => WindowSensitiveDemo(), (s, e) => e.CanExecute = EgccI5QViA.SensitiveData != null));
+            CommandBindings.Add(new CommandBinding(CustomCommands.SenAnalysisCommand, (s, e) => WindowSensitiveDemo(), (s, e) => e.CanExecute = EgccI5QViA?.SensitiveData != null));
             CommandBindings.Add(new CommandBinding(CustomCommands.SetWeightCommand, ButtonCustInWeight_Click));
 
             // The custom spreadsheet functions must be known before the calculation writes its formulas.

@@ -58,14 +58,17 @@ namespace raldevan
             window.ExpiredDate = HOgcDWZYQd;//带入授权截止时间
             window.Owner = this;
             window.ShowDialog();
-            // Stops here unless the licence dialog returned true, so the background process starts
-            // only after the dialog is accepted.
-            if (window.DialogResult != true)
+            // Stops here unless the wizard asks for a restart, so the new instance starts only
+            // after a licence has been put in place.
+            if (!window.IsRestart)
             {
                 return;
             }
             Activate();
             CallBackgroundProcess();
+            // The thread that starts the new instance is a foreground one, so it still runs while
+            // this instance shuts down, as at start-up.
+            Application.Current.Shutdown();
         }
 
         #endregion

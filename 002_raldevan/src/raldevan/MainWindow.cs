@@ -237,13 +237,13 @@ namespace raldevan
 			int botRow;
 			int leftCol;
 			int rightCol;
-			Export (out topRow, out botRow, out leftCol, out rightCol, true);
+			Export (out topRow, out botRow, out leftCol, out rightCol, false);
 			CellValueFormat cvf = new CellValueFormat ("@");
 			bool allowChangeRRTabelHeader = true;
 			// The scan covers the top row from the left edge. Values of three characters or fewer
 			// never match.
 			for (int c = leftCol; c <= rightCol; c++) {
-				string outVal = this.EgccI5QViA.Workbook.ActiveWorksheet.Cells [topRow, c].GetValue ().Value.GetValueAsString (cvf);
+				string outVal = this.EgccI5QViA.Workbook.Worksheets [0].Cells [topRow, c].GetValue ().Value.GetValueAsString (cvf);
 				if (outVal.Length > 3) {
 					string valueComparer = outVal.Substring (0, 3);
 					if (valueComparer.Equals ("001") 
@@ -259,10 +259,11 @@ namespace raldevan
 				}
 			}
 
-			// Without a marker row, an empty row is inserted above the header row at topRow to hold
-			// the markers; the header and the rows below it move down by one.
+			// The markers go into the first sheet, which the calculation reads. Without a marker row,
+			// an empty row is inserted above its header row at topRow to hold the markers; the
+			// header and the rows below it move down by one.
 			if (allowChangeRRTabelHeader)
-				this.EgccI5QViA.Workbook.ActiveWorksheet.Rows.Insert (topRow, 1);
+				this.EgccI5QViA.Workbook.Worksheets [0].Rows.Insert (topRow, 1);
 
 
 			// Indices are added per range with no deduplication, so overlapping selections give
@@ -272,6 +273,8 @@ namespace raldevan
 					columns.Add (columnIndex);
 				}
 			}
+			// Each caller writes its markers into these columns, a change to be saved.
+			this.EgccI5QViA.IsDirty = true;
 		}
 
 		void AddStdMethodSettingStyle ()

@@ -38,6 +38,9 @@ namespace raldevan
         /// </summary>
         void CalculateWeight(WeightCalcMethod weightMethod, bool isMultiply, double ratio, double[] customWeights)
         {
+            // The sensitivity data of an earlier evaluation does not outlive this calculation.
+            EgccI5QViA.SensitiveData = null;
+            EgccI5QViA.SensitiveResult = null;
             Workbook workbook = EgccI5QViA.Workbook;
             Worksheet worksheet = workbook.Worksheets.Add();
             worksheet.CopyFrom(workbook.Worksheets[0]);
@@ -122,6 +125,11 @@ namespace raldevan
 
                 // Shows the first sheet again, the one the calculation copied.
                 EgccI5QViA.Workbook.Sheets.ActiveSheet = EgccI5QViA.Workbook.Sheets[0];
+            }
+            else
+            {
+                // The written sheet changes the document, so closing, New and Open offer to save it.
+                EgccI5QViA.IsDirty = true;
             }
 
             if (calcProgressWindow != null)

@@ -1,6 +1,6 @@
 // Stands in for Telerik's spreadsheet document library (Telerik.Windows.Documents.Spreadsheet):
 // spreadsheet functions, their description, argument conversion and registry, and the built-in
-// functions the program's formulas use (SUM, MAX, MIN, RANK, SQRT).
+// functions the program's formulas use (SUM, MAX, MIN, RANK, ROWS, SQRT).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -139,6 +139,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Expressions.Functions
             RegisterFunction(new Aggregate("MIN", 1, v => new NumberExpression(v.Length == 0 ? 0 : v.Min())));
             RegisterFunction(new Aggregate("SQRT", 0, v => v[0] < 0 ? ErrorExpressions.NumberError : new NumberExpression(Math.Sqrt(v[0]))));
             RegisterFunction(new RankFunction());
+            RegisterFunction(new RowsFunction());
         }
 
         /// <summary>Makes the function callable by its name (in any letter case) in every formula, replacing one of the same name.</summary>
@@ -209,6 +210,17 @@ namespace Telerik.Windows.Documents.Spreadsheet.Expressions.Functions
                     return ErrorExpressions.NotAvailableError;
                 return new NumberExpression(1 + values.Count(v => ascending ? v < x.Value : v > x.Value));
             }
+        }
+
+        /// <summary>ROWS(ref): the number of rows of ref.</summary>
+        private sealed class RowsFunction : FunctionBase
+        {
+            public override string Name => "ROWS";
+            public override FunctionInfo FunctionInfo { get; } = new FunctionInfo("ROWS", FunctionCategory.MathTrig, "", new[] { new ArgumentInfo("Array", "", ArgumentType.Reference) }, null, 0, false);
+
+            internal override RadExpression Evaluate(RadExpression[] arguments) =>
+                arguments[0] is ReferenceExpression reference ? new NumberExpression(reference.Range.RowCount)
+                : arguments[0] is ErrorExpression ? arguments[0] : ErrorExpressions.ValueError;
         }
     }
 }

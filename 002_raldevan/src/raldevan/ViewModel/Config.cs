@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 
 namespace raldevan.ViewModel
 {
@@ -11,12 +12,18 @@ namespace raldevan.ViewModel
         private global::Common.Settings.Settings settings;
 
         /// <summary>
-        /// Reads the settings file; while it is missing or unreadable every setting is unset.
+        /// Reads the settings file, first copying the shipped default into place when it is missing,
+        /// as the recent-files list does; while it is unreadable every setting is unset.
         /// </summary>
         public void Load()
         {
             try
             {
+                if (!File.Exists(Consts.ConfigFilePathname))
+                {
+                    Directory.CreateDirectory(Path.GetDirectoryName(Consts.ConfigFilePathname));
+                    File.Copy(Path.Combine(AppContext.BaseDirectory, "Settings/cfg.dat"), Consts.ConfigFilePathname);
+                }
                 settings = new global::Common.Settings.Settings(Consts.ConfigFilePathname);
             }
             catch (Exception)

@@ -325,6 +325,9 @@ namespace raldevan.ViewModel
                 if (m_Workbook != value)
                 {
                     m_Workbook = value;
+                    // A document made or opened has no evaluation yet to analyse.
+                    SensitiveData = null;
+                    SensitiveResult = null;
                     OnPropertyChanged("Workbook");
                 }
             }
@@ -998,7 +1001,8 @@ namespace raldevan.ViewModel
                              "Csv file (*.csv)|*.csv|" +
                              "Text file (*.txt)|*.txt|" +
                              "Pdf file (*.pdf)|*.pdf";
-            saveFileDialog.DefaultExt = ".xml";
+            // A name typed without an extension gets the report's own one.
+            saveFileDialog.DefaultExt = e is string filter ? filter.Substring(filter.LastIndexOf('.')) : ".xml";
             saveFileDialog.Title = Resources.SaveAsDlgTitle;
             bool? userClickedOpen = saveFileDialog.ShowDialog();
             if (userClickedOpen != true)
