@@ -31,8 +31,7 @@ namespace libsolve
             {
                 _modelSrc = value;
                 // The random name keeps two instances from writing to the same temp file. Solve
-                // later deletes files in this directory, so the temp path is what marks a file as
-                // owned here.
+                // later deletes this file, and writes it again from the text when solved again.
                 var tempFile = System.IO.Path.GetTempPath() + System.IO.Path.GetRandomFileName();
                 try
                 {
@@ -126,6 +125,10 @@ namespace libsolve
             {
                 throw new Exception("ModelSrc or ModelSrcFile must be set before Solve() called!");
             }
+            if (_modelSrc != null && !File.Exists(_modelSrcFile))
+            {
+                ModelSrc = _modelSrc;
+            }
 
             try
             {
@@ -194,11 +197,11 @@ namespace libsolve
             // A trailing separator is added because GetTempPath ends with one and GetDirectoryName
             // does not. Both sides are upper-cased so the match ignores case. Example:
             // "c:\temp\x.lp" gives "C:\TEMP\", which is compared with "C:\TEMP\".
-            var curPath = System.IO.Path.GetDirectoryName(_modelSrcFile)?.ToUpper() + "\\";
+            var curPath = System.IO.Path.GetDirectoryName(_modelSrcFile)?.ToUpper() + System.IO.Path.DirectorySeparatorChar;
             var tmpPath = System.IO.Path.GetTempPath().ToUpper();
-            // Any model file in the temp directory is deleted, including one the caller set
-            // through ModelSrcFile. A second Solve on the same temp-file model then fails to load.
-            if (curPath.Equals(tmpPath))
+            // Only the temp file written from ModelSrc is deleted; a file the caller set through
+            // ModelSrcFile stays, even in the temp directory.
+            if (_modelSrc != null && curPath.Equals(tmpPath))
             {
                 try
                 {

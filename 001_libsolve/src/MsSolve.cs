@@ -43,7 +43,7 @@ namespace libsolve
                 var sb = new StringBuilder();
                 try
                 {
-                    var sr = new StreamReader(_modelSrcFile, Encoding.Default);
+                    using var sr = new StreamReader(_modelSrcFile, Encoding.Default);
                     string line;
                     while ((line = sr.ReadLine()) != null)
                     {
@@ -201,6 +201,10 @@ namespace libsolve
 
         public double GetElapsed()
         {
+            if (_solution == null)
+            {
+                throw new Exception("Cannot get elapsed time before Solve called!");
+            }
             // SolveTime is in milliseconds and is converted to seconds to match lp_solve's
             // time_elapsed. Example: 250 becomes 0.25.
             return _solution.GetReport().SolveTime / 1000.0;

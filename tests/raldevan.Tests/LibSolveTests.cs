@@ -36,15 +36,18 @@ namespace raldevan.Tests
         {
             var solver = new LpSolve { ModelSrc = Lp };
             AssertOptimum(solver);
-            File.Delete(solver.ModelSrcFile);
+            Assert.False(File.Exists(solver.ModelSrcFile)); // the temp file written from the text is deleted
+            AssertOptimum(solver);                          // and written again for a second solve
         }
 
         [Fact]
         public void LpSolveSolvesModelFile()
         {
-            var file = WriteModel(Lp);
+            var file = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            File.WriteAllText(file, Lp);
             AssertOptimum(new LpSolve { ModelSrcFile = file });
-            Directory.Delete(Path.GetDirectoryName(file), true);
+            Assert.True(File.Exists(file)); // the caller's own file stays, though it is in the temp directory
+            File.Delete(file);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace Common.Settings
 {
     /// <summary>
     /// Keeps up to 36 recent paths in an XML file under Settings, with a count in recent_files_last
-    /// and paths in file0, file1 and so on, file0 being the oldest.
+    /// and paths in file0, file1 and so on, file0 being the newest.
     /// </summary>
     public class RecentFiles
     {
@@ -79,8 +79,6 @@ namespace Common.Settings
 
                 for (j = 0; j < recentFilesList.Count; j++)
                 {
-                    // Only the argument is trimmed, so a stored path with surrounding spaces never
-                    // matches.
                     if (pathname.Trim().Equals(recentFilesList[j]))
                         break;
                 }
@@ -90,11 +88,11 @@ namespace Common.Settings
                 else if (recentFilesList.Count >= 36)
                     recentFilesList.RemoveAt(0);
 
-                recentFilesList.Add(pathname);
+                recentFilesList.Add(pathname.Trim());
 
                 _xmlDocument["Settings"]["recent_files_last"].InnerText = recentFilesList.Count.ToString();
 
-                // The list is held newest first, so it is written in reverse. With 3 entries,
+                // The list is held oldest first, so it is written in reverse. With 3 entries,
                 // file0 gets item 2 and file2 gets item 0.
                 for (j = recentFilesList.Count - 1; j >= 0; j--)
                 {
@@ -187,7 +185,7 @@ namespace Common.Settings
                 recentFilesList.Clear();
 
                 // The stored count decides how many slots are read, from the highest index down,
-                // so the list ends up newest first.
+                // so the list ends up oldest first.
                 int lastFile = 0 + Convert.ToInt32(_xmlDocument["Settings"]["recent_files_last"].InnerText.Trim());
 
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
