@@ -225,7 +225,8 @@ namespace raldevan.Charts {
                 else MdChartControlBarVertical.ExportToPng(tmp);
             } catch(Exception ex) {
                 MessageBox.Show("保存图像到文件时出现错误。\r\n" + ex.Message , "错误" , MessageBoxButton.OK , MessageBoxImage.Error);
-                // Nothing is inserted into the sheet if the export fails.
+                // Nothing is inserted into the sheet if the export fails; the temp file goes.
+                try { System.IO.File.Delete(tmp); } catch(Exception) { }
                 return;
             }
             Worksheet activeWorksheet = this.sheet;

@@ -206,7 +206,9 @@ namespace raldevan.Charts
                     Properties.Resources.Translations.Message_alert_Titile_Oops(),
                     MessageBoxButton.OK,
                     MessageBoxImage.Hand);
-                // No picture is added to the sheet when the PNG could not be written.
+                // No picture is added to the sheet when the PNG could not be written; the temp
+                // file is removed.
+                try { System.IO.File.Delete(fileName); } catch (Exception) { }
                 return;
             }
             // The picture is anchored at the given cell with zero offset.

@@ -15,7 +15,7 @@ namespace raldevan.Common
         /// </summary>
         public static int ColummnNameToIndex(string columnName)
         {
-            if (!Regex.IsMatch(columnName.ToUpper(), @"[A-Z]+")) { throw new System.Exception("columnName有误,请保证都为非数字的有效列名."); }
+            if (!Regex.IsMatch(columnName.ToUpper(), @"^[A-Z]+$")) { throw new System.Exception("columnName有误,请保证都为非数字的有效列名."); }
             var index = 0;
             char[] chars = columnName.ToUpper().ToCharArray();
             for (int i = 0; i < chars.Length; i++)

@@ -77,9 +77,11 @@ namespace raldevan.FunctionDialogs
             RadGridViewMain.Columns[0].Width = new Telerik.Windows.Controls.GridViewLength(226.0);
             RadGridViewMain.Columns[1].Width = new Telerik.Windows.Controls.GridViewLength(66.0);
             RadGridViewMain.Columns[1].IsFilterable = false;
-            // Weight edits start on a single click of the current cell, and names cannot be
-            // edited.
-            RadGridViewMain.Columns[1].CellEditTemplate = new DataTemplate(typeof(TextBox));
+            // Weight edits start on a single click of the current cell, in a text box bound to
+            // the row's weight, and names cannot be edited.
+            FrameworkElementFactory weightEditor = new FrameworkElementFactory(typeof(TextBox));
+            weightEditor.SetBinding(TextBox.TextProperty, new System.Windows.Data.Binding("Weight"));
+            RadGridViewMain.Columns[1].CellEditTemplate = new DataTemplate(typeof(TextBox)) { VisualTree = weightEditor };
             RadGridViewMain.Columns[0].IsReadOnly = true;
             RadGridViewMain.Columns[1].EditTriggers = Telerik.Windows.Controls.GridView.GridViewEditTriggers.CurrentCellClick;
             RadGridViewMain.Columns[1].IsSortable = false;
@@ -256,8 +258,9 @@ namespace raldevan.FunctionDialogs
 
             // Validate weight preferences.
             count = RadGridViewMain.Items.Count;
-            // Each row is checked and assigned in turn. If a later name is missing, rows before it
-            // already hold their imported values when the method returns.
+            // Each row is checked in turn and its imported value kept aside; the grid is changed
+            // only once every name has matched, so a missing name leaves it as it was.
+            double[] importedWeights = new double[count];
             for (index = 0; index < count; index++)
             { 
                 bool _weightPreNameMatched = false;
@@ -285,11 +288,17 @@ namespace raldevan.FunctionDialogs
                 {
                     if (textPair.Text.Trim().Equals(customWeights.Name.Trim()))
                     {
-                        customWeights.Weight = textPair.Value;
+                        importedWeights[index] = textPair.Value;
                         break;
                     }
                 }                    
             }
+
+            for (index = 0; index < count; index++)
+            {
+                ((Common.CustomWeights)RadGridViewMain.Items[index]).Weight = importedWeights[index];
+            }
+            LabelTotalWeight.Content = importedWeights.Sum().ToString("P");
         }
 
         private void ButtonExportWeightsOnClick(object sender, RoutedEventArgs e)

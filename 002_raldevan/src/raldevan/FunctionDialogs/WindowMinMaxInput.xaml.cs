@@ -59,12 +59,12 @@ namespace raldevan.FunctionDialogs
         {
             InitializeComponent();
 
-            tbMinValue.Focus();
-            tbMinValue.SelectAll();
             // The "0" format rounds to a whole number, for example 2.6 shows as "3", since the
             // boxes accept digits only.
             tbMinValue.Text = min.ToString("0");
             tbMaxValue.Text = max.ToString("0");
+            tbMinValue.Focus();
+            tbMinValue.SelectAll();
         }
 
         /// <summary>
@@ -77,8 +77,17 @@ namespace raldevan.FunctionDialogs
             e.Handled = regex.IsMatch(e.Text);
         }
 
+        /// <summary>
+        /// While a box holds text that is not a number (an empty box, say) the window stays open,
+        /// so no limit reads as 0.0.
+        /// </summary>
         private void Click_Confirm(object sender, RoutedEventArgs e)
         {
+            if (!double.TryParse(tbMinValue.Text.Trim(), out _) || !double.TryParse(tbMaxValue.Text.Trim(), out _))
+            {
+                MessageBox.Show("Number Format Exception!", "Message", MessageBoxButton.OK, MessageBoxImage.Error);
+                return;
+            }
             this.DialogResult = true;
         }
 

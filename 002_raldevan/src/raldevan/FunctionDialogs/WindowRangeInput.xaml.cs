@@ -84,9 +84,9 @@ namespace raldevan.FunctionDialogs
         public WindowRangeInput(double max,double min)
         {
             InitializeComponent();
+            tbMinValue.Text = min.ToString("F3");            
             tbMinValue.Focus();
             tbMinValue.SelectAll();
-            tbMinValue.Text = min.ToString("F3");            
 
             tbMaxValue.Text = max.ToString("F3");
             tbMin2Value.Text = min.ToString("F3");
@@ -94,20 +94,29 @@ namespace raldevan.FunctionDialogs
         }
 
         /// <summary>
-        /// A keystroke is rejected only when its text starts with a dot followed by digits. Single
-        /// characters, including letters, pass through.
+        /// A keystroke is rejected when its text holds anything but digits, '.', ',' and '-', so
+        /// letters do not get in; pasted text gets past it.
         /// </summary>
         private void TextBox_PreviewTextInput(object sender, TextCompositionEventArgs e)
         {
-            Regex re = new Regex("^[.][0-9]+");
+            Regex re = new Regex("[^0-9.,-]+");
             e.Handled = re.IsMatch(e.Text);   
         }
 
         /// <summary>
-        /// Setting DialogResult closes the modal window and makes ShowDialog return true.
+        /// Setting DialogResult closes the modal window and makes ShowDialog return true; while a
+        /// box holds text that is not a number the window stays open, so no limit reads as 0.
         /// </summary>
         private void Ok_Click(object sender, RoutedEventArgs e)
         {
+            foreach (var box in new[] { tbMinValue, tbMaxValue, tbMin2Value, tbMax2Value })
+            {
+                if (!double.TryParse(box.Text.Trim(), out _))
+                {
+                    MessageBox.Show("输入的文本不能转换成数字", "输入错误",MessageBoxButton.OK,MessageBoxImage.Error);
+                    return;
+                }
+            }
             this.DialogResult = true;
         }
 
