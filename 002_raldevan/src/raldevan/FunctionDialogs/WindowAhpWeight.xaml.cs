@@ -57,7 +57,10 @@ namespace raldevan.FunctionDialogs
 
         private void RadGridViewMain_DataLoaded(object sender, EventArgs e)
         {
-            RadGridViewMain.Columns[1].CellEditTemplate = new DataTemplate(typeof(double));
+            // The weight is edited in a text box bound to the row's weight.
+            FrameworkElementFactory weightEditor = new FrameworkElementFactory(typeof(System.Windows.Controls.TextBox));
+            weightEditor.SetBinding(System.Windows.Controls.TextBox.TextProperty, new System.Windows.Data.Binding("Weight"));
+            RadGridViewMain.Columns[1].CellEditTemplate = new DataTemplate(typeof(double)) { VisualTree = weightEditor };
             RadGridViewMain.Columns[1].IsFilterable = false;
             ((GridViewDataColumn)RadGridViewMain.Columns[1]).EditTriggers = GridViewEditTriggers.CurrentCellClick;
             ((GridViewDataColumn)RadGridViewMain.Columns[1]).IsSortable = false;
@@ -73,7 +76,10 @@ namespace raldevan.FunctionDialogs
 
         private void RadGridViewAhp_DataLoaded(object sender, EventArgs e)
         {
-            RadGridViewAhp.Columns[1].CellEditTemplate = new DataTemplate(typeof(double));
+            // The weight is edited in a text box bound to the row's weight.
+            FrameworkElementFactory weightEditor = new FrameworkElementFactory(typeof(System.Windows.Controls.TextBox));
+            weightEditor.SetBinding(System.Windows.Controls.TextBox.TextProperty, new System.Windows.Data.Binding("Weight"));
+            RadGridViewAhp.Columns[1].CellEditTemplate = new DataTemplate(typeof(double)) { VisualTree = weightEditor };
             RadGridViewAhp.Columns[1].IsFilterable = false;
             ((GridViewDataColumn)RadGridViewAhp.Columns[1]).EditTriggers = GridViewEditTriggers.CurrentCellClick;
             ((GridViewDataColumn)RadGridViewAhp.Columns[1]).IsSortable = false;
