@@ -239,10 +239,11 @@ namespace raldevan
             if (exeflag == true)
             {
                 XlsxFormatProvider formatProvider = new XlsxFormatProvider();
-                // FileMode.Open throws if the file was removed after it was picked. The stream is
-                // closed once the import has finished. The workbook becomes the current document,
-                // as an opened one does.
-                using (Stream input = new FileStream(openFileDialog.FileName, FileMode.Open))
+                // FileMode.Open throws if the file was removed after it was picked. The file is only
+                // read, so a read-only one or one another program has open can be imported. The
+                // stream is closed once the import has finished. The workbook becomes the current
+                // document, as an opened one does.
+                using (Stream input = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     EgccI5QViA.Workbook = formatProvider.Import(input); //加载表格并显示
                 }

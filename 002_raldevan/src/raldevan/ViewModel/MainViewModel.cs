@@ -526,7 +526,9 @@ namespace raldevan.ViewModel
             // Open an existing file
             try
             {
-                using (Stream stream = new FileStream(m_filename, FileMode.Open))
+                // The file is only read, so a read-only one or one another program has open can be
+                // opened.
+                using (Stream stream = new FileStream(m_filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
                     // The imported workbook replaces the current one here, on the worker thread,
                     // before the completion handler assigns it again.
@@ -586,13 +588,25 @@ namespace raldevan.ViewModel
                 return;
             }
 
-            // The list's file name is built the same way as in OpeningCompleted, but here without
-            // a try/catch.
-            RecentFiles recentFile = new RecentFiles((string)Consts.RecentFilePathname);
-            recentFile.InsertRecentFile(m_tempfilename.Trim());
-            // Assigning null does not store null: the setter rebuilds the list from disk and
-            // raises the change notification.
-            RecentFileInfos = null;
+            // The list is opened the same way as in OpeningCompleted: an access error is reported
+            // without undoing the save.
+            RecentFiles recentFile = null;
+            try
+            {
+                recentFile = new RecentFiles((string)Consts.RecentFilePathname);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(Resources.Reccentfileaccesserr, Resources.ErrorMsgTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
+                recentFile = null;
+            }
+            if (recentFile != null)
+            {
+                recentFile.InsertRecentFile(m_tempfilename.Trim());
+                // Assigning null does not store null: the setter rebuilds the list from disk and
+                // raises the change notification.
+                RecentFileInfos = null;
+            }
         }
 
         private void ExportFile(object sender, DoWorkEventArgs e)
@@ -662,12 +676,11 @@ namespace raldevan.ViewModel
                         {
                             Worksheet sheet = result.Worksheets[k];
                             CellRange range = sheet.UsedCellRange;
-                            // The loop bounds use <=, so one row and one column past the used
-                            // range's count are also visited, starting from cell (0,0) rather than
-                            // the range's own top-left corner.
-                            for (int i = 0; i <= range.RowCount; i++)
+                            // Every cell of the used range is visited, from its own top-left
+                            // corner to its bottom-right one.
+                            for (int i = range.FromIndex.RowIndex; i <= range.ToIndex.RowIndex; i++)
                             {
-                                for (int j = 0; j <= range.ColumnCount; j++)
+                                for (int j = range.FromIndex.ColumnIndex; j <= range.ToIndex.ColumnIndex; j++)
                                 {
                                     // Only formula cells are rewritten; plain values, text and
                                     // empty cells keep whatever they already hold.
@@ -694,10 +707,10 @@ namespace raldevan.ViewModel
                                                 catch (Exception)
                                                 {
                                                     // A displayed result that does not parse as a
-                                                    // double, for example under a culture whose decimal
-                                                    // separator differs, is stored as 0 instead of
-                                                    // failing the export.
-                                                    cellvalue = 0;
+                                                    // double, for example a percentage or a currency,
+                                                    // is stored as the result in the general format,
+                                                    // which shows the plain number.
+                                                    cellvalue = Convert.ToDouble(formulaCell.GetResultValueAsString(new CellValueFormat("General")));
                                                 }
                                                 result.Worksheets[k].Cells[i, j].SetValue(cellvalue);
                                             }
@@ -755,12 +768,36 @@ namespace raldevan.ViewModel
 
         private bool DocumentIsBusy()
         {
-            // The export worker is not checked, so open or save can start while an export is still
-            // running.
-            if (OpenWorker.IsBusy || SaveWorker.IsBusy)
+            // The export worker writes to the same target path field as a save, so it counts too.
+            if (OpenWorker.IsBusy || SaveWorker.IsBusy || ExportWorker.IsBusy)
                 return true;
 
             return false;
+        }
+
+        /// <summary>
+        /// Runs a job once the save just started has written the file, as the window's closing
+        /// waits for it. A save that fails or is not made leaves the document as it is and runs
+        /// nothing.
+        /// </summary>
+        private void AfterSave(Action job)
+        {
+            PropertyChangedEventHandler afterSave = null;
+            afterSave = (s, e) =>
+            {
+                if (e.PropertyName == "IsBusy" && !IsBusy)
+                {
+                    PropertyChanged -= afterSave;
+                    if (!IsDirty)
+                    {
+                        job();
+                    }
+                }
+            };
+            if (IsBusy)
+            {
+                PropertyChanged += afterSave;
+            }
         }
 
         public ICommand NewCommand
@@ -777,8 +814,8 @@ namespace raldevan.ViewModel
         }
 
         /// <summary>
-        /// Choosing Yes only starts an asynchronous save. The template is loaded straight after,
-        /// without waiting for that save to finish.
+        /// Choosing Yes starts an asynchronous save. The template is loaded only once that save has
+        /// written the file.
         /// </summary>
         private void New(object param)
         {
@@ -792,6 +829,8 @@ namespace raldevan.ViewModel
                 if (res == MessageBoxResult.Yes)
                 {
                     SaveCommand.Execute(null);
+                    AfterSave(() => New(param));
+                    return;
                 }
             }
             try
@@ -851,10 +890,11 @@ namespace raldevan.ViewModel
                 }
                 else if (res == MessageBoxResult.Yes)
                 {
-                    // The save runs asynchronously, so SaveWorker is still busy when the open
-                    // dialog finishes. RunWorkerAsync on OpenWorker is a separate worker and is
-                    // not blocked by it.
+                    // The save runs asynchronously; the open dialog is shown once it has written
+                    // the file, so the opened workbook is not named or saved as the old one.
                     SaveCommand.Execute(null);
+                    AfterSave(() => Open(param));
+                    return;
                 }
             }
 
@@ -893,6 +933,12 @@ namespace raldevan.ViewModel
         private void Save(object param)
         {
             SaveFileDialog saveFileDialog = null;
+            // The busy check comes before the target path is chosen, so a running job keeps the
+            // path it writes to.
+            if (DocumentIsBusy())
+            {
+                return;
+            }
             if (m_currentDocument == null)
             {
                 saveFileDialog = new SaveFileDialog();
@@ -906,12 +952,6 @@ namespace raldevan.ViewModel
                 m_tempfilename = m_currentDocument;
             }
 
-            // The busy check comes after the target path is chosen, so m_tempfilename may already
-            // point at the current document when this returns.
-            if (DocumentIsBusy())
-            {
-                return;
-            }
             if (m_currentDocument == null)
             {
                 bool? userClickedOpen = saveFileDialog.ShowDialog();
@@ -1048,12 +1088,27 @@ namespace raldevan.ViewModel
         }
 
         /// <summary>
-        /// Opens a file of the recent list, unless a document job runs.
+        /// Opens a file of the recent list, unless a document job runs. Unsaved changes are offered
+        /// for saving first, as Open does, and the file is opened once that save has written them.
         /// </summary>
         public void OpenFromRecentCommand(string filename)
         {
             if (!DocumentIsBusy())
             {
+                if (IsDirty)
+                {
+                    MessageBoxResult res = MessageBox.Show(Resources.Saveyourchangetipword, Resources.SaveChagesWarmingTitle, MessageBoxButton.YesNoCancel, MessageBoxImage.Question, MessageBoxResult.Yes);
+                    if (res == MessageBoxResult.Cancel)
+                    {
+                        return;
+                    }
+                    if (res == MessageBoxResult.Yes)
+                    {
+                        SaveCommand.Execute(null);
+                        AfterSave(() => OpenByName(filename));
+                        return;
+                    }
+                }
                 OpenByName(filename);
             }
         }
