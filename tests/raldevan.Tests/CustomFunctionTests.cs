@@ -98,6 +98,8 @@ namespace raldevan.Tests
         [InlineData("=RRANK(A3)")]
         [InlineData("=VIKORRANK(G2,4,E2:E4,F2:F4,G2:G4,H2:H4)")]
         [InlineData("=VIKORBEST(0,4,E2:E4,F2:F4,G2:G4,H2:H4)")]
+        [InlineData("=VIKORBEST(3,3,E2:E4,F2:F4,G2:G4,H2:H4)")]
+        [InlineData("=VIKORBEST(-1,3,E2:E4,F2:F4,G2:G4,H2:H4)")]
         public void WrongArgumentsGiveNumberError(string formula)
         {
             Assert.Equal("#NUM!", Result(Sheet(), formula));

@@ -83,24 +83,25 @@ namespace raldevan.Tests
         // The cell-address constructor's first six arguments as Evaluator passes them (1-based).
         static readonly int[] At = { OriX + 1, OriY + 1, StyX + 1, StdY + 1, StdWeightRow + 1, StdY + 1 };
 
-        static Worksheet Sheet()
+        static Worksheet Sheet(double[][] data = null)
         {
+            data = data ?? Data;
             Worksheet ws = new Workbook().Worksheets.Add();
             for (int c = 0; c < C; c++)
             {
                 ws.Cells[StdWeightRow, StdY + c].SetValue(Weights[c]);
                 for (int r = 0; r < N; r++)
                 {
-                    ws.Cells[OriX + r, OriY + c].SetValue(Data[r][c]);
-                    ws.Cells[StyX + r, StdY + c].SetValue(Data[r][c]);
+                    ws.Cells[OriX + r, OriY + c].SetValue(data[r][c]);
+                    ws.Cells[StyX + r, StdY + c].SetValue(data[r][c]);
                 }
             }
             return ws;
         }
 
-        static Worksheet Formulas(IEvaMethod method)
+        static Worksheet Formulas(IEvaMethod method, double[][] data = null)
         {
-            Worksheet ws = Sheet();
+            Worksheet ws = Sheet(data);
             Assert.True(method.CalcFormula(out var rows, out var cols, out _, out _));
             for (int x = 0; x < cols.Length; x++)
                 for (int y = 0; y < N; y++)
@@ -170,6 +171,26 @@ namespace raldevan.Tests
             Near(new[] { 1.0, 2, 3, 2 }, Column(ws, 6), 6);
             for (int y = 0; y < N; y++)
                 Assert.Equal(y == 2 ? "不满足" : "满足", Text(ws, OriX + y, OriY + C + 7));
+
+            // A constant indicator adds nothing to S and R, as in Calc, instead of dividing by zero.
+            double[][] flat = System.Array.ConvertAll(Data, row => new[] { row[0], row[1], 0.7 });
+            Assert.True(new VikorEvaMethod(flat, Weights).Calc(out _, out var cols, out _, out _));
+            ws = Formulas(new VikorEvaMethod(At[0], At[1], At[2], At[3], At[4], At[5], C, N), flat);
+            for (int x = 0; x < 7; x++)
+                Near(cols[x], Column(ws, x), 6);
+        }
+
+        // Three identical best alternatives share Q rank 1 in the sheet (RANK gives ties one rank): they
+        // share the combined rank and all join the compromise set, the fourth (Q gap 1 >= DQ) does not.
+        [Fact]
+        public void VikorFormulaModeTiedAlternativesShareRankAndCompromise()
+        {
+            double[][] tied = { new[] { 0.9, 0.8, 0.7 }, new[] { 0.9, 0.8, 0.7 }, new[] { 0.9, 0.8, 0.7 }, new[] { 0.3, 0.4, 0.5 } };
+            Worksheet ws = Formulas(new VikorEvaMethod(At[0], At[1], At[2], At[3], At[4], At[5], C, N), tied);
+            Near(new[] { 1.0, 1, 1, 4 }, Column(ws, 5), 6);
+            Near(new[] { 1.0, 1, 1, 2 }, Column(ws, 6), 6);
+            for (int y = 0; y < N; y++)
+                Assert.Equal(y == 3 ? "不满足" : "满足", Text(ws, OriX + y, OriY + C + 7));
         }
     }
 }

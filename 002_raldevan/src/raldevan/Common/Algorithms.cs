@@ -507,13 +507,14 @@ namespace raldevan.Common
 				}
 				else
 				{
-					// Only one of the two ranks exists in rankQ, so the present one gets item.
-					if (num5 < 0)
+					// At most one of the two ranks exists in rankQ, so the present one gets item. Ties
+					// (RANK in the worksheet gives them one rank) can leave neither; nothing is set then.
+					if (num5 < 0 && num6 >= 0)
 					{
 						array[num6] = item;
 					}
 
-					if (num6 < 0)
+					if (num6 < 0 && num5 >= 0)
 					{
 						array[num5] = item;
 					}
@@ -584,9 +585,15 @@ namespace raldevan.Common
 
 			var item2 = list.IndexOf(1);
 			var num5 = list.IndexOf(2);
+			// A tie for the best Q leaves no rank 2 (RANK in the worksheet gives ties one rank); the
+			// second alternative is then the next one ranked 1.
+			if (num5 < 0)
+			{
+				num5 = list.IndexOf(1, item2 + 1);
+			}
 			int num6;
-			// Compares the Q-ranked first and second alternatives. If rankQ has no 1 or no 2,
-			// IndexOf returns -1 and the array access throws.
+			// Compares the Q-ranked first and second alternatives. If rankQ has no 1, or no 2 and
+			// no tie for 1, IndexOf returns -1 and the array access throws.
 			CompareVikor(s, r, q, item2, num5, out num6);
 			if (num6 == 0)
 			{
@@ -605,7 +612,7 @@ namespace raldevan.Common
 				// Same 1/(n-1) threshold as in CompareVikor; the scan only adds alternatives whose
 				// Q stays within it of the best.
 				double num2 = 1.0 / (num - 1.0);
-				for (var num4 = 2; num4 <= num; num4++)
+				for (var num4 = 1; num4 <= num; num4++)
 				{
 					var num9 = list.IndexOf(num4);
 					if (num9 < 0)
@@ -620,7 +627,14 @@ namespace raldevan.Common
 						break;
 					}
 
-					array2[num9] = true;
+					// Every alternative sharing the rank joins, since tied ranks share one Q.
+					for (var j = 0; j < num; j++)
+					{
+						if (list[j] == num4)
+						{
+							array2[j] = true;
+						}
+					}
 				}
 			}
 

@@ -76,7 +76,10 @@ namespace raldevan.CustomFunctions
                 Benefit[i] = args[i + 2 + 3 * blockNum];
             }
 
-            // The row argument indexes the result array returned for the four sequences.
+            // The row argument indexes the result array returned for the four sequences, so it
+            // must lie within the blockNum alternatives.
+            if (row < 0 || row >= blockNum)
+                return ErrorExpressions.NumberError;
             if (raldevan.Common.Algorithms.GetCompromiseResult(S, R, Cost, Benefit)[row])
                 return new StringExpression("满足");
 

@@ -495,7 +495,10 @@ namespace raldevan.Eva
 					// data rows n and n+1, where the R1 formulas above are written.
 					string bestCell = Index2Name.RowColumnIndexToName(dataX0 + numberOfAlternatives, dataY0 + k);
 					string worstCell = Index2Name.RowColumnIndexToName(dataX0 + numberOfAlternatives + 1, dataY0 + k);
-					formula.Append(weightCell + "*((" + bestCell + "-" + weightCell + "*" + valueCell + ")/(" + bestCell + "-" + worstCell + "))");
+					// When best equals worst (a constant indicator or a zero weight) the numerator is
+					// 0 too, so the 0.000001 floor makes the term 0, as Calc skips it, instead of
+					// dividing by zero.
+					formula.Append(weightCell + "*((" + bestCell + "-" + weightCell + "*" + valueCell + ")/MAX(" + bestCell + "-" + worstCell + ",0.000001))");
 				}
 				returnMatrixOne[0][i] = "=" + formula.ToString();
 			}
@@ -513,7 +516,7 @@ namespace raldevan.Eva
 					string valueCell = Index2Name.RowColumnIndexToName(dataX0 + i, dataY0 + k);
 					string bestCell = Index2Name.RowColumnIndexToName(dataX0 + numberOfAlternatives, dataY0 + k);
 					string worstCell = Index2Name.RowColumnIndexToName(dataX0 + numberOfAlternatives + 1, dataY0 + k);
-					formula.Append(weightCell + "*((" + bestCell + "-" + weightCell + "*" + valueCell + ")/(" + bestCell + "-" + worstCell + "))");
+					formula.Append(weightCell + "*((" + bestCell + "-" + weightCell + "*" + valueCell + ")/MAX(" + bestCell + "-" + worstCell + ",0.000001))");
 				}
 				// R is emitted as MAX over the same per-indicator terms that S adds together,
 				// separated by commas.
