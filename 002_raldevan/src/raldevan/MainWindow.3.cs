@@ -698,14 +698,14 @@ namespace raldevan
             {
                 if (file == @".\評選案例參考檔" + Consts.ExtNames[3])
                 {
-                    EvaAppHelper.StartProcess(@"notepad.exe", file);
+                    EvaAppHelper.StartProcess(file);
                     return;
                 }
                 else
                 {
                     if (file == @".\範例檔：材料評估_微觀.xlsx")
                     {
-                        EvaAppHelper.StartProcess(@"notepad.exe", file);
+                        EvaAppHelper.StartProcess(file);
                         return;
                     }
                 }
@@ -715,7 +715,7 @@ namespace raldevan
             {
                 if (file == @".\評選案例參考檔 - 大量一致性分析與一致性轉換用.xlsx")
                 {
-                    EvaAppHelper.StartProcess(@"notepad.exe", file);
+                    EvaAppHelper.StartProcess(file);
                     return;
                 }
             }
@@ -913,7 +913,7 @@ namespace raldevan
                         wsheet.Cells[0, (int)userIndex + m].SetValue("0.2");
                     }
 
-                    wbNumList = this.viewModel.CurrLastValues(Consts.EvaA1I9P1);
+                    wbNumList = this.viewModel.CurrLastValues(Consts.EvaA1I9P1a);
                 }
             }
             else

@@ -47,24 +47,25 @@ namespace raldevan
 			try {
 				string valueName = "";
 				string regpath = @"Software\Classes\ExampleVendor.ModuleV7.1\shell\open\command";
-				RegistryKey key = Registry.CurrentUser.OpenSubKey (regpath, false);
+				using RegistryKey key = Registry.CurrentUser.OpenSubKey (regpath, false);
 				object value = key.GetValue (valueName);
 				if (key.GetValueKind (valueName) == RegistryValueKind.String) {
 					string path = value.ToString ();
-					// Keeps only the text before the first backslash of the registered open
-					// command, e.g. "C:\App\run.exe" gives "C:". If there is no backslash, IndexOf
-					// returns -1 and Substring throws, which the catch below handles.
-					exePath = path.Substring (0, path.IndexOf ('\\'));
+					// Keeps the folder of the registered open command, the text before its last
+					// backslash, e.g. "C:\App\run.exe" gives "C:\App". If there is no backslash,
+					// LastIndexOf returns -1 and Substring throws, which the catch below handles.
+					exePath = path.Substring (0, path.LastIndexOf ('\\'));
 				}
 			} catch (Exception ex) {
 				// A registry failure lets the user choose to continue; exePath then stays null.
 				if (System.Windows.Forms.MessageBox.Show ("Apakah Anda membutuhkan pembaharuan untuk modul ini? (Y/T)\r\n" + ex.Message, "Perhatian", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
 					return;
 			}
-			// This only warns; execution still reaches the confirmation and can write "||" to the
-			// file.
-			if (exePath == null)
+			// Without a path there is nothing to write: the update stops after the warning.
+			if (exePath == null) {
 				System.Windows.Forms.MessageBox.Show ("Mohon maaf perubahan pada modul ini tidak berhasil untuk komputer ini. Silakan hubungi IT Support.", "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
 			try {
 				// prompt confirmation
 				FunctionDialogs.WindowUpdateConfirm dialog = new FunctionDialogs.WindowUpdateConfirm ();
@@ -111,22 +112,21 @@ namespace raldevan
 			}
 			int rowCount = ws.UsedCellRange.RowCount;
 			CellValueFormat format = new CellValueFormat (Consts.DecimalFormat);
-			// Starting values are sentinels. If every cell is Boolean, neither flag is set and the
+			// Starting values are sentinels. If no cell holds a number, neither flag is set and the
 			// method falls back to max 100, min 0.
 			double max1 = -999999, min1 = 999999;
 			bool isMaxFound = false, isMinFound = false;
-			// The bound is inclusive, so one row past the used range is read as well; that row is
-			// normally empty, converts to 0 through the catch below and can pull min down to 0.
-			for (int r = 0; r <= rowCount; r++) {
+			// The rows of the used range are read, from row 0.
+			for (int r = 0; r < rowCount; r++) {
 				if (ws.Cells [r, column].GetValue ().Value.ValueType == CellValueType.Boolean)
 					continue;
 				double value;
 				try {
 					value = Convert.ToDouble (ws.Cells [r, column].GetValue ().Value.GetValueAsString (format));
 				} catch (Exception) {
-					// Text or otherwise unconvertible cells count as 0 rather than being skipped,
-					// so they still take part in max and min.
-					value = 0d;
+					// Text, empty or otherwise unconvertible cells (the marker and header rows)
+					// are skipped, so they take no part in max and min.
+					continue;
 				}
 				if (value > max1) {
 					max1 = value;
