@@ -499,6 +499,16 @@ namespace raldevan.ViewModel
             }
 
             Workbook = (Workbook)e.Result;
+            // The opened path is recorded only after a successful import.
+            InsertRecentFile(m_filename);
+        }
+
+        /// <summary>
+        /// Records a path in the recent list after an open or a save; list access errors are
+        /// reported without undoing the open or the save.
+        /// </summary>
+        private void InsertRecentFile(string pathname)
+        {
             RecentFiles recentFile = null;
             try
             {
@@ -511,9 +521,7 @@ namespace raldevan.ViewModel
             }
             if (recentFile != null)
             {
-                // The opened path is recorded only after a successful import, and list access
-                // errors are reported without undoing the open.
-                recentFile.InsertRecentFile(m_filename.Trim());
+                recentFile.InsertRecentFile(pathname.Trim());
                 // Setting the property reloads the recent list from the file and notifies
                 // bindings, whatever value is assigned.
                 RecentFileInfos = null;
@@ -588,25 +596,7 @@ namespace raldevan.ViewModel
                 return;
             }
 
-            // The list is opened the same way as in OpeningCompleted: an access error is reported
-            // without undoing the save.
-            RecentFiles recentFile = null;
-            try
-            {
-                recentFile = new RecentFiles((string)Consts.RecentFilePathname);
-            }
-            catch (Exception)
-            {
-                MessageBox.Show(Resources.Reccentfileaccesserr, Resources.ErrorMsgTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
-                recentFile = null;
-            }
-            if (recentFile != null)
-            {
-                recentFile.InsertRecentFile(m_tempfilename.Trim());
-                // Assigning null does not store null: the setter rebuilds the list from disk and
-                // raises the change notification.
-                RecentFileInfos = null;
-            }
+            InsertRecentFile(m_tempfilename);
         }
 
         private void ExportFile(object sender, DoWorkEventArgs e)
