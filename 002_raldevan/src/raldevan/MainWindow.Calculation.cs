@@ -86,7 +86,7 @@ namespace raldevan
             calcStep = 1;
             // The evaluation method adds one more step to the overall progress. For example, with
             // 4 steps, step 2 reports an overall value of (2-1)*100/4 = 25.
-            calcStepCount = EgccI5QViA.EvaMethod == raldevan.Common.EvaMethodType.None ? 4 : 5;
+            calcStepCount = viewModel.EvaMethod == raldevan.Common.EvaMethodType.None ? 4 : 5;
 
             // Every progress report carries the overall percentage,
             // (calcStep-1)*100/calcStepCount, and the percentage within the current step as the
@@ -397,15 +397,15 @@ namespace raldevan
                     return;
                 }
                 this.Dispatcher.Invoke(setStyleName, standardHeaderRow + i + 1, startColumn, Consts.ColumnHeaderStdStyle);
-                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)EgccI5QViA.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn]).GetFormat().Value);
-                this.Dispatcher.Invoke(setValue, standardHeaderRow + i + 1, startColumn, this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
+                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn]).GetFormat().Value);
+                this.Dispatcher.Invoke(setValue, standardHeaderRow + i + 1, startColumn, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
                 // When a right-hand name column is enabled, the same names also go into the column
                 // just right of the source table, on the source rows.
-                if (EgccI5QViA.RightAlternativeNameColumn)
+                if (viewModel.RightAlternativeNameColumn)
                 {
                     this.Dispatcher.Invoke(setStyleName, startRow + i + 1, lastColumn + 1, Consts.ColumnHeaderStdRightStyle);
-                    cvf = this.Dispatcher.Invoke(() => ((SelectionBase)EgccI5QViA.Workbook.ActiveWorksheet.Cells[startRow + i + 1, lastColumn + 1]).GetFormat().Value);
-                    this.Dispatcher.Invoke(setValue, startRow + i + 1, lastColumn + 1, this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
+                    cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[startRow + i + 1, lastColumn + 1]).GetFormat().Value);
+                    this.Dispatcher.Invoke(setValue, startRow + i + 1, lastColumn + 1, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
                 }
             }
 
@@ -423,8 +423,8 @@ namespace raldevan
                     return;
                 }
                 this.Dispatcher.Invoke(setStyleName, standardHeaderRow, i, Consts.RowHeaderStdStyle);
-                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)EgccI5QViA.Workbook.ActiveWorksheet.Cells[standardHeaderRow, i]).GetFormat().Value);
-                this.Dispatcher.Invoke(setValue, standardHeaderRow, i, this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[startRow, i].GetValue().Value.GetValueAsString(cvf)));
+                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[standardHeaderRow, i]).GetFormat().Value);
+                this.Dispatcher.Invoke(setValue, standardHeaderRow, i, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[startRow, i].GetValue().Value.GetValueAsString(cvf)));
             }
 
             userData = new CalcBackgroundRelated.CalcProgressUserData(Lang.NormalizeStep + calcStep.ToString() + Lang.Slash + calcStepCount.ToString() + Lang.Success, Lang.NormalizeStep + calcStep.ToString() + Lang.BeforeStepping, (int)((double)((calcStep - 1) * 100) / calcStepCount), 100);
@@ -450,7 +450,7 @@ namespace raldevan
             {
                 for (int j = 0; j < fieldCount; j++)
                 {
-                    if (this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[start1 + j, start2 + i].GetValue().Value.ValueType) != CellValueType.Number)
+                    if (this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[start1 + j, start2 + i].GetValue().Value.ValueType) != CellValueType.Number)
                     {
                         this.Dispatcher.Invoke(setValue, start1 + j, start2 + i, Lang.UnDefineAlpha);
                     }
@@ -466,7 +466,7 @@ namespace raldevan
             // Two modes. With IsCalcWithoutFormula, everything is computed here and written as
             // numbers. Otherwise each output cell gets a live formula, and sclaedStandard stays
             // null.
-            if (EgccI5QViA.IsCalcWithoutFormula)
+            if (viewModel.IsCalcWithoutFormula)
             {
                 // Indexing is standard[row][column], that is [field][alternative]. Normalisation
                 // works down each column.
@@ -482,7 +482,7 @@ namespace raldevan
                         {
                             // A cell that cannot be parsed with the given format counts as 0. This
                             // includes the marker text written above.
-                            standard[i][j] = Convert.ToDouble(this.Dispatcher.Invoke(() => EgccI5QViA.Workbook.ActiveWorksheet.Cells[start1 + i, start2 + j].GetValue().Value.GetValueAsString(cellFormat)));
+                            standard[i][j] = Convert.ToDouble(this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[start1 + i, start2 + j].GetValue().Value.GetValueAsString(cellFormat)));
                         }
                         catch (Exception)
                         {
@@ -689,7 +689,7 @@ namespace raldevan
                         double value;
                         // Only the values written to the sheet are scaled to 100. sclaedStandard
                         // keeps the 0..1 scale used by the weight calculations below.
-                        if (EgccI5QViA.IsStdDataMax100)
+                        if (viewModel.IsStdDataMax100)
                         {
                             value = 100 * sclaedStandard[j][i];
                         }
@@ -740,7 +740,7 @@ namespace raldevan
                             // The data-max-100 variant closes the formula with the percent
                             // bracket, so the live formula matches the value mode's multiplication
                             // by 100.
-                            if (EgccI5QViA.IsStdDataMax100)
+                            if (viewModel.IsStdDataMax100)
                             {
                                 sb.Append(cellIName + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
@@ -752,7 +752,7 @@ namespace raldevan
                         else if (normalizeInfos[i].Type == NormalizeType.MaxMin)
                         {
                             sb.Append(Lang.StandardizeArtFormulaHead_PositionMid);
-                            if (EgccI5QViA.IsStdDataMax100)
+                            if (viewModel.IsStdDataMax100)
                             {
                                 // Numeric bounds are embedded as text in the invariant culture,
                                 // which formulas read.
@@ -773,7 +773,7 @@ namespace raldevan
                             {
                                 sb.Append(Lang.StandardizeArtFormulaHead_AverageCost);
                             }
-                            if (EgccI5QViA.IsStdDataMax100)
+                            if (viewModel.IsStdDataMax100)
                             {
                                 sb.Append(cellIName + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
@@ -785,7 +785,7 @@ namespace raldevan
                         else if (normalizeInfos[i].Type == NormalizeType.Range)
                         {
                             sb.Append(Lang.StandardizeArtFormulaHead_Range);
-                            if (EgccI5QViA.IsStdDataMax100)
+                            if (viewModel.IsStdDataMax100)
                             {
                                 sb.Append(cellIName + Lang.SplitComma + normalizeInfos[i].RangeMinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].RangeMaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + normalizeInfos[i].TolerateMinValue.ToString(CultureInfo.InvariantCulture) + Lang.SplitComma + normalizeInfos[i].TolerateMaxValue.ToString(CultureInfo.InvariantCulture) + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
@@ -797,7 +797,7 @@ namespace raldevan
                         else if (normalizeInfos[i].Type == NormalizeType.Vector)
                         {
                             sb.Append(Lang.StandardizeArtFormulaHead_Vector);
-                            if (EgccI5QViA.IsStdDataMax100)
+                            if (viewModel.IsStdDataMax100)
                             {
                                 sb.Append(cellIName + Lang.FormulaComma + cell1Name + Lang.FormulaColon + cellFinalName + Lang.PercentBracket);
                             }
@@ -875,7 +875,7 @@ namespace raldevan
             progressTotal = alternativeCount;
             if (weightMethod != WeightCalcMethod.ScatterDegree && weightMethod != WeightCalcMethod.Average && weightMethod != WeightCalcMethod.Custom && weightMethod != WeightCalcMethod.Ahp)
             {
-                if (EgccI5QViA.IsCalcWithoutFormula)
+                if (viewModel.IsCalcWithoutFormula)
                 {
                     // Only the formula mode leaves sclaedStandard null. This check protects the
                     // value-mode calculations below.
@@ -1211,7 +1211,7 @@ namespace raldevan
             double[] combinedScore = null;
 
             progressTotal = alternativeCount;
-            if (EgccI5QViA.IsCalcWithoutFormula)
+            if (viewModel.IsCalcWithoutFormula)
             {
                 // This guard and the one below only apply to the value mode. The formula mode
                 // computes no arrays here.
@@ -2220,11 +2220,11 @@ namespace raldevan
                                     // display precision. A later change of ratio therefore needs a
                                     // rerun, and rounding can make the live result differ slightly
                                     // from the value mode.
-                                    sb.Append(Lang.FormulaSplitA + cellStan1Name + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + cellStan2Name + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.CloseBracket);
+                                    sb.Append(Lang.FormulaSplitA + cellStan1Name + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + cellStan2Name + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.CloseBracket);
                                 }
                                 else
                                 {
-                                    sb.Append(Lang.FormulaSplitB + cellStan1Name + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + cellStan2Name + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.CloseBracket);
+                                    sb.Append(Lang.FormulaSplitB + cellStan1Name + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + cellStan2Name + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.CloseBracket);
                                 }
                             }
                         }
@@ -2278,7 +2278,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.EntropyAndDiff:
@@ -2300,7 +2300,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.DiffAndCorlation:
@@ -2321,7 +2321,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + rightCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + leftCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + rightCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + leftCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.EntropyAndAvg:
@@ -2338,7 +2338,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.CorlationAndAvg:
@@ -2355,7 +2355,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             case WeightCalcMethod.DiffAndAvg:
@@ -2373,7 +2373,7 @@ namespace raldevan
                                 }
                                 else
                                 {
-                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + EgccI5QViA.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
+                                    formula4 = Lang.FormulaArithmetic + leftCellName + Lang.FormulaArithmeticDot + (1 - ratio).ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaSplit + rightCellName + Lang.FormulaArithmeticDot + ratio.ToString(Lang.FormulaPrecise + viewModel.CellDisplayPrecise.ToString(), CultureInfo.InvariantCulture) + Lang.FormulaParamSplit + sb.ToString() + Lang.CloseBracket;
                                 }
                                 break;
                             default:
@@ -2453,7 +2453,7 @@ namespace raldevan
             // calculations above, and the evaluator receives IsCalcWithoutFormula to choose its
             // own path.
             Evaluator evaluator;
-            if (EgccI5QViA.EvaMethod != raldevan.Common.EvaMethodType.None)
+            if (viewModel.EvaMethod != raldevan.Common.EvaMethodType.None)
             {
                 double[] weightValues;
                 double[][] inputValues = null;
@@ -2472,9 +2472,9 @@ namespace raldevan
                 }
                 // In value mode with the max-100 setting, the evaluator gets a copy scaled by 100,
                 // matching the numbers shown on the sheet. In formula mode inputValues stays null.
-                if (EgccI5QViA.IsStdDataMax100)
+                if (viewModel.IsStdDataMax100)
                 {
-                    if (EgccI5QViA.IsCalcWithoutFormula)
+                    if (viewModel.IsCalcWithoutFormula)
                     {
                         inputValues = new double[sclaedStandard.Length][];
                         for (int i = 0; i < sclaedStandard.Length; i++)
@@ -2490,11 +2490,11 @@ namespace raldevan
                             }
                         }
                     }
-                    evaluator = new Evaluator(EgccI5QViA.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, inputValues, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, EgccI5QViA.IsCalcWithoutFormula, EgccI5QViA.CellDisplayPrecise);
+                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, inputValues, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
                 }
                 else
                 {
-                    evaluator = new Evaluator(EgccI5QViA.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, sclaedStandard, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, EgccI5QViA.IsCalcWithoutFormula, EgccI5QViA.CellDisplayPrecise);
+                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, sclaedStandard, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
                 }
                 // A false result means the evaluator stopped, for example through cancellation.
                 // The title row and frozen panes are then not written.
@@ -2504,10 +2504,10 @@ namespace raldevan
                 }
                 // The sensitivity analysis recomputes a weighted sum, so it works on the data of a
                 // weighted-sum evaluation only, read from the sheet as written.
-                if (EgccI5QViA.EvaMethod == raldevan.Common.EvaMethodType.Weighted)
+                if (viewModel.EvaMethod == raldevan.Common.EvaMethodType.Weighted)
                 {
-                    EgccI5QViA.SensitiveData = this.Dispatcher.Invoke(() => Sensitive.SensitiveData.FromSheet(EgccI5QViA.Workbook.ActiveWorksheet, startRow, startColumn, fieldCount, alternativeCount, resultRow, start1Final));
-                    EgccI5QViA.SensitiveResult = EgccI5QViA.SensitiveData.GetResultOriScore();
+                    viewModel.SensitiveData = this.Dispatcher.Invoke(() => Sensitive.SensitiveData.FromSheet(viewModel.Workbook.ActiveWorksheet, startRow, startColumn, fieldCount, alternativeCount, resultRow, start1Final));
+                    viewModel.SensitiveResult = viewModel.SensitiveData.GetResultOriScore();
                 }
             }
             else

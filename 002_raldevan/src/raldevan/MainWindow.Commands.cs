@@ -31,15 +31,15 @@ namespace raldevan
             // None from a single-weight command.
             if (RadioButtonWeightedEva.IsChecked == true)
             {
-                EgccI5QViA.EvaMethod = EvaMethodType.Weighted;
+                viewModel.EvaMethod = EvaMethodType.Weighted;
             }
             if (RadioButtonTopsisEva.IsChecked == true)
             {
-                EgccI5QViA.EvaMethod = EvaMethodType.Topsis;
+                viewModel.EvaMethod = EvaMethodType.Topsis;
             }
             if (RadioButtonVikorEva.IsChecked == true)
             {
-                EgccI5QViA.EvaMethod = EvaMethodType.Vikor;
+                viewModel.EvaMethod = EvaMethodType.Vikor;
             }
 
             raldevan.Common.WeightCalcMethod method;
@@ -101,7 +101,7 @@ namespace raldevan
             // IsChecked is null. The slider value is passed through unchanged as the mix for
             // combined methods.
             bool flag = RadioButtonCompEvaScaleWeight.IsChecked == false;
-            CalculateWeight(method, flag, SliderCompEvaWeight.Value, EgccI5QViA.CustomWeights);
+            CalculateWeight(method, flag, SliderCompEvaWeight.Value, viewModel.CustomWeights);
         }
 
         private void CalcEva_CanExecute(object e, CanExecuteRoutedEventArgs o)
@@ -123,7 +123,7 @@ namespace raldevan
                 MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + build + "." + JdLcPolYtb + ". Minor Version: " + rev + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
-            EgccI5QViA.EvaMethod = EvaMethodType.None;
+            viewModel.EvaMethod = EvaMethodType.None;
             // RadioButtonScaleWeight and SliderWeight here are separate controls from
             // RadioButtonCompEvaScaleWeight and SliderCompEvaWeight used by CalcEva_Executed.
             bool flag = RadioButtonScaleWeight.IsChecked == false;
@@ -144,7 +144,7 @@ namespace raldevan
                 MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + build + "." + JdLcPolYtb + ". Minor Version: " + rev + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
-            EgccI5QViA.EvaMethod = EvaMethodType.None;
+            viewModel.EvaMethod = EvaMethodType.None;
             bool flag = RadioButtonScaleWeight.IsChecked == false;
             CalculateWeight(raldevan.Common.WeightCalcMethod.ScatterDegree, flag, SliderWeight.Value, null);
         }
@@ -163,7 +163,7 @@ namespace raldevan
                 MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + build + "." + JdLcPolYtb + ". Minor Version: " + rev + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
-            EgccI5QViA.EvaMethod = EvaMethodType.None;
+            viewModel.EvaMethod = EvaMethodType.None;
             bool scaleWeight = RadioButtonScaleWeight.IsChecked == false;
             CalculateWeight(raldevan.Common.WeightCalcMethod.Corelation, scaleWeight, SliderWeight.Value, null);
         }
@@ -177,7 +177,7 @@ namespace raldevan
         {
             // Forwards to the view model command with a null parameter. The ribbon command only
             // relays; report content is built by the view model.
-            EgccI5QViA.GenPdfReportCommand.Execute(null);
+            viewModel.GenPdfReportCommand.Execute(null);
         }
 
         /// <summary>
@@ -187,27 +187,27 @@ namespace raldevan
         /// </summary>
         private void GenPdfReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
         {
-            o.CanExecute = EgccI5QViA?.CanGenReport == true;
+            o.CanExecute = viewModel?.CanGenReport == true;
         }
 
         private void GenRtfReport_Executed(object e, ExecutedRoutedEventArgs o)
         {
-            EgccI5QViA.GenRtfReportCommand.Execute(null);
+            viewModel.GenRtfReportCommand.Execute(null);
         }
 
         private void GenRtfReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
         {
-            o.CanExecute = EgccI5QViA != null;
+            o.CanExecute = viewModel != null;
         }
 
         private void GenHtmlReport_Executed(object e, ExecutedRoutedEventArgs o)
         {
-            EgccI5QViA.GenHtmlReportCommand.Execute(null);
+            viewModel.GenHtmlReportCommand.Execute(null);
         }
 
         private void GenHtmlReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
         {
-            o.CanExecute = EgccI5QViA != null;
+            o.CanExecute = viewModel != null;
         }
 
         #endregion

@@ -49,48 +49,48 @@ namespace raldevan
                 string newFormula = raldevan.Common.NormalizeInfo.MaxMinMarker(window.Min, window.Max);
                 foreach(var lncell in LNCells)
                 {
-                    this.EgccI5QViA.Workbook.Worksheets[0].Cells[valueRep, lncell].SetValue(newFormula);
-                    this.EgccI5QViA.Workbook.Worksheets[0].Cells[valueRep, lncell].SetStyleName(Consts.StdMethodSettingStyle);
+                    this.viewModel.Workbook.Worksheets[0].Cells[valueRep, lncell].SetValue(newFormula);
+                    this.viewModel.Workbook.Worksheets[0].Cells[valueRep, lncell].SetStyleName(Consts.StdMethodSettingStyle);
                 }
             }
             this.RestoreCursor();
         }
 
-        private void CreatOpenDocument(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA?.IsBusy == true;
+        private void CreatOpenDocument(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.viewModel?.IsBusy == true;
 
-        private void SaveXls(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.SaveCommand.Execute(null);
+        private void SaveXls(object sender, ExecutedRoutedEventArgs e) => this.viewModel.SaveCommand.Execute(null);
 
         private void SaveXls(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = true;
 
         private void SaveSelectXLS(object sender, ExecutedRoutedEventArgs e)
         {
             RibbonViewMain.IsMinimized = false;
-            this.EgccI5QViA.SaveAsCommand.Execute(null);
+            this.viewModel.SaveAsCommand.Execute(null);
         }
 
         private void SaveSelectXLS(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = true;
 
-        private void exportAsXLSFile(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.ExportCommand.Execute(null);
+        private void exportAsXLSFile(object sender, ExecutedRoutedEventArgs e) => this.viewModel.ExportCommand.Execute(null);
 
-        private void SaveBookSelectXLSX(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA?.IsBusy == false;
+        private void SaveBookSelectXLSX(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.viewModel?.IsBusy == false;
 
-        private void OpenXLSXDocument(object sender, ExecutedRoutedEventArgs e) => this.EgccI5QViA.OpenCommand.Execute(null);
+        private void OpenXLSXDocument(object sender, ExecutedRoutedEventArgs e) => this.viewModel.OpenCommand.Execute(null);
 
-        private void OpenBook(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA?.IsBusy == false;
+        private void OpenBook(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.viewModel?.IsBusy == false;
 
-        private void openDataContainer(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.EgccI5QViA?.IsBusy == false;
+        private void openDataContainer(object sender, CanExecuteRoutedEventArgs e) => e.CanExecute = this.viewModel?.IsBusy == false;
 
         private void closeDocument(object sender, ExecutedRoutedEventArgs e) => this.Close();
 
         private void createWorkbook_Click(object sender, EventArgs e)
         {
-            if(this.EgccI5QViA.IsMenuVisible)
+            if(this.viewModel.IsMenuVisible)
             {
-                this.EgccI5QViA.IsMenuVisible = false;
+                this.viewModel.IsMenuVisible = false;
             }
             else
             {
-                this.EgccI5QViA.IsCalculatedList = true;
+                this.viewModel.IsCalculatedList = true;
             }
             if(this.radSpreadsheet.Workbook == null)
             {
@@ -134,7 +134,7 @@ namespace raldevan
 
         private void OnClosing(object sender, CancelEventArgs e)
         {
-            if(!this.EgccI5QViA.IsDirty)
+            if(!this.viewModel.IsDirty)
             {
                 return;
             }
@@ -148,20 +148,20 @@ namespace raldevan
             {
                 // The save runs in the background: the window closes once it has written the file.
                 e.Cancel = true;
-                this.EgccI5QViA.SaveCommand.Execute(null);
-                if(this.EgccI5QViA.IsBusy)
+                this.viewModel.SaveCommand.Execute(null);
+                if(this.viewModel.IsBusy)
                 {
-                    this.EgccI5QViA.PropertyChanged += this.CloseAfterSave;
+                    this.viewModel.PropertyChanged += this.CloseAfterSave;
                 }
             }
         }
 
         private void CloseAfterSave(object sender, PropertyChangedEventArgs e)
         {
-            if(e.PropertyName == "IsBusy" && !this.EgccI5QViA.IsBusy)
+            if(e.PropertyName == "IsBusy" && !this.viewModel.IsBusy)
             {
-                this.EgccI5QViA.PropertyChanged -= this.CloseAfterSave;
-                if(!this.EgccI5QViA.IsDirty)
+                this.viewModel.PropertyChanged -= this.CloseAfterSave;
+                if(!this.viewModel.IsDirty)
                 {
                     this.Close();
                 }
@@ -170,57 +170,57 @@ namespace raldevan
 
         private void setStyleToCell(int indR, int indC, string style)
         {
-            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetStyleName(style);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetStyleName(style);
         }
 
         private void mergeCells(CellIndex formulat_addres, CellIndex source_addres)
         {
-            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[formulat_addres, source_addres].Merge();
+            this.viewModel.Workbook.ActiveWorksheet.Cells[formulat_addres, source_addres].Merge();
         }
 
         private void setFormulaToCell(int indR, int indC, String formula_)
         {
             if(formula_ == null)
             {
-                this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
+                this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
                 return;
             }
-            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(formula_);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(formula_);
         }
 
         private void setFormulaToCellAndCheckForDiagramDescription(int indR, int indC, String formula_)
         {
             if(formula_ == null)
             {
-                this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
+                this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
                 return;
             }
-            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsText(formula_);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsText(formula_);
         }
 
         private void setFormulaToCell(int indR, int indC, double num)
         {
-            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(num);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(num);
         }
 
         private void setFormulaToCell(int indR, int indC, CellValueFormat format)
         {
-            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetFormat(format);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetFormat(format);
         }
 
         private void autoFitColumn(int index_)
         {
-            this.EgccI5QViA.Workbook.ActiveWorksheet.Columns[index_].AutoFitWidth();
+            this.viewModel.Workbook.ActiveWorksheet.Columns[index_].AutoFitWidth();
         }
 
         private void setValueToCell(int indR, int indC, string func)
         {
             if(func == null)
             {
-                this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
+                this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
                 return;
             }
-            this.EgccI5QViA.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsFormula(func);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsFormula(func);
         }
 
         private void selectCell(int indR, int indC)
@@ -244,7 +244,7 @@ namespace raldevan
         {
             if(_str != null)
             {
-                this.dW3xfIxZLY = _str;
+                this.expectedUpdateText = _str;
             }
             WindowUpdateNotify window = new WindowUpdateNotify(from, to, qwestprog);
             window.Owner = this;
@@ -254,13 +254,13 @@ namespace raldevan
             {
                 return;
             }
-            this.zB6xkaJJwr = string.Concat(Path.GetTempPath(), "", Path.GetRandomFileName(), "");
+            this.updateTempFile = string.Concat(Path.GetTempPath(), "", Path.GetRandomFileName(), "");
             try
             {
                 WebClient client = new WebClient();
                 client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.UpdateDownloadProgress);
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.UpdateCompleted);
-                client.DownloadFileAsync(new Uri(qwestprog), this.zB6xkaJJwr);
+                client.DownloadFileAsync(new Uri(qwestprog), this.updateTempFile);
 
                 this.progressWindow = new WindowProgress();
                 this.progressWindow.Owner = this;

@@ -108,7 +108,7 @@ namespace raldevan
         /// Being readonly, this can be assigned only here or in a constructor. It stays null unless
         /// a constructor sets it.
         /// </summary>
-        private readonly MainViewModel EgccI5QViA = null;
+        private readonly MainViewModel viewModel = null;
 
 
         #region Sensitivit analysis ralated
@@ -152,8 +152,8 @@ namespace raldevan
         private int calcStep;
         private int calcStepCount;
         // The update text that the download must hold, and the temporary file it goes to.
-        private string dW3xfIxZLY;
-        private string zB6xkaJJwr;
+        private string expectedUpdateText;
+        private string updateTempFile;
 
         #endregion
 

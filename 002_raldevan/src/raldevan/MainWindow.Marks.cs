@@ -32,7 +32,7 @@ namespace raldevan
 
             // The method type is reset before any weights are applied, so a stale choice does not
             // survive this command.
-            EgccI5QViA.EvaMethod = EvaMethodType.None;
+            viewModel.EvaMethod = EvaMethodType.None;
 
             // Получаем вариант задания метода объективизации
             var isNotScale = RadioButtonScaleWeight.IsChecked == false;
@@ -85,7 +85,7 @@ namespace raldevan
 
             foreach (var column in columns)
             {
-                var cell = EgccI5QViA.Workbook.Worksheets[0].Cells[row, column];
+                var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
                 // Any existing content of the cell is replaced by the marker, and the style shows
                 // it as a settings cell.
                 cell.SetValue(Consts.FilledFactorCell);
@@ -110,7 +110,7 @@ namespace raldevan
 
             foreach (var column in columns)
             {
-                var cell = EgccI5QViA.Workbook.Worksheets[0].Cells[row, column];
+                var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
                 cell.SetValue(Consts.FilledAlterCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
@@ -131,7 +131,7 @@ namespace raldevan
 
             foreach (var column in columns)
             {
-                var cell = EgccI5QViA.Workbook.Worksheets[0].Cells[row, column];
+                var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
                 cell.SetValue(Consts.FilledCategoryCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
@@ -152,7 +152,7 @@ namespace raldevan
 
             foreach (var column in columns)
             {
-                var cell = EgccI5QViA.Workbook.Worksheets[0].Cells[row, column];
+                var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
                 cell.SetValue(Consts.FilledProbabilityCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
@@ -207,7 +207,7 @@ namespace raldevan
                 var txt = NormalizeInfo.RangeMarker(window.WorstMin, window.BestMin, window.BestMax, window.WorstMax);
                 foreach (var t in columns)
                 {
-                    var cell = EgccI5QViA.Workbook.Worksheets[0].Cells[row, t];
+                    var cell = viewModel.Workbook.Worksheets[0].Cells[row, t];
                     cell.SetValue(txt);
                     cell.SetStyleName(Consts.StdMethodSettingStyle);
                 }
@@ -229,7 +229,7 @@ namespace raldevan
 
             foreach (var column in columns)
             {
-                var cell = EgccI5QViA.Workbook.Worksheets[0].Cells[row, column];
+                var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
                 cell.SetValue(Consts.FilledWeightCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }

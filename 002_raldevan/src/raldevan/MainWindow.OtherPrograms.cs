@@ -662,7 +662,7 @@ namespace raldevan
                     FileInfo file = new FileInfo(args[1]);
                     if (file.Extension == Consts.ExtNames[3]) // 只能開檔案 .xlsx
                     {
-                        this.EgccI5QViA.OpenByName(args[1]);
+                        this.viewModel.OpenByName(args[1]);
                     }
                 }
                 catch (Exception ex)

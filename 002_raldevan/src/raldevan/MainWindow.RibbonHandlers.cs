@@ -25,13 +25,13 @@ namespace raldevan
 
             // The handler can fire before the model object exists. Until then the choice is only
             // kept by the combo box and no format is applied.
-            if (EgccI5QViA != null)
+            if (viewModel != null)
             {
-                EgccI5QViA.CellDisplayPrecise = decimalnumber;
+                viewModel.CellDisplayPrecise = decimalnumber;
 
                 // The cached cell format is re-read after the precision is set so it reflects the new
                 // number of decimals.
-                defaultNumberFormat = EgccI5QViA.CellDisplayFormat;
+                defaultNumberFormat = viewModel.CellDisplayFormat;
             }
         }
 
@@ -137,12 +137,12 @@ namespace raldevan
             // Existing weights are kept only if both arrays exist, both have the indicator count
             // as their length, and the stored paths equal the current ones. Any other state starts
             // over with equal weights.
-            if (EgccI5QViA.CustomWeights == null || EgccI5QViA.CustomWeightsName == null)
+            if (viewModel.CustomWeights == null || viewModel.CustomWeightsName == null)
                 resetWeight = true;
-            else if (factorNum != EgccI5QViA.CustomWeights.Length || factorNum != EgccI5QViA.CustomWeightsName.Length)
+            else if (factorNum != viewModel.CustomWeights.Length || factorNum != viewModel.CustomWeightsName.Length)
                 resetWeight = true;
             else
-                resetWeight = !ComparArry(sFilepath, EgccI5QViA.CustomWeightsName);
+                resetWeight = !ComparArry(sFilepath, viewModel.CustomWeightsName);
 
             if (resetWeight)
             {
@@ -150,17 +150,17 @@ namespace raldevan
                 // sums to 1.
                 double average = 1.0 / factorNum;
 
-                EgccI5QViA.CustomWeights = new double[factorNum];
-                EgccI5QViA.CustomWeightsName = new string[factorNum];
+                viewModel.CustomWeights = new double[factorNum];
+                viewModel.CustomWeightsName = new string[factorNum];
 
                 for (int i = 0; i < factorNum; i++)
                 {
-                    EgccI5QViA.CustomWeights[i] = average;
-                    EgccI5QViA.CustomWeightsName[i] = sFilepath[i];
+                    viewModel.CustomWeights[i] = average;
+                    viewModel.CustomWeightsName[i] = sFilepath[i];
                 }
             }
 
-            raldevan.FunctionDialogs.WindowCustomWeight win = new raldevan.FunctionDialogs.WindowCustomWeight(EgccI5QViA.CustomWeights, EgccI5QViA.CustomWeightsName);
+            raldevan.FunctionDialogs.WindowCustomWeight win = new raldevan.FunctionDialogs.WindowCustomWeight(viewModel.CustomWeights, viewModel.CustomWeightsName);
             win.Owner = this;
 
             bool? dialogResult = win.ShowDialog();
@@ -172,8 +172,8 @@ namespace raldevan
                 // must not be longer than the model's.
                 for (int i = 0; i < win.Weights.Length; i++)
                 {
-                    EgccI5QViA.CustomWeightsName[i] = win.WeightsName[i];
-                    EgccI5QViA.CustomWeights[i] = win.Weights[i];
+                    viewModel.CustomWeightsName[i] = win.WeightsName[i];
+                    viewModel.CustomWeights[i] = win.Weights[i];
                 }
             }
         }
@@ -218,7 +218,7 @@ namespace raldevan
 
             try
             {
-                alternatives = EgccI5QViA.ReadAhpWeight(filename);
+                alternatives = viewModel.ReadAhpWeight(filename);
             }
             catch (Exception)
             {
@@ -228,7 +228,7 @@ namespace raldevan
 
             // The parsed alternatives are stored before the indicator check, so they stay on the
             // model even if loading the indicators fails below.
-            EgccI5QViA.AhpWeights = alternatives.ToArray();
+            viewModel.AhpWeights = alternatives.ToArray();
 
             factorNum = ExportCsv(out filepath);
             if (factorNum == 0 || filepath == null)
@@ -241,19 +241,19 @@ namespace raldevan
             // A count mismatch between the AHP file and the model's indicators only prompts the
             // user. Answering No discards the imported alternatives, while Yes continues with name
             // matching.
-            if (factorNum != EgccI5QViA.AhpWeights.Length)
+            if (factorNum != viewModel.AhpWeights.Length)
             {
                 if (MessageBox.Show("是否依据[ " + System.IO.Path.GetFileName(filename) + " ]文件计算AHP主观权重？", "提示", System.Windows.MessageBoxButton.YesNo, MessageBoxImage.Question) == MessageBoxResult.No)
                 {
-                    EgccI5QViA.AhpWeights = null;
+                    viewModel.AhpWeights = null;
                     return;
                 }
             }
 
             // The model's weights and paths are replaced before the dialog opens, so cancelling it
             // still leaves the imported values in place.
-            EgccI5QViA.CustomWeights = new double[factorNum];
-            EgccI5QViA.CustomWeightsName = new string[factorNum];
+            viewModel.CustomWeights = new double[factorNum];
+            viewModel.CustomWeightsName = new string[factorNum];
 
             bool missing = false;
 
@@ -276,8 +276,8 @@ namespace raldevan
                     }
                 }
 
-                EgccI5QViA.CustomWeights[j] = temp;
-                EgccI5QViA.CustomWeightsName[j] = filepath[j];
+                viewModel.CustomWeights[j] = temp;
+                viewModel.CustomWeightsName[j] = filepath[j];
 
                 if (!found)
                     missing = true;
@@ -312,7 +312,7 @@ namespace raldevan
                 }
             }
 
-            raldevan.FunctionDialogs.WindowAhpWeight win = new raldevan.FunctionDialogs.WindowAhpWeight(EgccI5QViA.CustomWeights, EgccI5QViA.CustomWeightsName, weights.ToArray(), sequence.ToArray());
+            raldevan.FunctionDialogs.WindowAhpWeight win = new raldevan.FunctionDialogs.WindowAhpWeight(viewModel.CustomWeights, viewModel.CustomWeightsName, weights.ToArray(), sequence.ToArray());
             win.Owner = this;
 
             bool? dialogResult = win.ShowDialog();
@@ -321,8 +321,8 @@ namespace raldevan
             {
                 for (int i = 0; i < win.Weights.Length; i++)
                 {
-                    EgccI5QViA.CustomWeightsName[i] = win.WeightsName[i];
-                    EgccI5QViA.CustomWeights[i] = win.Weights[i];
+                    viewModel.CustomWeightsName[i] = win.WeightsName[i];
+                    viewModel.CustomWeights[i] = win.Weights[i];
                 }
             }
         }
@@ -332,13 +332,13 @@ namespace raldevan
             // The recent-file list is bound only when the backstage is already open at first
             // render.
             if (RibbonViewMain.IsBackstageOpen)
-                RecentFileListCtrl.ItemsSource = EgccI5QViA.RecentFileInfos;
+                RecentFileListCtrl.ItemsSource = viewModel.RecentFileInfos;
         }
 
         private void Window_SizeChanged_1(object sender, SizeChangedEventArgs e)
         {
-            EgccI5QViA.WindowHeight = this.ActualHeight;
-            EgccI5QViA.WindowWidth = this.ActualWidth;
+            viewModel.WindowHeight = this.ActualHeight;
+            viewModel.WindowWidth = this.ActualWidth;
             // The recent-file list height follows the window height minus a fixed offset, so it
             // shrinks and grows with the window.
             RecentFileListCtrl.MaxHeight = this.Height - 239;
@@ -366,7 +366,7 @@ namespace raldevan
                 // The selection is cleared so the same recent file can be picked again later.
                 RecentFileListCtrl.SelectedItem = null;
 
-                EgccI5QViA.OpenFromRecentCommand(filepath);
+                viewModel.OpenFromRecentCommand(filepath);
             }
         }
 

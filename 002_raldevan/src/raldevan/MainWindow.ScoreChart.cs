@@ -17,13 +17,13 @@ namespace raldevan
     /// </summary>
     private void OpenProg()
     {
-      if (this.EgccI5QViA.Workbook.Sheets == null || this.EgccI5QViA.Workbook.Sheets.ActiveSheetIndex < 0)
+      if (this.viewModel.Workbook.Sheets == null || this.viewModel.Workbook.Sheets.ActiveSheetIndex < 0)
       {
         MessageBox.Show("計算を中止するためグラフ表示を行えません", "エラー", MessageBoxButton.OK, MessageBoxImage.Error);
         return;
       }
 
-      Worksheet worksheet = (Worksheet)this.EgccI5QViA.Workbook.ActiveSheet;
+      Worksheet worksheet = (Worksheet)this.viewModel.Workbook.ActiveSheet;
       List<List<BaseMultiData>> data_list;
       string label;
       bool is_multi;

@@ -38,13 +38,13 @@ namespace raldevan
 
             if (useActiveSheet)
             {
-                worksheet = (Worksheet)EgccI5QViA.Workbook.ActiveSheet;
+                worksheet = (Worksheet)viewModel.Workbook.ActiveSheet;
             }
             else
             {
                 // With no worksheets all four bounds are zero, which ExportCsv treats as an empty
                 // area.
-                if (EgccI5QViA.Workbook.Worksheets == null || EgccI5QViA.Workbook.Worksheets.Count <= 0)
+                if (viewModel.Workbook.Worksheets == null || viewModel.Workbook.Worksheets.Count <= 0)
                 {
                     startRow = 0;
                     endRow = 0;
@@ -52,7 +52,7 @@ namespace raldevan
                     endColumn = 0;
                     return;
                 }
-                worksheet = EgccI5QViA.Workbook.Worksheets[0];
+                worksheet = viewModel.Workbook.Worksheets[0];
             }
 
             // UsedCellRange only sets the upper limit of the scan. Each cell is still checked, so
@@ -152,13 +152,13 @@ namespace raldevan
             // below.
             Export(out startRow, out endRow, out startColumn, out endColumn, false);
 
-            if (EgccI5QViA.Workbook.Worksheets == null || EgccI5QViA.Workbook.Worksheets.Count <= 0)
+            if (viewModel.Workbook.Worksheets == null || viewModel.Workbook.Worksheets.Count <= 0)
             {
                 csvNames = null;
                 return 0;
             }
 
-            worksheet = EgccI5QViA.Workbook.Worksheets[0];
+            worksheet = viewModel.Workbook.Worksheets[0];
 
             int row = endRow - startRow;
             int column = endColumn - startColumn;
@@ -241,13 +241,13 @@ namespace raldevan
             List<BaseData> datas;
             int activeRow, activeColumn;
 
-            if (EgccI5QViA.Workbook.Worksheets == null || EgccI5QViA.Workbook.Worksheets.Count <= 0)
+            if (viewModel.Workbook.Worksheets == null || viewModel.Workbook.Worksheets.Count <= 0)
             {
                 MessageBox.Show("文件中不存在sheet表，请先导入表", "出错", MessageBoxButton.OK, MessageBoxImage.Hand);
                 return;
             }
 
-            worksheet = (Worksheet)EgccI5QViA.Workbook.ActiveSheet;
+            worksheet = (Worksheet)viewModel.Workbook.ActiveSheet;
             datas = Charts.WindowWeightChartViewModel.ReadWeights(worksheet);
             if (datas == null)
             {

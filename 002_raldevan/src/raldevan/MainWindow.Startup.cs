@@ -36,7 +36,7 @@ namespace raldevan
         {
             // The analysis works on the data of the last evaluation.
             SensitiveAnalyzer senAnalyzer = new SensitiveAnalyzer();
-            WindowSenAnalysis window = new WindowSenAnalysis(EgccI5QViA.SensitiveData, senAnalyzer){
+            WindowSenAnalysis window = new WindowSenAnalysis(viewModel.SensitiveData, senAnalyzer){
                 Owner = this
             };
             window.ShowDialog();
@@ -79,16 +79,16 @@ namespace raldevan
             {
                 MessageBox.Show(this, ex.Message, Properties.Resources.ErrorMsgTitle, MessageBoxButton.OK, MessageBoxImage.Hand);
             }
-            RecentFileListCtrl.ItemsSource = EgccI5QViA.RecentFileInfos;
+            RecentFileListCtrl.ItemsSource = viewModel.RecentFileInfos;
         }
 
         private void RecentFiles_Refresh(object sender, RoutedEventArgs e)
         {
             APP.RecentFiles = new global::Common.Settings.RecentFiles(APP.RecentFilesPath);
-            RecentFileListCtrl.ItemsSource = EgccI5QViA.RecentFileInfos;
+            RecentFileListCtrl.ItemsSource = viewModel.RecentFileInfos;
             // The control keeps the list it was given. The view-model property is cleared after
             // the hand-off, so the next refresh assigns whatever the view model holds then.
-            EgccI5QViA.RecentFileInfos = null;
+            viewModel.RecentFileInfos = null;
         }
 
         /// <summary>
@@ -98,7 +98,7 @@ namespace raldevan
         /// <param name="e"></param>
         private void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            EgccI5QViA.Config.Load();
+            viewModel.Config.Load();
 
             // The worker starts before the licence check and the field set-up, so backgroundWorker_DoWork
             // must not depend on any field assigned below.
@@ -122,7 +122,7 @@ namespace raldevan
                 OBEcsYuVpW = LicenseTotalDays;
                 dKWcAuR2qJ = LicenseRemainDays;
 
-                string threads = EgccI5QViA.Config.GetString("Thread");
+                string threads = viewModel.Config.GetString("Thread");
                 if (threads != null)
                 {
                     try
@@ -141,7 +141,7 @@ namespace raldevan
                     JdLcPolYtb = 3;
                 }
 
-                string gens = EgccI5QViA.Config.GetString("Generation");
+                string gens = viewModel.Config.GetString("Generation");
                 if (gens != null)
                 {
                     try
@@ -187,15 +187,15 @@ namespace raldevan
             }
 
             // The workbook is initialised only after all limits and settings above are in place.
-            EgccI5QViA.NewCommand.Execute(null);
+            viewModel.NewCommand.Execute(null);
             radSpreadsheet.Focus();
-            EgccI5QViA.DataNormalizeType = Common.NormalizeType.Benefit;
-            EgccI5QViA.SetDesiredPlotColorCount(4);
+            viewModel.DataNormalizeType = Common.NormalizeType.Benefit;
+            viewModel.SetDesiredPlotColorCount(4);
             // The precision list has chosen its first entry before the view model existed.
-            EgccI5QViA.CellDisplayPrecise = cbPrecision.SelectedIndex + 2;
-            defaultNumberFormat = (CellValueFormat)EgccI5QViA.CellDisplayFormat;
-            EgccI5QViA.WindowWidth = ActualWidth;
-            EgccI5QViA.WindowHeight = ActualHeight;
+            viewModel.CellDisplayPrecise = cbPrecision.SelectedIndex + 2;
+            defaultNumberFormat = (CellValueFormat)viewModel.CellDisplayFormat;
+            viewModel.WindowWidth = ActualWidth;
+            viewModel.WindowHeight = ActualHeight;
             // The list fills the window width less a fixed 239 units. A window narrower than 239
             // would give a negative width.
             RecentFileListCtrl.Width = ActualWidth - 239d;
@@ -204,7 +204,7 @@ namespace raldevan
             // args[0] is the executable path, so a workbook path is expected in args[1]. Any
             // further arguments are ignored.
             if (args.Length >= 2)
-                EgccI5QViA.OpenByName(args[1]);
+                viewModel.OpenByName(args[1]);
         }
         #endregion private method
 
@@ -265,13 +265,13 @@ namespace raldevan
 
             // The view model is built after InitializeComponent because GetUiFromFrm receives this
             // window with its controls.
-            EgccI5QViA = new MainViewModel();
-            EgccI5QViA.GetUiFromFrm(this);
-            EgccI5QViA.SaveWorkbookInvokeDelegate = new SaveWorkbookInvokeDelegate(exportToStream);
+            viewModel = new MainViewModel();
+            viewModel.GetUiFromFrm(this);
+            viewModel.SaveWorkbookInvokeDelegate = new SaveWorkbookInvokeDelegate(exportToStream);
 
-            base.DataContext = EgccI5QViA;
+            base.DataContext = viewModel;
 
-            RecentFileListCtrl.ItemsSource = EgccI5QViA.RecentFileInfos;
+            RecentFileListCtrl.ItemsSource = viewModel.RecentFileInfos;
 
             Loaded += new RoutedEventHandler(MainWindow_Loaded);
             ContentRendered += ShowStartupTips;
@@ -279,7 +279,7 @@ namespace raldevan
             // The chart, sensitivity and custom-weight commands run the methods that do their jobs.
             CommandBindings.Add(new CommandBinding(CustomCommands.WeightGraphCommand, (s, e) => ExportWindowWeightChartData()));
             CommandBindings.Add(new CommandBinding(CustomCommands.EvaGraphCommand, (s, e) => OpenProg()));
-            CommandBindings.Add(new CommandBinding(CustomCommands.SenAnalysisCommand, (s, e) => WindowSensitiveDemo(), (s, e) => e.CanExecute = EgccI5QViA?.SensitiveData != null));
+            CommandBindings.Add(new CommandBinding(CustomCommands.SenAnalysisCommand, (s, e) => WindowSensitiveDemo(), (s, e) => e.CanExecute = viewModel?.SensitiveData != null));
             CommandBindings.Add(new CommandBinding(CustomCommands.SetWeightCommand, ButtonCustInWeight_Click));
 
             // The custom spreadsheet functions must be known before the calculation writes its formulas.
@@ -289,10 +289,10 @@ namespace raldevan
             HideAllSensitiveControls();
 
             calcProgressWindow = null;
-            EgccI5QViA.IsCalcWithoutFormula = false;
-            EgccI5QViA.EvaMethod = Common.EvaMethodType.None;
-            EgccI5QViA.SensitiveData = null;
-            EgccI5QViA.SensitiveResult = null;
+            viewModel.IsCalcWithoutFormula = false;
+            viewModel.EvaMethod = Common.EvaMethodType.None;
+            viewModel.SensitiveData = null;
+            viewModel.SensitiveResult = null;
 
             TextboxWeightSliderWeight.Text = SliderWeight.Value.ToString("0.00");
             TextboxWeightRelativity.FontSize = 12d;
@@ -354,7 +354,7 @@ namespace raldevan
                 // combinations also save.
                 if ((Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control && e.Key == Key.S)
                 {
-                    EgccI5QViA.SaveCommand.Execute(null);
+                    viewModel.SaveCommand.Execute(null);
                     // Marking the key handled stops the spreadsheet from also processing Ctrl+S.
                     e.Handled = true;
                 }
@@ -369,9 +369,9 @@ namespace raldevan
         {
             // IsChecked is nullable. An indeterminate (null) state is treated as unchecked.
             if (cbCalcWithoutFormula.IsChecked == true)
-                EgccI5QViA.IsCalcWithoutFormula = true;
+                viewModel.IsCalcWithoutFormula = true;
             else
-                EgccI5QViA.IsCalcWithoutFormula = false;
+                viewModel.IsCalcWithoutFormula = false;
         }
 
         private void ButtonHelp_Click(object sender, RoutedEventArgs e)

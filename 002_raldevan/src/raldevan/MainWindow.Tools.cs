@@ -245,10 +245,10 @@ namespace raldevan
                 // document, as an opened one does.
                 using (Stream input = new FileStream(openFileDialog.FileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                 {
-                    EgccI5QViA.Workbook = formatProvider.Import(input); //加载表格并显示
+                    viewModel.Workbook = formatProvider.Import(input); //加载表格并显示
                 }
-                EgccI5QViA.CurrentDocument = openFileDialog.FileName;
-                EgccI5QViA.IsDirty = false;
+                viewModel.CurrentDocument = openFileDialog.FileName;
+                viewModel.IsDirty = false;
             }
         }
         #endregion

@@ -26,20 +26,20 @@ namespace raldevan
 				progressWindow.Close ();
 				progressWindow = null;
 			}
-			if (dW3xfIxZLY == null) {
+			if (expectedUpdateText == null) {
 				System.Windows.Forms.MessageBox.Show ("Tidak dapat melakukan pembaharuan. Silakan hubungi IT Support.", "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-			string localVersion;
+			string downloadedText;
 			try {
-				localVersion = File.ReadAllText (zB6xkaJJwr);
+				downloadedText = File.ReadAllText (updateTempFile);
 			} catch (Exception ex) {
 				System.Windows.Forms.MessageBox.Show ("Tidak dapat melakukan pembaharuan. Silakan hubungi IT Support.\r\n" + ex.Message, "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
-			// The update only goes ahead when the downloaded value equals the text already in the
-			// local file; any difference is reported as no update.
-			if (dW3xfIxZLY != localVersion) {
+			// The update only goes ahead when the downloaded text equals the text the update
+			// notice gave; any difference is reported as no update.
+			if (expectedUpdateText != downloadedText) {
 				System.Windows.Forms.MessageBox.Show ("Tidak ada pembaharuan. Silakan hubungi IT Support.", "Perhatian", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -77,7 +77,7 @@ namespace raldevan
 
 				// The path is wrapped in '|' delimiters, and the window closes only after the
 				// write has succeeded.
-				File.WriteAllText (zB6xkaJJwr, "|" + exePath + "|");
+				File.WriteAllText (updateTempFile, "|" + exePath + "|");
 				this.Close ();
 
 			} catch (Win32Exception ex) {
@@ -99,16 +99,16 @@ namespace raldevan
 		{
 			Worksheet ws = null;
 			if (IsFirstWorksheetActive ())
-				ws = EgccI5QViA.Workbook.ActiveWorksheet;
+				ws = viewModel.Workbook.ActiveWorksheet;
 			else {
 				// With no worksheets there is nothing to scan, so both outputs get -999999, which
 				// is different from the 100/0 default used when no number is found.
-				if (EgccI5QViA.Workbook.Worksheets == null || EgccI5QViA.Workbook.Worksheets.Count <= 0) {
+				if (viewModel.Workbook.Worksheets == null || viewModel.Workbook.Worksheets.Count <= 0) {
 					max = -999999;
 					min = -999999;
 					return;
 				}
-				ws = EgccI5QViA.Workbook.Worksheets [0];
+				ws = viewModel.Workbook.Worksheets [0];
 			}
 			int rowCount = ws.UsedCellRange.RowCount;
 			CellValueFormat format = new CellValueFormat (Consts.DecimalFormat);
@@ -169,7 +169,7 @@ namespace raldevan
 			// cells. The break exits only the inner loop.
 			for (int r = 0; r < row; r++) {
 				for (int c = 0; c < column; c++) {
-					string curStyle = EgccI5QViA.Workbook.Worksheets [0].Cells [r, c].GetStyleName ().Value;
+					string curStyle = viewModel.Workbook.Worksheets [0].Cells [r, c].GetStyleName ().Value;
 					// on a row label?
 					if (curStyle.Equals (Consts.RowHeaderStyle))
 						isOnRowLabel = true;
@@ -198,7 +198,7 @@ namespace raldevan
 				for (int c = 0; c < columnCount; c++) {
 					// Offsets are relative to (row, column) on the active worksheet. The break
 					// leaves only the inner loop, but the result stays true once it is set.
-					if (EgccI5QViA.Workbook.ActiveWorksheet.Cells [row + r, column + c].GetValue ().Value.ValueType != CellValueType.Empty) {
+					if (viewModel.Workbook.ActiveWorksheet.Cells [row + r, column + c].GetValue ().Value.ValueType != CellValueType.Empty) {
 						isFound = true;
 						break;
 					}
@@ -243,7 +243,7 @@ namespace raldevan
 			// The scan covers the top row from the left edge. Values of three characters or fewer
 			// never match.
 			for (int c = leftCol; c <= rightCol; c++) {
-				string outVal = this.EgccI5QViA.Workbook.Worksheets [0].Cells [topRow, c].GetValue ().Value.GetValueAsString (cvf);
+				string outVal = this.viewModel.Workbook.Worksheets [0].Cells [topRow, c].GetValue ().Value.GetValueAsString (cvf);
 				if (outVal.Length > 3) {
 					string valueComparer = outVal.Substring (0, 3);
 					if (valueComparer.Equals ("001") 
@@ -263,7 +263,7 @@ namespace raldevan
 			// an empty row is inserted above its header row at topRow to hold the markers; the
 			// header and the rows below it move down by one.
 			if (allowChangeRRTabelHeader)
-				this.EgccI5QViA.Workbook.Worksheets [0].Rows.Insert (topRow, 1);
+				this.viewModel.Workbook.Worksheets [0].Rows.Insert (topRow, 1);
 
 
 			// Indices are added per range with no deduplication, so overlapping selections give
@@ -274,12 +274,12 @@ namespace raldevan
 				}
 			}
 			// Each caller writes its markers into these columns, a change to be saved.
-			this.EgccI5QViA.IsDirty = true;
+			this.viewModel.IsDirty = true;
 		}
 
 		void AddStdMethodSettingStyle ()
 		{
-			CellStyle newStyle = EgccI5QViA.Workbook.Styles.Add (Consts.StdMethodSettingStyle);
+			CellStyle newStyle = viewModel.Workbook.Styles.Add (Consts.StdMethodSettingStyle);
 			newStyle.BeginUpdate ();
 			newStyle.HorizontalAlignment = RadHorizontalAlignment.Center;
 			newStyle.EndUpdate ();
@@ -290,7 +290,7 @@ namespace raldevan
 		{
 			// True only when a workbook with at least one sheet exists and its first sheet is the
 			// active one; any null along the chain gives false.
-			if (EgccI5QViA != null && EgccI5QViA.Workbook != null && EgccI5QViA.Workbook.Worksheets != null && EgccI5QViA.Workbook.Worksheets.Count > 0 && EgccI5QViA.Workbook.ActiveWorksheet != null && EgccI5QViA.Workbook.Worksheets [0] == EgccI5QViA.Workbook.ActiveWorksheet)
+			if (viewModel != null && viewModel.Workbook != null && viewModel.Workbook.Worksheets != null && viewModel.Workbook.Worksheets.Count > 0 && viewModel.Workbook.ActiveWorksheet != null && viewModel.Workbook.Worksheets [0] == viewModel.Workbook.ActiveWorksheet)
 				return true;
 			return false;
 		}

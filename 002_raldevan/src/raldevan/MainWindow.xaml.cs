@@ -39,9 +39,9 @@ namespace raldevan
         void CalculateWeight(WeightCalcMethod weightMethod, bool isMultiply, double ratio, double[] customWeights)
         {
             // The sensitivity data of an earlier evaluation does not outlive this calculation.
-            EgccI5QViA.SensitiveData = null;
-            EgccI5QViA.SensitiveResult = null;
-            Workbook workbook = EgccI5QViA.Workbook;
+            viewModel.SensitiveData = null;
+            viewModel.SensitiveResult = null;
+            Workbook workbook = viewModel.Workbook;
             Worksheet worksheet = workbook.Worksheets.Add();
             worksheet.CopyFrom(workbook.Worksheets[0]);
             workbook.Sheets.ActiveSheet = worksheet;
@@ -70,7 +70,7 @@ namespace raldevan
             for (int i = 0; i < normalizeInfos.Count; i++)
             {
                 if (normalizeInfos[i] == null)
-                    normalizeInfos[i] = new NormalizeInfo(EgccI5QViA.DataNormalizeType);
+                    normalizeInfos[i] = new NormalizeInfo(viewModel.DataNormalizeType);
             }
 
             bwCalc = new BackgroundWorker();
@@ -120,16 +120,16 @@ namespace raldevan
 
             if (e.Error != null || e.Cancelled)
             {
-                remWs = (Worksheet)EgccI5QViA.Workbook.ActiveSheet;
-                EgccI5QViA.Workbook.Sheets.Remove(remWs);
+                remWs = (Worksheet)viewModel.Workbook.ActiveSheet;
+                viewModel.Workbook.Sheets.Remove(remWs);
 
                 // Shows the first sheet again, the one the calculation copied.
-                EgccI5QViA.Workbook.Sheets.ActiveSheet = EgccI5QViA.Workbook.Sheets[0];
+                viewModel.Workbook.Sheets.ActiveSheet = viewModel.Workbook.Sheets[0];
             }
             else
             {
                 // The written sheet changes the document, so closing, New and Open offer to save it.
-                EgccI5QViA.IsDirty = true;
+                viewModel.IsDirty = true;
             }
 
             if (calcProgressWindow != null)
