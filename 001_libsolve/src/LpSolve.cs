@@ -146,47 +146,46 @@ namespace libsolve
             _lp.set_presolve(Presolve, _lp.presolveloops);
             var res = _lp.solve();
             SolveResult ret;
-            // These numbers are the raw lp_solve return codes. Codes with no matching case, such
-            // as 8 and 12, map to Unknown.
-            switch ((int)res)
+            // Codes with no matching case, such as FEASFOUND, map to Unknown.
+            switch (res)
             {
-                case 0:
+                case lpsolve_return.OPTIMAL:
                     ret = SolveResult.Optimal;
                     break;
-                case -2:
+                case lpsolve_return.NOMEMORY:
                     ret = SolveResult.NoMemory;
                     break;
-                case 1:
+                case lpsolve_return.SUBOPTIMAL:
                     ret = SolveResult.SubOptimal;
                     break;
-                case 2:
+                case lpsolve_return.INFEASIBLE:
                     ret = SolveResult.Infeasible;
                     break;
-                case 3:
+                case lpsolve_return.UNBOUNDED:
                     ret = SolveResult.Unbounded;
                     break;
-                case 4:
+                case lpsolve_return.DEGENERATE:
                     ret = SolveResult.Degenerate;
                     break;
-                case 5:
+                case lpsolve_return.NUMFAILURE:
                     ret = SolveResult.NumFailure;
                     break;
-                case 6:
+                case lpsolve_return.USERABORT:
                     ret = SolveResult.UserAbort;
                     break;
-                case 7:
+                case lpsolve_return.TIMEOUT:
                     ret = SolveResult.Timeout;
                     break;
-                case 9:
+                case lpsolve_return.PRESOLVED:
                     ret = SolveResult.Presolved;
                     break;
-                case 13:
+                case lpsolve_return.NOFEASFOUND:
                     ret = SolveResult.NoFeasFound;
                     break;
-                case 11:
+                case lpsolve_return.PROCBREAK:
                     ret = SolveResult.ProcBreak;
                     break;
-                case 10:
+                case lpsolve_return.PROCFAIL:
                     ret = SolveResult.ProcFail;
                     break;
                 default:
