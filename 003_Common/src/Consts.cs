@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 namespace Common
 {
@@ -31,9 +30,9 @@ namespace Common
                         break;
                     case PlatformID.Win32Windows:
                         int minor = Environment.OSVersion.Version.Minor;
-                        // 0x5a is 90 in decimal. Minor 90 maps to "Win Me" before the switch over
-                        // 10 and 0 runs, so every other minor value goes through the inner switch.
-                        if (minor == 0x5a)
+                        // Minor 90 maps to "Win Me" before the switch over 10 and 0 runs, so every
+                        // other minor value goes through the inner switch.
+                        if (minor == 90)
                         {
                             str = "Win Me";
                         }
@@ -66,10 +65,7 @@ namespace Common
                                 str = "NT 4.0";
                                 break;
                             case 5:
-                                // The major variable is reused here to hold the minor number. Once
-                                // this line runs, major no longer holds the major version.
-                                major = Environment.OSVersion.Version.Minor;
-                                switch (major)
+                                switch (Environment.OSVersion.Version.Minor)
                                 {
                                     case 0:
                                         str = "Win 2000";
@@ -86,10 +82,7 @@ namespace Common
                                 }
                                 break;
                             case 6:
-                                // Same reuse as in the 5.x branch: from here major holds the minor
-                                // number.
-                                major = Environment.OSVersion.Version.Minor;
-                                switch (major)
+                                switch (Environment.OSVersion.Version.Minor)
                                 {
                                     case 0:
                                         str = "Vista/Server 2008";

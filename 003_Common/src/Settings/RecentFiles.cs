@@ -186,7 +186,7 @@ namespace Common.Settings
 
                 // The stored count decides how many slots are read, from the highest index down,
                 // so the list ends up oldest first.
-                int lastFile = 0 + Convert.ToInt32(_xmlDocument["Settings"]["recent_files_last"].InnerText.Trim());
+                int lastFile = Convert.ToInt32(_xmlDocument["Settings"]["recent_files_last"].InnerText.Trim());
 
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 for (int j = lastFile - 1; j >= 0; j--)
