@@ -104,9 +104,9 @@ namespace raldevan.Charts
 
             try
             {
-                // The results sheet must have window header cells in row 2 starting at column 1,
+                // The results sheet must have indicator header cells in row 2 starting at column 1,
                 // marked by Consts.RowHeaderStyle.
-                if (!((CellSelection)worksheet.Cells[2, 1]).GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
+                if (!worksheet.Cells[2, 1].GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
                 {
                     return null;
                 }
@@ -115,7 +115,7 @@ namespace raldevan.Charts
                 int i;
                 for (i = 2; i < Consts.MaxColumnNumber; i++)
                 {
-                    if (!((CellSelection)worksheet.Cells[2, i]).GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
+                    if (!worksheet.Cells[2, i].GetStyleName().Value.Trim().Equals(Consts.RowHeaderStyle))
                     {
                         // maxIndex is the number of header cells from column 1. With headers in
                         // columns 1 to 4, column 5 fails the check and maxIndex is 4.
@@ -125,50 +125,47 @@ namespace raldevan.Charts
                 }
 
                 // If no column up to Consts.MaxColumnNumber ends the header run, the sheet is
-                // rejected rather than charting that many windows.
+                // rejected rather than charting that many indicators.
                 if (i == Consts.MaxColumnNumber)
                 {
                     return null;
                 }
 
-                int colMaxIndex = maxIndex;
-
                 //列头名称
-                for (i = 0; i < colMaxIndex; i++)
+                for (i = 0; i < maxIndex; i++)
                 {
-                    string value = ((CellSelection)worksheet.Cells[2, 1 + i]).GetValue().Value.GetValueAsString(format);
-                    categories.Add(value);
+                    categories.Add(worksheet.Cells[2, 1 + i].GetValue().Value.GetValueAsString(format));
                 }
 
-                int value1Index = -1;
+                int weightRow = -1;
 
                 // The search starts in column 0 below the headers and takes the first weight row
                 // labelled as the final or the combined weight.
                 for (i = 3; i < Consts.MaxRowNumber; i++)
                 {
-                    if (((CellSelection)worksheet.Cells[i, 0]).GetStyleName().Value.Trim().Equals(Consts.WeightRowHeaderStyle))
+                    if (worksheet.Cells[i, 0].GetStyleName().Value.Trim().Equals(Consts.WeightRowHeaderStyle))
                     {
-                        string x = ((CellSelection)worksheet.Cells[i, 0]).GetValue().Value.GetValueAsString(format);
-                        if (x.Trim().Equals(Language.ComprehensiveScore) || x.Trim().Equals(Language.ComprehensiveWeight))
+                        string label = worksheet.Cells[i, 0].GetValue().Value.GetValueAsString(format);
+                        if (label.Trim().Equals(Language.ComprehensiveScore) || label.Trim().Equals(Language.ComprehensiveWeight))
                         {
-                            value1Index = i;
+                            weightRow = i;
                             break;
                         }
                     }
                 }
 
                 // The loop breaks on a match, so reaching MaxRowNumber means no row was found.
-                if ((i == Consts.MaxRowNumber) || value1Index == -1)
+                if ((i == Consts.MaxRowNumber) || weightRow == -1)
                 {
                     return null;
                 }
 
-                for (i = 0; i < colMaxIndex; i++)
+                for (i = 0; i < maxIndex; i++)
                 {
                     double val;
                     try
                     {
-                        val = double.Parse(((CellSelection)worksheet.Cells[value1Index, 1 + i]).GetValue().Value.GetResultValueAsString(format1));
+                        val = double.Parse(worksheet.Cells[weightRow, 1 + i].GetValue().Value.GetResultValueAsString(format1));
                     }
                     catch (Exception e)
                     {
@@ -188,11 +185,10 @@ namespace raldevan.Charts
             List<BaseData> datas = new List<BaseData>();
 
             // categories and values always have the same length here, since both loops run
-            // colMaxIndex times.
+            // maxIndex times.
             for (int j = 0; j < categories.Count; j++)
             {
-                BaseData data = new BaseData(categories[j], values[j]);
-                datas.Add(data);
+                datas.Add(new BaseData(categories[j], values[j]));
             }
 
             return datas;
