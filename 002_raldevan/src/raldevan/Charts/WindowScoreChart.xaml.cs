@@ -78,8 +78,7 @@ namespace raldevan.Charts {
                 for(int i = 0; i < GroupCount; i++) {
                     val += data[i][j].Val;
                 }
-                BaseData d = new BaseData(data[0][j].RepresentativeName, val);
-                baseData.Add(d);
+                baseData.Add(new BaseData(data[0][j].RepresentativeName, val));
             }
             if(palette == null) palette = ChartPalettes.Material;
             if(chartProp == null) chartProp = new ChartProp();
@@ -140,33 +139,31 @@ namespace raldevan.Charts {
         private void CbShowGrid_Checked(object sender , RoutedEventArgs e) {
             ChartProp p;
             if(CbShowGrid.IsChecked == true) {
-                // These casts require every control's ChartProperties to be a ChartProp, otherwise
-                // they throw.
-                p = (ChartProp)MdChartControlBelt.ChartProperties;
+                p = MdChartControlBelt.ChartProperties;
                 // Grid lines follow the value axis. Horizontal (belt) charts use X and vertical
                 // (bar) charts use Y.
                 p.MajorLinesVisibility = GridLineVisibility.X;
                 MdChartControlBelt.ChartProperties = p;
-                p = (ChartProp)MdChartControlBar.ChartProperties;
+                p = MdChartControlBar.ChartProperties;
                 p.MajorLinesVisibility = GridLineVisibility.Y;
                 MdChartControlBar.ChartProperties = p;
-                p = (ChartProp)MdChartControlBarVertical.ChartProperties;
+                p = MdChartControlBarVertical.ChartProperties;
                 p.MajorLinesVisibility = GridLineVisibility.Y;
                 MdChartControlBarVertical.ChartProperties = p;
-                p = (ChartProp)MdChartControlBarHorizonal.ChartProperties;
+                p = MdChartControlBarHorizonal.ChartProperties;
                 p.MajorLinesVisibility = GridLineVisibility.X;
                 MdChartControlBarHorizonal.ChartProperties = p;
             } else {
-                p = (ChartProp)MdChartControlBelt.ChartProperties;
+                p = MdChartControlBelt.ChartProperties;
                 p.MajorLinesVisibility = GridLineVisibility.None;
                 MdChartControlBelt.ChartProperties = p;
-                p = (ChartProp)MdChartControlBar.ChartProperties;
+                p = MdChartControlBar.ChartProperties;
                 p.MajorLinesVisibility = GridLineVisibility.None;
                 MdChartControlBar.ChartProperties = p;
-                p = (ChartProp)MdChartControlBarVertical.ChartProperties;
+                p = MdChartControlBarVertical.ChartProperties;
                 p.MajorLinesVisibility = GridLineVisibility.None;
                 MdChartControlBarVertical.ChartProperties = p;
-                p = (ChartProp)MdChartControlBarHorizonal.ChartProperties;
+                p = MdChartControlBarHorizonal.ChartProperties;
                 p.MajorLinesVisibility = GridLineVisibility.None;
                 MdChartControlBarHorizonal.ChartProperties = p;
             }
@@ -194,14 +191,12 @@ namespace raldevan.Charts {
         }
 
         private void BnSaveToFile_Click(object sender , RoutedEventArgs e) {
-            bool? result;
             Microsoft.Win32.SaveFileDialog saveFile = new Microsoft.Win32.SaveFileDialog {
                 DefaultExt = ".png",
                 Title = "将图像保存到...",
                 Filter = "PNG 可移植网络图形文件 (*.png)|*.png",
             };
-            result = saveFile.ShowDialog();
-            if(result != true) return;
+            if(saveFile.ShowDialog() != true) return;
 
             String selectedFile = saveFile.FileName;
             try {
@@ -229,8 +224,7 @@ namespace raldevan.Charts {
                 try { System.IO.File.Delete(tmp); } catch(Exception) { }
                 return;
             }
-            Worksheet activeWorksheet = this.sheet;
-            FloatingImage image = new FloatingImage(activeWorksheet , new CellIndex(row , col) , 0 , 0);
+            FloatingImage image = new FloatingImage(sheet , new CellIndex(row , col) , 0 , 0);
             try {
                 // The stream is closed once the ImageSource has been built, so the temp file can
                 // be deleted afterwards.
@@ -252,7 +246,7 @@ namespace raldevan.Charts {
                     image.Width = image.Width / 1.5;
                     image.Height = image.Height / 1.5;
                 }
-                activeWorksheet.Shapes.Add(image);
+                sheet.Shapes.Add(image);
             } catch(Exception ex) {
                 MessageBox.Show("将图像插入到表格中时出现错误。\r\n" + ex.Message , "错误" , MessageBoxButton.OK , MessageBoxImage.Error);
             }

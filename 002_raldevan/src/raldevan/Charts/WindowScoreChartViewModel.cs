@@ -82,8 +82,8 @@ namespace raldevan.Charts
 		/// </summary>
 		public static List<List<BaseMultiData>> ReadScores(Worksheet worksheet, out string label, out bool isMultiSeries)
 		{
-			int i, num_start_col = -1, score_end_col = -1;
-			bool has_class_back_num = false, has_male_female = false;
+			int i, header_end_col = -1, score_end_col = -1;
+			bool is_topsis = false, is_vikor = false;
 			int row_count = 0, weight_row = -1, data_start_row = -1;
 			double result = 0;
 
@@ -95,17 +95,17 @@ namespace raldevan.Charts
 			try
 			{
 				//先頭列ヘッダチェック
-				if (worksheet.Cells[2, 1].GetStyleName().Value.ToString() != Consts.RowHeaderStyle)
+				if (worksheet.Cells[2, 1].GetStyleName().Value != Consts.RowHeaderStyle)
 				{
 					throw new FormatException("指定の形式のファイルではありません");
 				}
 
 				// Scans right from column 2 while cells keep the row-header style. The first column with
-				// another style ends the run, and num_start_col is the last header column. For example,
-				// header columns 1–4 give num_start_col = 4.
+				// another style ends the run, and header_end_col is the last header column. For example,
+				// header columns 1–4 give header_end_col = 4.
 				for (i = 2; i < Consts.MaxColumnNumber; i++)
 				{
-					if (worksheet.Cells[2, i].GetStyleName().Value.ToString() != Consts.RowHeaderStyle) break;
+					if (worksheet.Cells[2, i].GetStyleName().Value != Consts.RowHeaderStyle) break;
 				}
 
 				//最終列まで終了
@@ -114,13 +114,13 @@ namespace raldevan.Charts
 					throw new FormatException("指定の形式のファイルではありません");
 				}
 
-				num_start_col = i - 1;
+				header_end_col = i - 1;
 
 				// Score-header columns must follow the row-header run directly. score_end_col becomes the
 				// last of them, and its label decides the layout.
-				for (i = num_start_col + 1; i < Consts.MaxColumnNumber; i++)
+				for (i = header_end_col + 1; i < Consts.MaxColumnNumber; i++)
 				{
-					if (worksheet.Cells[2, i].GetStyleName().Value.ToString() != Consts.ScoreColumnHeaderStyle) break;
+					if (worksheet.Cells[2, i].GetStyleName().Value != Consts.ScoreColumnHeaderStyle) break;
 				}
 
 				//最終列まで終了
@@ -133,7 +133,7 @@ namespace raldevan.Charts
 
 				// The last result column is the rank of a weighted sum, of TOPSIS or the compromise of
 				// VIKOR.
-				string header = worksheet.Cells[2, score_end_col].GetValue().Value.GetValueAsString(format).ToString();
+				string header = worksheet.Cells[2, score_end_col].GetValue().Value.GetValueAsString(format);
 				if (header != "归一化指标" && header != "$TopsisEvaMethod_CalcColumnTitles_Title4" && header != "折中方案")
 				{
 					throw new FormatException("評点・評価点列が見つからなかったため処理を終了します");
@@ -143,21 +143,21 @@ namespace raldevan.Charts
 				// means the weighted multi-series chart, TOPSIS's closeness means one value per row from
 				// that same column, and VIKOR's overall rank means one value per row from five columns
 				// further left, its Q.
-				header = worksheet.Cells[2, score_end_col - 1].GetValue().Value.GetValueAsString(format).ToString();
+				header = worksheet.Cells[2, score_end_col - 1].GetValue().Value.GetValueAsString(format);
 				if (header == "方案指标")
 				{
-					has_class_back_num = false;
-					has_male_female = false;
+					is_topsis = false;
+					is_vikor = false;
 				}
 				else if (header == "$TopsisEvaMethod_CalcColumnTitles_Title3")
 				{
-					has_class_back_num = true;
-					has_male_female = false;
+					is_topsis = true;
+					is_vikor = false;
 				}
 				else if (header == "综合排序")
 				{
-					has_class_back_num = false;
-					has_male_female = true;
+					is_topsis = false;
+					is_vikor = true;
 				}
 				else
 				{
@@ -173,20 +173,20 @@ namespace raldevan.Charts
 				throw new FormatException("指定の形式のファイルではありません");
 			}
 
-			List<string> user_column_list = new List<string>();
-			List<double> user_column_weight_list = new List<double>();
+			List<string> row_name_list = new List<string>();
+			List<double> row_value_list = new List<double>();
 
 			//各見出し行項目取得・重み付け行取得
 			for (i = 3; i < Consts.MaxRowNumber; i++)
 			{
-				if (worksheet.Cells[i, 0].GetStyleName().Value.ToString() != Consts.WeightRowHeaderStyle)
+				if (worksheet.Cells[i, 0].GetStyleName().Value != Consts.WeightRowHeaderStyle)
 				{
-					user_column_list.Add(worksheet.Cells[i, 0].GetValue().Value.GetValueAsString(format));
+					row_name_list.Add(worksheet.Cells[i, 0].GetValue().Value.GetValueAsString(format));
 					continue;
 				}
 
 				string weight_label = worksheet.Cells[i, 0].GetValue().Value.GetValueAsString(format);
-				if (weight_label.ToString() == Language.ComprehensiveScore || weight_label.ToString() == Language.ComprehensiveWeight)
+				if (weight_label == Language.ComprehensiveScore || weight_label == Language.ComprehensiveWeight)
 				{
 					weight_row = i;
 					break;
@@ -199,13 +199,13 @@ namespace raldevan.Charts
 				throw new FormatException("指定の形式のファイルではありません");
 			}
 
-			row_count = user_column_list.Count;
+			row_count = row_name_list.Count;
 
-			if (has_class_back_num || has_male_female)
+			if (is_topsis || is_vikor)
 			{
 				// TOPSIS's closeness stands just left of its rank, VIKOR's Q five columns left of
 				// its compromise.
-				int value_col = has_class_back_num ? score_end_col - 1 : score_end_col - 5;
+				int value_col = is_topsis ? score_end_col - 1 : score_end_col - 5;
 				for (i = 0; i < row_count; i++)
 				{
 					try
@@ -217,7 +217,7 @@ namespace raldevan.Charts
 					{
 						result = 0;
 					}
-					user_column_weight_list.Add(result);
+					row_value_list.Add(result);
 				}
 
 				List<List<BaseMultiData>> data_list = new List<List<BaseMultiData>>();
@@ -226,8 +226,7 @@ namespace raldevan.Charts
 
 				for (i = 0; i < row_count; i++)
 				{
-					BaseMultiData temp_data = new BaseMultiData(user_column_list[i], value_label, user_column_weight_list[i]);
-					temp_list.Add(temp_data);
+					temp_list.Add(new BaseMultiData(row_name_list[i], value_label, row_value_list[i]));
 				}
 
 				data_list.Add(temp_list);
@@ -240,14 +239,14 @@ namespace raldevan.Charts
 			// The title of the normalised table sits either two or three rows below the weight row.
 			// Item data starts three rows after it, so at weight_row + 5 or weight_row + 6. For example,
 			// a weight row of 10 with the title at 12 gives data starting at 15.
-			string class_label1 = worksheet.Cells[weight_row + 2, 0].GetValue().Value.GetValueAsString(format).ToString();
-			string class_label2 = worksheet.Cells[weight_row + 3, 0].GetValue().Value.GetValueAsString(format).ToString();
+			string class_label1 = worksheet.Cells[weight_row + 2, 0].GetValue().Value.GetValueAsString(format);
+			string class_label2 = worksheet.Cells[weight_row + 3, 0].GetValue().Value.GetValueAsString(format);
 
-			if (class_label1.ToString() == Language.Rank)
+			if (class_label1 == Language.Rank)
 			{
 				data_start_row = weight_row + 5;
 			}
-			else if (class_label2.ToString() == Language.Rank)
+			else if (class_label2 == Language.Rank)
 			{
 				data_start_row = weight_row + 6;
 			}
@@ -259,13 +258,13 @@ namespace raldevan.Charts
 			//出力項目が一致しているかを調査
 			for (i = 0; i < row_count; i++)
 			{
-				if (worksheet.Cells[data_start_row + i, 0].GetStyleName().Value.ToString() != Consts.ColumnHeaderStdStyle)
+				if (worksheet.Cells[data_start_row + i, 0].GetStyleName().Value != Consts.ColumnHeaderStdStyle)
 				{
 					throw new FormatException("クラス帯のプルダウン選択(「組未満」の列)が無いため、画面を終了します。");
 				}
 
-				string comp_data = worksheet.Cells[3 + i, 0].GetValue().Value.GetValueAsString(format).ToString();
-				if (worksheet.Cells[data_start_row + i, 0].GetValue().Value.GetValueAsString(format).ToString().ToString() != comp_data.ToString())
+				string comp_data = worksheet.Cells[3 + i, 0].GetValue().Value.GetValueAsString(format);
+				if (worksheet.Cells[data_start_row + i, 0].GetValue().Value.GetValueAsString(format) != comp_data)
 				{
 					throw new FormatException("不正なデータが含まれているために画面が開けません");
 				}
@@ -273,16 +272,16 @@ namespace raldevan.Charts
 
 			List<List<BaseMultiData>> wklist = new List<List<BaseMultiData>>();
 
-			// Builds one series per header column 1..num_start_col, using the header text as the series
+			// Builds one series per header column 1..header_end_col, using the header text as the series
 			// name and one point per item row.
-			for (i = 0; i < num_start_col; i++)
+			for (i = 0; i < header_end_col; i++)
 			{
 				List<BaseMultiData> wkdata = new List<BaseMultiData>();
-				string l_big = worksheet.Cells[2, 1 + i].GetValue().Value.GetValueAsString(format).ToString();
+				string series_name = worksheet.Cells[2, 1 + i].GetValue().Value.GetValueAsString(format);
 
 				for (int j = 0; j < row_count; j++)
 				{
-					string l_small = worksheet.Cells[data_start_row + j, 0].GetValue().Value.GetValueAsString(format).ToString();
+					string row_name = worksheet.Cells[data_start_row + j, 0].GetValue().Value.GetValueAsString(format);
 					double score;
 					double weight;
 
@@ -305,10 +304,7 @@ namespace raldevan.Charts
 					}
 
 					// For example, a score of 80.0 with a weight of 1.5 gives 120.0.
-					result = score * weight;
-
-					BaseMultiData wkbasedata = new BaseMultiData(l_small, l_big, result);
-					wkdata.Add(wkbasedata);
+					wkdata.Add(new BaseMultiData(row_name, series_name, score * weight));
 				}
 
 				wklist.Add(wkdata);
