@@ -68,7 +68,7 @@ namespace raldevan.FunctionDialogs
             RadGridViewMain.Columns[1].Header = "Value";
 
             RadGridViewMain.Columns[0].Width = 226;
-            ((GridViewDataColumn)RadGridViewMain.Columns[0]).Header = "Weight";
+            RadGridViewMain.Columns[0].Header = "Weight";
             RadGridViewMain.Columns[0].IsFilterable = false;
             ((GridViewDataColumn)RadGridViewMain.Columns[0]).IsSortable = false;
             ((GridViewDataColumn)RadGridViewMain.Columns[0]).IsReadOnly = true;
@@ -87,7 +87,7 @@ namespace raldevan.FunctionDialogs
             RadGridViewAhp.Columns[1].Header = "Value";
 
             RadGridViewAhp.Columns[0].Width = 226;
-            ((GridViewDataColumn)RadGridViewAhp.Columns[0]).Header = "Name";
+            RadGridViewAhp.Columns[0].Header = "Name";
             RadGridViewAhp.Columns[0].IsFilterable = false;
             ((GridViewDataColumn)RadGridViewAhp.Columns[0]).IsSortable = false;
             ((GridViewDataColumn)RadGridViewAhp.Columns[0]).IsReadOnly = true;
@@ -133,18 +133,13 @@ namespace raldevan.FunctionDialogs
                     totalWeightChange += weight.Weight;
             }
 
-            var sumEqualsOne = CheckBoxSumEqualsOne.IsChecked;
-            var flag = false;
             // IsChecked is a nullable bool, so only an explicit true turns on the sum check; an
             // indeterminate state counts as unchecked.
-            if (sumEqualsOne == true)
-            {
-                flag = true;
-            }
+            var sumEqualsOne = CheckBoxSumEqualsOne.IsChecked;
 
             // The tolerance of 0.0001 absorbs floating-point rounding, so for example 0.3 + 0.3 +
             // 0.4 is accepted as summing to one even if the double total is not exactly 1.0.
-            if (flag && !(Math.Abs(totalWeightChange - 1) < 0.0001))
+            if (sumEqualsOne == true && !(Math.Abs(totalWeightChange - 1) < 0.0001))
             {
                 MessageBox.Show(this, "Sum of all element weights must equal to 1.0", "Error", MessageBoxButton.OK,
                     MessageBoxImage.Error);
@@ -167,7 +162,7 @@ namespace raldevan.FunctionDialogs
                 // Results are written by row index, so Weights and WeightsName keep the grid's row
                 // order; a row that is not a CustomWeights leaves its slot at the default of 0 and
                 // null.
-                WeightsName[i] = (string)weight.Name;
+                WeightsName[i] = weight.Name;
                 Weights[i] = weight.Weight;
             }
 
@@ -207,10 +202,10 @@ namespace raldevan.FunctionDialogs
             var data = Clipboard.GetDataObject();
             if (data.GetDataPresent(DataFormats.Text) == false)
                 return;
-            var weightSum = -1.0;
+            var clipboardWeight = -1.0;
             try
             {
-                weightSum = Convert.ToDouble((string)data.GetData(DataFormats.Text));
+                clipboardWeight = Convert.ToDouble((string)data.GetData(DataFormats.Text));
             }
             catch (Exception)
             {
@@ -219,18 +214,18 @@ namespace raldevan.FunctionDialogs
                 return;
             }
 
-            ((CustomWeights)RadGridViewMain.SelectedItem).Weight = weightSum;
+            ((CustomWeights)RadGridViewMain.SelectedItem).Weight = clipboardWeight;
 
             var n = RadGridViewMain.Items.Count;
-            var weightValue = 0.0;
+            var totalWeight = 0.0;
             for (var i = 0; i < n; i++)
             {
                 var weight = RadGridViewMain.Items[i] as CustomWeights;
                 if (weight != null)
-                    weightValue += weight.Weight;
+                    totalWeight += weight.Weight;
             }
 
-            LabelTotalWeight.Content = weightValue.ToString("F03");
+            LabelTotalWeight.Content = totalWeight.ToString("F03");
         }
 
         /// <summary>

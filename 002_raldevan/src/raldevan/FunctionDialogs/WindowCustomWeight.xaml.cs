@@ -175,7 +175,7 @@ namespace raldevan.FunctionDialogs
             {
                 customWeights = RadGridViewMain.Items[index] as Common.CustomWeights;
 
-                this._customWeightsName[index] = (string)customWeights.Name;
+                this._customWeightsName[index] = customWeights.Name;
                 this._customWeights[index] = customWeights.Weight;
             }
 
@@ -204,11 +204,9 @@ namespace raldevan.FunctionDialogs
             dlg.Title = Consts.WeightFileDialogTitle;
 
             // Display OpenFileDialog by calling ShowDialog method 
-            Nullable<Boolean> result = dlg.ShowDialog();
-
             // A cancelled or closed dialog returns false or null; both leave the weights
             // untouched.
-            if (result != true)
+            if (dlg.ShowDialog() != true)
             {
                 return;
             }
@@ -336,7 +334,7 @@ namespace raldevan.FunctionDialogs
                     return;
                 }
 
-                weightsName[index] = (string)customWeights.Name;
+                weightsName[index] = customWeights.Name;
                 weights[index] = customWeights.Weight;
                 index++;
             }
@@ -350,9 +348,7 @@ namespace raldevan.FunctionDialogs
             dlg.Title = "Export Weights";
 
             // Display SaveFileDialog by calling ShowDialog method 
-            Nullable<Boolean> result = dlg.ShowDialog();
-
-            if (result != true)
+            if (dlg.ShowDialog() != true)
             {
                 return;
             }
