@@ -147,7 +147,7 @@ namespace raldevan.ViewModel
         private BackgroundWorker SaveWorker;
         private BackgroundWorker ExportWorker;
         private string m_filename;
-        private string m_tempfilename;
+        private string m_targetFilename;
         private Dispatcher m_ThreadUIDispatcher;
 
         public Dispatcher ThreadUIDispatcher
@@ -220,14 +220,14 @@ namespace raldevan.ViewModel
             }
         }
 
-        private string[] m_OptionWeights;
+        private string[] m_CustomWeightsName;
 
         public string[] CustomWeightsName
         {
-            get { return m_OptionWeights; }
+            get { return m_CustomWeightsName; }
             set
             {
-                m_OptionWeights = value;
+                m_CustomWeightsName = value;
                 OnPropertyChanged("CustomWeightsName");
             }
         }
@@ -512,7 +512,7 @@ namespace raldevan.ViewModel
             RecentFiles recentFile = null;
             try
             {
-                recentFile = new RecentFiles((string)Consts.RecentFilePathname);
+                recentFile = new RecentFiles(Consts.RecentFilePathname);
             }
             catch (Exception)
             {
@@ -564,13 +564,13 @@ namespace raldevan.ViewModel
         {
             try
             {
-                Stream stream = new FileStream(m_tempfilename, FileMode.Create);
+                Stream stream = new FileStream(m_targetFilename, FileMode.Create);
 
                 // Save to the stream.
                 ThreadUIDispatcher.Invoke(SaveWorkbookInvokeDelegate, Workbook, stream);
                 // These setters raise PropertyChanged and rename the workbook from the worker
                 // thread.
-                CurrentDocument = m_tempfilename;
+                CurrentDocument = m_targetFilename;
                 SavedJustnow = true;
 
                 IsDirty = false;
@@ -596,7 +596,7 @@ namespace raldevan.ViewModel
                 return;
             }
 
-            InsertRecentFile(m_tempfilename);
+            InsertRecentFile(m_targetFilename);
         }
 
         private void ExportFile(object sender, DoWorkEventArgs e)
@@ -604,7 +604,7 @@ namespace raldevan.ViewModel
             IWorkbookFormatProvider provider;
             // With no dot in the name, LastIndexOf returns -1 and the whole file name is taken as
             // the extension.
-            string extName = m_tempfilename.Substring(m_tempfilename.LastIndexOf(@".", StringComparison.Ordinal) + 1);
+            string extName = m_targetFilename.Substring(m_targetFilename.LastIndexOf(@".", StringComparison.Ordinal) + 1);
             Workbook result;
             // Extensions are compared case-sensitively, so "XML" or "Csv" falls through to the
             // xlsx provider below.
@@ -722,7 +722,7 @@ namespace raldevan.ViewModel
             {
                 try
                 {
-                    Stream stream = new FileStream(m_tempfilename, FileMode.Create);
+                    Stream stream = new FileStream(m_targetFilename, FileMode.Create);
                     ThreadUIDispatcher.Invoke(SaveWorkbookInvokeDelegate, result, stream);
                     e.Result = true;
                 }
@@ -735,7 +735,7 @@ namespace raldevan.ViewModel
             {
                 try
                 {
-                    using (Stream stream = new FileStream(m_tempfilename, FileMode.Create))
+                    using (Stream stream = new FileStream(m_targetFilename, FileMode.Create))
                     {
                         provider.Export(result, stream);
                     }
@@ -827,7 +827,7 @@ namespace raldevan.ViewModel
             {
                 // Loads the embedded template workbook, so a new document starts from its layout
                 // rather than an empty sheet.
-                using (Stream stream = (Stream)FileHelper.GetSampleResourceStream(MODEL_NAME))
+                using (Stream stream = FileHelper.GetSampleResourceStream(MODEL_NAME))
                 {
                     Workbook = new XlsxFormatProvider().Import(stream) as Workbook;
                     if (Workbook != null)
@@ -896,9 +896,7 @@ namespace raldevan.ViewModel
             openFileDialog.DefaultExt = Consts.ExtFilename;
             openFileDialog.Title = Resources.OpenDlgTitle;
 
-            bool? userClickedOpen = openFileDialog.ShowDialog();
-
-            if (userClickedOpen == true)
+            if (openFileDialog.ShowDialog() == true)
             {
                 m_filename = openFileDialog.FileName;
                 BusyContentString = Resources.Busyhintstr_opening;
@@ -939,19 +937,18 @@ namespace raldevan.ViewModel
             else
             {
                 // An existing document is saved in place to its current path without a dialog.
-                m_tempfilename = m_currentDocument;
+                m_targetFilename = m_currentDocument;
             }
 
             if (m_currentDocument == null)
             {
-                bool? userClickedOpen = saveFileDialog.ShowDialog();
-                if (userClickedOpen != true)
+                if (saveFileDialog.ShowDialog() != true)
                 {
                     return;
                 }
                 else
                 {
-                    m_tempfilename = saveFileDialog.FileName;
+                    m_targetFilename = saveFileDialog.FileName;
                 }
             }
 
@@ -988,14 +985,13 @@ namespace raldevan.ViewModel
             saveFileDialog.Filter = Consts.SoftwareName + Resources.OpenFileFilterString + Consts.ExtFilename;
             saveFileDialog.DefaultExt = Consts.ExtFilename;
             saveFileDialog.Title = Resources.SaveAsDlgTitle;
-            bool? userClickedOpen = saveFileDialog.ShowDialog();
-            if (userClickedOpen != true)
+            if (saveFileDialog.ShowDialog() != true)
             {
                 return;
             }
             else
             {
-                m_tempfilename = saveFileDialog.FileName;
+                m_targetFilename = saveFileDialog.FileName;
             }
 
             BusyContentString = Resources.Busyhintstr_savingas;
@@ -1034,8 +1030,7 @@ namespace raldevan.ViewModel
             // A name typed without an extension gets the report's own one.
             saveFileDialog.DefaultExt = e is string filter ? filter.Substring(filter.LastIndexOf('.')) : ".xml";
             saveFileDialog.Title = Resources.SaveAsDlgTitle;
-            bool? userClickedOpen = saveFileDialog.ShowDialog();
-            if (userClickedOpen != true)
+            if (saveFileDialog.ShowDialog() != true)
             {
                 return;
             }
@@ -1044,7 +1039,7 @@ namespace raldevan.ViewModel
             IsBusy = true;
             // The target path is stored just before the worker starts; ExportFile reads only this
             // field.
-            m_tempfilename = saveFileDialog.FileName;
+            m_targetFilename = saveFileDialog.FileName;
             ExportWorker.RunWorkerAsync();
         }
 
