@@ -39,10 +39,8 @@ namespace raldevan
                 // Settings is built on each click, so every toggle writes the file immediately.
                 var settings = new Settings(Consts.ConfigFilePathname);
 
-                var res = this.CheckBoxShow.IsChecked;
-
                 // IsChecked is bool?, so null takes the else branch and writes "yes".
-                if (res == true)
+                if (this.CheckBoxShow.IsChecked == true)
                 {
                     settings.SetValueByKey("IsShowTipsWindowAtStartup", "no");
                 }

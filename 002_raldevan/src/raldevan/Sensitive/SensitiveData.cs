@@ -131,13 +131,11 @@ namespace raldevan.Sensitive
                 List<IElement> ret = new List<IElement>(_criteriaName.Count);
                 for (int i = 0; i < _criteriaName.Count; ++i)
                 {
-                    IElement o = new SenAnalysisTreeData(
+                    ret.Add(new SenAnalysisTreeData(
                         Guid.NewGuid(),
                         _criteriaName[i],
                         _criteriaName[i],
-                        _criteriaWeight[i])
-                        ;
-                    ret.Add(o);
+                        _criteriaWeight[i]));
                 }
 
                 return ret;

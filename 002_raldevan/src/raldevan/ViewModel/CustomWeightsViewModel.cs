@@ -25,8 +25,7 @@ namespace raldevan.ViewModel
             ObservableCollection<CustomWeights> item = new ObservableCollection<CustomWeights>();
             for (int k = 0; k < names.Length; k++)
             {
-                CustomWeights cr = new CustomWeights(names[k], weights[k]);
-                item.Add(cr);
+                item.Add(new CustomWeights(names[k], weights[k]));
             }
             return item;
         }
