@@ -65,7 +65,7 @@ namespace raldevan.Tests
             }
 
             Assert.Equal(new[] { NormalizeType.Benefit, NormalizeType.Cost, NormalizeType.LinearBenefit, NormalizeType.LinearCost, NormalizeType.Vector },
-                new[] { Consts.FilledFactorCell, Consts.FilledAlterCell, Consts.FilledCategoryCell, Consts.FilledProbabilityCell, Consts.FilledWeightCell }
+                new[] { Consts.FilledBenefitCell, Consts.FilledCostCell, Consts.FilledLinearBenefitCell, Consts.FilledLinearCostCell, Consts.FilledVectorCell }
                     .Select(m => NormalizeInfo.FromMarker(m).Type));
         }
 

@@ -38,11 +38,11 @@ namespace raldevan
         /// the three-digit code of its NormalizeType (benefit, cost, linear benefit, linear cost,
         /// vector), which the calculation reads back.
         /// </summary>
-        public static string FilledFactorCell;
-        public static string FilledAlterCell;
-        public static string FilledCategoryCell;
-        public static string FilledProbabilityCell;
-        public static string FilledWeightCell;
+        public static string FilledBenefitCell;
+        public static string FilledCostCell;
+        public static string FilledLinearBenefitCell;
+        public static string FilledLinearCostCell;
+        public static string FilledVectorCell;
 
         /// <summary>
         /// Shows a number with every decimal it has, so that the text converts back to the same value.
@@ -149,11 +149,11 @@ namespace raldevan
             // style.
             StdMethodSettingStyle = @"WeightRowStyle";
 
-            FilledFactorCell = @"000 benefit";
-            FilledAlterCell = @"001 cost";
-            FilledCategoryCell = @"003 linear benefit";
-            FilledProbabilityCell = @"004 linear cost";
-            FilledWeightCell = @"006 vector";
+            FilledBenefitCell = @"000 benefit";
+            FilledCostCell = @"001 cost";
+            FilledLinearBenefitCell = @"003 linear benefit";
+            FilledLinearCostCell = @"004 linear cost";
+            FilledVectorCell = @"006 vector";
             DecimalFormat = @"0.###############";
 
             DownloadUrl = @"http://www.product.example/download/evageneral.html";

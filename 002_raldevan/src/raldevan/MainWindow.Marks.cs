@@ -88,7 +88,7 @@ namespace raldevan
                 var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
                 // Any existing content of the cell is replaced by the marker, and the style shows
                 // it as a settings cell.
-                cell.SetValue(Consts.FilledFactorCell);
+                cell.SetValue(Consts.FilledBenefitCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
@@ -111,7 +111,7 @@ namespace raldevan
             foreach (var column in columns)
             {
                 var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
-                cell.SetValue(Consts.FilledAlterCell);
+                cell.SetValue(Consts.FilledCostCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
@@ -132,7 +132,7 @@ namespace raldevan
             foreach (var column in columns)
             {
                 var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
-                cell.SetValue(Consts.FilledCategoryCell);
+                cell.SetValue(Consts.FilledLinearBenefitCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
@@ -153,7 +153,7 @@ namespace raldevan
             foreach (var column in columns)
             {
                 var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
-                cell.SetValue(Consts.FilledProbabilityCell);
+                cell.SetValue(Consts.FilledLinearCostCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
@@ -230,7 +230,7 @@ namespace raldevan
             foreach (var column in columns)
             {
                 var cell = viewModel.Workbook.Worksheets[0].Cells[row, column];
-                cell.SetValue(Consts.FilledWeightCell);
+                cell.SetValue(Consts.FilledVectorCell);
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
