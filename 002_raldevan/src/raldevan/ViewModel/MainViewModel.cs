@@ -105,8 +105,7 @@ namespace raldevan.ViewModel
                         // empty and the file name is the whole entry.
                         int index = recentFile.RecentFilesList[i].LastIndexOf('\\');
                         string initialDirectory = recentFile.RecentFilesList[i].Substring(0, index + 1);
-                        RecentFileInfo recentFileInfo = new RecentFileInfo(recentFile.RecentFilesList[i].Substring(index + 1), initialDirectory);
-                        m_Records.Add(recentFileInfo);
+                        m_Records.Add(new RecentFileInfo(recentFile.RecentFilesList[i].Substring(index + 1), initialDirectory));
                     }
                     return m_Records;
                 }
@@ -136,8 +135,7 @@ namespace raldevan.ViewModel
                     {
                         int index = recentFile.RecentFilesList[i].LastIndexOf('\\');
                         string initialDirectory = recentFile.RecentFilesList[i].Substring(0, index + 1);
-                        RecentFileInfo recentFileInfo = new RecentFileInfo(recentFile.RecentFilesList[i].Substring(index + 1), initialDirectory);
-                        m_Records.Add(recentFileInfo);
+                        m_Records.Add(new RecentFileInfo(recentFile.RecentFilesList[i].Substring(index + 1), initialDirectory));
                     }
                 }
                 OnPropertyChanged("RecentFileInfos");
@@ -1136,8 +1134,7 @@ namespace raldevan.ViewModel
                         scroes = 0;
                     }
 
-                    AhpAlternative alternative = new AhpAlternative(id, name, scroes);
-                    readedAhpWeights.Add(alternative);
+                    readedAhpWeights.Add(new AhpAlternative(id, name, scroes));
                 }
                 return readedAhpWeights;
             }
