@@ -330,28 +330,28 @@ namespace raldevan.Charts
 		/// </summary>
 		void MakeColors()
 		{
-			var i = new List<ChartPalette>();
-			i.Add(ChartPalettes.Material);
-			i.Add(ChartPalettes.Office2016);
-			i.Add(ChartPalettes.Green);
-			i.Add(ChartPalettes.VisualStudio2013);
-			i.Add(ChartPalettes.Office2013);
-			i.Add(ChartPalettes.Windows8);
-			i.Add(ChartPalettes.Arctic);
-			i.Add(ChartPalettes.Autumn);
-			i.Add(ChartPalettes.Cold);
-			i.Add(ChartPalettes.Flower);
-			i.Add(ChartPalettes.Forest);
-			i.Add(ChartPalettes.Grayscale);
-			i.Add(ChartPalettes.Ground);
-			i.Add(ChartPalettes.Lilac);
-			i.Add(ChartPalettes.Natural);
-			i.Add(ChartPalettes.Pastel);
-			i.Add(ChartPalettes.Rainbow);
-			i.Add(ChartPalettes.Spring);
-			i.Add(ChartPalettes.Summer);
-			i.Add(ChartPalettes.Warm);
-			Palettes = i;
+			var palettes = new List<ChartPalette>();
+			palettes.Add(ChartPalettes.Material);
+			palettes.Add(ChartPalettes.Office2016);
+			palettes.Add(ChartPalettes.Green);
+			palettes.Add(ChartPalettes.VisualStudio2013);
+			palettes.Add(ChartPalettes.Office2013);
+			palettes.Add(ChartPalettes.Windows8);
+			palettes.Add(ChartPalettes.Arctic);
+			palettes.Add(ChartPalettes.Autumn);
+			palettes.Add(ChartPalettes.Cold);
+			palettes.Add(ChartPalettes.Flower);
+			palettes.Add(ChartPalettes.Forest);
+			palettes.Add(ChartPalettes.Grayscale);
+			palettes.Add(ChartPalettes.Ground);
+			palettes.Add(ChartPalettes.Lilac);
+			palettes.Add(ChartPalettes.Natural);
+			palettes.Add(ChartPalettes.Pastel);
+			palettes.Add(ChartPalettes.Rainbow);
+			palettes.Add(ChartPalettes.Spring);
+			palettes.Add(ChartPalettes.Summer);
+			palettes.Add(ChartPalettes.Warm);
+			Palettes = palettes;
 			Palette = ChartPalettes.Material;
 		}
 
