@@ -169,14 +169,14 @@ namespace raldevan.Charts {
             }
         }
 
-        private void CbSort_Checked(object sender , RoutedEventArgs e) {
+        private void CbSortDescend_Checked(object sender , RoutedEventArgs e) {
             // Clicking the descending box re-sorts both single charts in the new direction. The
             // multi-group charts are never sorted.
             MdChartControlBarVertical.Sort(CbSortDescend.IsChecked);
             MdChartControlBarHorizonal.Sort(CbSortDescend.IsChecked);
         }
 
-        private void CbSort_Unchecked(object sender , RoutedEventArgs e) {
+        private void CbSort_Checked(object sender , RoutedEventArgs e) {
             if(CbSort.IsChecked == true) {
                 CbSortDescend.IsEnabled = true;
                 MdChartControlBarVertical.Sort(CbSortDescend.IsChecked);
