@@ -886,9 +886,7 @@ namespace raldevan.ViewModel
                 }
             }
 
-            OpenFileDialog openFileDialog = null;
-
-            openFileDialog = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
 
             openFileDialog.Filter = String.Concat(Consts.SoftwareName, Resources.OpenFileFilterString, Consts.ExtFilename);
             openFileDialog.DefaultExt = Consts.ExtFilename;
@@ -970,10 +968,7 @@ namespace raldevan.ViewModel
 
         private void SaveAs(object param)
         {
-            SaveFileDialog saveFileDialog = null;
-            {
-                saveFileDialog = new SaveFileDialog();
-            }
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
 
             if (DocumentIsBusy())
             {
