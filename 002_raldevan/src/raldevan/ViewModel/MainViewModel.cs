@@ -105,8 +105,7 @@ namespace raldevan.ViewModel
                         // empty and the file name is the whole entry.
                         int index = recentFile.RecentFilesList[i].LastIndexOf('\\');
                         string initialDirectory = recentFile.RecentFilesList[i].Substring(0, index + 1);
-                        RecentFileInfo recentFileInfo = new RecentFileInfo(recentFile.RecentFilesList[i].Substring(index + 1), initialDirectory);
-                        m_Records.Add(recentFileInfo);
+                        m_Records.Add(new RecentFileInfo(recentFile.RecentFilesList[i].Substring(index + 1), initialDirectory));
                     }
                     return m_Records;
                 }
@@ -136,8 +135,7 @@ namespace raldevan.ViewModel
                     {
                         int index = recentFile.RecentFilesList[i].LastIndexOf('\\');
                         string initialDirectory = recentFile.RecentFilesList[i].Substring(0, index + 1);
-                        RecentFileInfo recentFileInfo = new RecentFileInfo(recentFile.RecentFilesList[i].Substring(index + 1), initialDirectory);
-                        m_Records.Add(recentFileInfo);
+                        m_Records.Add(new RecentFileInfo(recentFile.RecentFilesList[i].Substring(index + 1), initialDirectory));
                     }
                 }
                 OnPropertyChanged("RecentFileInfos");
@@ -147,7 +145,7 @@ namespace raldevan.ViewModel
         private BackgroundWorker SaveWorker;
         private BackgroundWorker ExportWorker;
         private string m_filename;
-        private string m_tempfilename;
+        private string m_targetFilename;
         private Dispatcher m_ThreadUIDispatcher;
 
         public Dispatcher ThreadUIDispatcher
@@ -220,14 +218,14 @@ namespace raldevan.ViewModel
             }
         }
 
-        private string[] m_OptionWeights;
+        private string[] m_CustomWeightsName;
 
         public string[] CustomWeightsName
         {
-            get { return m_OptionWeights; }
+            get { return m_CustomWeightsName; }
             set
             {
-                m_OptionWeights = value;
+                m_CustomWeightsName = value;
                 OnPropertyChanged("CustomWeightsName");
             }
         }
@@ -512,7 +510,7 @@ namespace raldevan.ViewModel
             RecentFiles recentFile = null;
             try
             {
-                recentFile = new RecentFiles((string)Consts.RecentFilePathname);
+                recentFile = new RecentFiles(Consts.RecentFilePathname);
             }
             catch (Exception)
             {
@@ -564,13 +562,13 @@ namespace raldevan.ViewModel
         {
             try
             {
-                Stream stream = new FileStream(m_tempfilename, FileMode.Create);
+                Stream stream = new FileStream(m_targetFilename, FileMode.Create);
 
                 // Save to the stream.
                 ThreadUIDispatcher.Invoke(SaveWorkbookInvokeDelegate, Workbook, stream);
                 // These setters raise PropertyChanged and rename the workbook from the worker
                 // thread.
-                CurrentDocument = m_tempfilename;
+                CurrentDocument = m_targetFilename;
                 SavedJustnow = true;
 
                 IsDirty = false;
@@ -596,7 +594,7 @@ namespace raldevan.ViewModel
                 return;
             }
 
-            InsertRecentFile(m_tempfilename);
+            InsertRecentFile(m_targetFilename);
         }
 
         private void ExportFile(object sender, DoWorkEventArgs e)
@@ -604,7 +602,7 @@ namespace raldevan.ViewModel
             IWorkbookFormatProvider provider;
             // With no dot in the name, LastIndexOf returns -1 and the whole file name is taken as
             // the extension.
-            string extName = m_tempfilename.Substring(m_tempfilename.LastIndexOf(@".", StringComparison.Ordinal) + 1);
+            string extName = m_targetFilename.Substring(m_targetFilename.LastIndexOf(@".", StringComparison.Ordinal) + 1);
             Workbook result;
             // Extensions are compared case-sensitively, so "XML" or "Csv" falls through to the
             // xlsx provider below.
@@ -722,7 +720,7 @@ namespace raldevan.ViewModel
             {
                 try
                 {
-                    Stream stream = new FileStream(m_tempfilename, FileMode.Create);
+                    Stream stream = new FileStream(m_targetFilename, FileMode.Create);
                     ThreadUIDispatcher.Invoke(SaveWorkbookInvokeDelegate, result, stream);
                     e.Result = true;
                 }
@@ -735,7 +733,7 @@ namespace raldevan.ViewModel
             {
                 try
                 {
-                    using (Stream stream = new FileStream(m_tempfilename, FileMode.Create))
+                    using (Stream stream = new FileStream(m_targetFilename, FileMode.Create))
                     {
                         provider.Export(result, stream);
                     }
@@ -827,7 +825,7 @@ namespace raldevan.ViewModel
             {
                 // Loads the embedded template workbook, so a new document starts from its layout
                 // rather than an empty sheet.
-                using (Stream stream = (Stream)FileHelper.GetSampleResourceStream(MODEL_NAME))
+                using (Stream stream = FileHelper.GetSampleResourceStream(MODEL_NAME))
                 {
                     Workbook = new XlsxFormatProvider().Import(stream) as Workbook;
                     if (Workbook != null)
@@ -888,17 +886,13 @@ namespace raldevan.ViewModel
                 }
             }
 
-            OpenFileDialog openFileDialog = null;
-
-            openFileDialog = new OpenFileDialog();
+            OpenFileDialog openFileDialog = new OpenFileDialog();
 
             openFileDialog.Filter = String.Concat(Consts.SoftwareName, Resources.OpenFileFilterString, Consts.ExtFilename);
             openFileDialog.DefaultExt = Consts.ExtFilename;
             openFileDialog.Title = Resources.OpenDlgTitle;
 
-            bool? userClickedOpen = openFileDialog.ShowDialog();
-
-            if (userClickedOpen == true)
+            if (openFileDialog.ShowDialog() == true)
             {
                 m_filename = openFileDialog.FileName;
                 BusyContentString = Resources.Busyhintstr_opening;
@@ -939,19 +933,18 @@ namespace raldevan.ViewModel
             else
             {
                 // An existing document is saved in place to its current path without a dialog.
-                m_tempfilename = m_currentDocument;
+                m_targetFilename = m_currentDocument;
             }
 
             if (m_currentDocument == null)
             {
-                bool? userClickedOpen = saveFileDialog.ShowDialog();
-                if (userClickedOpen != true)
+                if (saveFileDialog.ShowDialog() != true)
                 {
                     return;
                 }
                 else
                 {
-                    m_tempfilename = saveFileDialog.FileName;
+                    m_targetFilename = saveFileDialog.FileName;
                 }
             }
 
@@ -975,10 +968,7 @@ namespace raldevan.ViewModel
 
         private void SaveAs(object param)
         {
-            SaveFileDialog saveFileDialog = null;
-            {
-                saveFileDialog = new SaveFileDialog();
-            }
+            SaveFileDialog saveFileDialog = new SaveFileDialog();
 
             if (DocumentIsBusy())
             {
@@ -988,14 +978,13 @@ namespace raldevan.ViewModel
             saveFileDialog.Filter = Consts.SoftwareName + Resources.OpenFileFilterString + Consts.ExtFilename;
             saveFileDialog.DefaultExt = Consts.ExtFilename;
             saveFileDialog.Title = Resources.SaveAsDlgTitle;
-            bool? userClickedOpen = saveFileDialog.ShowDialog();
-            if (userClickedOpen != true)
+            if (saveFileDialog.ShowDialog() != true)
             {
                 return;
             }
             else
             {
-                m_tempfilename = saveFileDialog.FileName;
+                m_targetFilename = saveFileDialog.FileName;
             }
 
             BusyContentString = Resources.Busyhintstr_savingas;
@@ -1034,8 +1023,7 @@ namespace raldevan.ViewModel
             // A name typed without an extension gets the report's own one.
             saveFileDialog.DefaultExt = e is string filter ? filter.Substring(filter.LastIndexOf('.')) : ".xml";
             saveFileDialog.Title = Resources.SaveAsDlgTitle;
-            bool? userClickedOpen = saveFileDialog.ShowDialog();
-            if (userClickedOpen != true)
+            if (saveFileDialog.ShowDialog() != true)
             {
                 return;
             }
@@ -1044,7 +1032,7 @@ namespace raldevan.ViewModel
             IsBusy = true;
             // The target path is stored just before the worker starts; ExportFile reads only this
             // field.
-            m_tempfilename = saveFileDialog.FileName;
+            m_targetFilename = saveFileDialog.FileName;
             ExportWorker.RunWorkerAsync();
         }
 
@@ -1141,8 +1129,7 @@ namespace raldevan.ViewModel
                         scroes = 0;
                     }
 
-                    AhpAlternative alternative = new AhpAlternative(id, name, scroes);
-                    readedAhpWeights.Add(alternative);
+                    readedAhpWeights.Add(new AhpAlternative(id, name, scroes));
                 }
                 return readedAhpWeights;
             }
