@@ -11,52 +11,52 @@ namespace raldevan.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Entropy(double[] arguments)
 		{
-			var num = arguments.Length;
-			var num2 = 0.0;
-			for (var i = 0; i < num; i++)
+			var count = arguments.Length;
+			var total = 0.0;
+			for (var i = 0; i < count; i++)
 			{
-				num2 += arguments[i];
+				total += arguments[i];
 			}
 
 
 			// Checked after summing, so an empty array throws here, not on access. A single value
 			// gives 0 / Log(1) = NaN below and is caught by the finiteness check.
-			if (num < 1)
+			if (count < 1)
 			{
 				throw new Exception("aggregate function does not support");
 			}
 
 
-			var num3 = 0.0;
-			for (var num4 = 0; num4 < num; num4++)
+			var sum = 0.0;
+			for (var i = 0; i < count; i++)
 			{
-				double num5 = 0;
+				double term = 0;
 				// Values within 1e-6 of zero add nothing, following the convention that 0*log 0 =
 				// 0, instead of producing NaN.
-				if (Math.Abs(arguments[num4] - 0) < 1e-6)
+				if (Math.Abs(arguments[i]) < 1e-6)
 				{
-					num5 = 0;
+					term = 0;
 				}
 				else
 				{
-					num5 = (arguments[num4] / num2) * Math.Log(arguments[num4] / num2);
+					term = (arguments[i] / total) * Math.Log(arguments[i] / total);
 				}
 
 
-				num3 += num5;
+				sum += term;
 			}
 
 
 			// Normalising by ln(n) puts the result in [0,1] for non-negative inputs. For example,
 			// {1,1} gives -2*(0.5*ln 0.5)/ln 2 = 1.
-			var num6 = (-1 * num3) / Math.Log(num);
+			var result = (-1 * sum) / Math.Log(count);
 
-			if (!double.IsFinite(num6))
+			if (!double.IsFinite(result))
 			{
 				throw new Exception("aggregate function does not support");
 			}
 
-			return num6;
+			return result;
 		}
 
 		/// <summary>
@@ -67,111 +67,111 @@ namespace raldevan.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Corelation2(double[][] arguments, double[] results)
 		{
-			var num = arguments[0].Length;
-			var num2 = arguments.Length;
-			if (results.Length != num)
+			var variableCount = arguments[0].Length;
+			var sampleCount = arguments.Length;
+			if (results.Length != variableCount)
 			{
 				throw new Exception("undefined different input and result sets length");
 			}
 
 
-			var array = new double[num][];
-			for (var i = 0; i < num; i++)
+			var columns = new double[variableCount][];
+			for (var i = 0; i < variableCount; i++)
 			{
-				array[i] = new double[num2];
+				columns[i] = new double[sampleCount];
 			}
 
 
-			for (var j = 0; j < num; j++)
+			for (var j = 0; j < variableCount; j++)
 			{
-				for (var k = 0; k < num2; k++)
+				for (var k = 0; k < sampleCount; k++)
 				{
-					array[j][k] = arguments[k][j];
+					columns[j][k] = arguments[k][j];
 				}
 			}
 
 
-			var relationMatrix = GetRelationMatrix(array);
-			for (var l = 0; l < num; l++)
+			var relationMatrix = GetRelationMatrix(columns);
+			for (var l = 0; l < variableCount; l++)
 			{
-				var array2 = new double[num - 1][];
-				for (var m = 0; m < num - 1; m++)
+				var minor = new double[variableCount - 1][];
+				for (var m = 0; m < variableCount - 1; m++)
 				{
-					array2[m] = new double[num - 1];
+					minor[m] = new double[variableCount - 1];
 				}
 
 
-				for (var n = 0; n < num; n++)
+				for (var row = 0; row < variableCount; row++)
 				{
-					for (var num3 = 0; num3 < num; num3++)
+					for (var column = 0; column < variableCount; column++)
 					{
-						if (n != l && num3 != l)
+						if (row != l && column != l)
 						{
 							// Drops row and column l and shifts the higher indices down by one.
-							array2[n < l ? n : n - 1][num3 < l ? num3 : num3 - 1] = relationMatrix[n][num3];
+							minor[row < l ? row : row - 1][column < l ? column : column - 1] = relationMatrix[row][column];
 						}
 					}
 				}
 
 
-				var array3 = new double[array2.Length * array2.Length];
-				for (var num4 = 0; num4 < array2.Length; num4++)
+				var minorValues = new double[minor.Length * minor.Length];
+				for (var row = 0; row < minor.Length; row++)
 				{
-					for (var num5 = 0; num5 < array2.Length; num5++)
+					for (var column = 0; column < minor.Length; column++)
 					{
-						array3[num4 * array2.Length + num5] = array2[num4][num5];
+						minorValues[row * minor.Length + column] = minor[row][column];
 					}
 				}
 
 
 				// Throws if the reduced correlation matrix is singular, for example when two
 				// remaining variables are perfectly correlated. One variable leaves a 0x0 matrix,
-				// and array2[0] fails.
-				var inverse = new DenseMatrix(array2.Length, array2[0].Length, array3).Inverse().ToColumnArrays();
-				var array4 = new double[num - 1];
-				for (var num6 = 0; num6 < num; num6++)
+				// and minor[0] fails.
+				var inverse = new DenseMatrix(minor.Length, minor[0].Length, minorValues).Inverse().ToColumnArrays();
+				var correlations = new double[variableCount - 1];
+				for (var i = 0; i < variableCount; i++)
 				{
-					if (num6 < l)
+					if (i < l)
 					{
-						array4[num6] = relationMatrix[l][num6];
+						correlations[i] = relationMatrix[l][i];
 					}
-					else if (num6 > l)
+					else if (i > l)
 					{
-						array4[num6 - 1] = relationMatrix[l][num6];
+						correlations[i - 1] = relationMatrix[l][i];
 					}
 				}
 
 
-				results[l] = DotProduct(MultRMxV(array4, inverse), array4);
+				results[l] = DotProduct(MultRMxV(correlations, inverse), correlations);
 			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double[][] GetRelationMatrix(double[][] data)
 		{
-			var num = data.Length;
-			var array = new double[num][];
-			for (int i = 0; i < num; i++)
+			var count = data.Length;
+			var matrix = new double[count][];
+			for (int i = 0; i < count; i++)
 			{
-				array[i] = new double[num];
+				matrix[i] = new double[count];
 			}
 
-			for (int j = 0; j < num; j++)
+			for (int j = 0; j < count; j++)
 			{
-				for (int k = j + 1; k < num; k++)
+				for (int k = j + 1; k < count; k++)
 				{
-					var num2 = RelationOfVector(data[j], data[k]);
-					array[j][k] = num2;
-					array[k][j] = num2;
+					var relation = RelationOfVector(data[j], data[k]);
+					matrix[j][k] = relation;
+					matrix[k][j] = relation;
 				}
 			}
 
-			for (int l = 0; l < num; l++)
+			for (int l = 0; l < count; l++)
 			{
-				array[l][l] = 1;
+				matrix[l][l] = 1;
 			}
 
-			return array;
+			return matrix;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -186,12 +186,12 @@ namespace raldevan.Common
 			items = new double[length];
 			for (int z = 0; z < length; z++)
 			{
-				double num = 0.0;
+				double sum = 0.0;
 				for (int i = 0; i < length; i++)
 				{
-					num += x[i] * y[z][i];
+					sum += x[i] * y[z][i];
 				}
-				items[z] = num;
+				items[z] = sum;
 			}
 
 			return items;
@@ -205,107 +205,107 @@ namespace raldevan.Common
 				throw new Exception("so fail my god");
 			}
 			int length = x.Length;
-			double num = 0.0;
+			double sum = 0.0;
 			for (int i = 0; i < length; i++)
 			{
-				num += x[i] * y[i];
+				sum += x[i] * y[i];
 			}
 
-			return num;
+			return sum;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double[][] Inverse(double[][] matrix)
 		{
-			var num = matrix.Length;
-			var num2 = matrix[0].Length;
+			var rowCount = matrix.Length;
+			var columnCount = matrix[0].Length;
 			// The augmented matrix is [A | I] with a spare row and column. The identity starts at
-			// column num2 and needs a square input.
-			var array = new double[2 * num + 1][];
-			for (var i = 0; i < 2 * num + 1; i++)
+			// column columnCount and needs a square input.
+			var augmented = new double[2 * rowCount + 1][];
+			for (var i = 0; i < 2 * rowCount + 1; i++)
 			{
-				array[i] = new double[2 * num2 + 1];
+				augmented[i] = new double[2 * columnCount + 1];
 			}
 
 
-			for (var j = 0; j < num; j++)
+			for (var j = 0; j < rowCount; j++)
 			{
-				for (var k = 0; k < num2; k++)
+				for (var k = 0; k < columnCount; k++)
 				{
-					array[j][k] = matrix[j][k];
+					augmented[j][k] = matrix[j][k];
 				}
 			}
 
 
-			for (var j = 0; j < num; j++)
+			for (var j = 0; j < rowCount; j++)
 			{
-				for (var l = num2; l <= num2 * 2; l++)
+				for (var l = columnCount; l <= columnCount * 2; l++)
 				{
-					array[j][l] = l - j == num ? 1.0 : 0.0;
+					augmented[j][l] = l - j == rowCount ? 1.0 : 0.0;
 				}
 			}
 
 
 			// Gauss–Jordan elimination without pivoting. A zero pivot divides by zero and yields
 			// infinities or NaN, not an exception.
-			for (var num3 = 0; num3 < num; num3++)
+			for (var pivot = 0; pivot < rowCount; pivot++)
 			{
-				if (Math.Abs(array[num3][num3] - 1) > 0.00001)
+				if (Math.Abs(augmented[pivot][pivot] - 1) > 0.00001)
 				{
-					var num4 = array[num3][num3];
-					array[num3][num3] = 1.0;
-					for (var num5 = num3 + 1; num5 < 2 * num2; num5++)
+					var pivotValue = augmented[pivot][pivot];
+					augmented[pivot][pivot] = 1.0;
+					for (var column = pivot + 1; column < 2 * columnCount; column++)
 					{
-						array[num3][num5] /= num4;
+						augmented[pivot][column] /= pivotValue;
 					}
 				}
 
 
-				for (var num6 = 0; num6 < num; num6++)
+				for (var row = 0; row < rowCount; row++)
 				{
-					if (num6 == num3)
+					if (row == pivot)
 					{
 						continue;
 					}
 
-					var num7 = array[num6][num3];
-					for (var num8 = 0; num8 < 2 * num2; num8++)
+					var factor = augmented[row][pivot];
+					for (var column = 0; column < 2 * columnCount; column++)
 					{
-						array[num6][num8] -= num7 * array[num3][num8];
+						augmented[row][column] -= factor * augmented[pivot][column];
 					}
 				}
 			}
 
 
-			var array2 = new double[num][];
-			for (int l = 0; l < num; l++)
+			var inverse = new double[rowCount][];
+			for (int l = 0; l < rowCount; l++)
 			{
-				array2[l] = new double[num2];
+				inverse[l] = new double[columnCount];
 			}
 
-			for (int n = 0; n < num; n++)
+			for (int n = 0; n < rowCount; n++)
 			{
-				for (int num9 = num2; num9 < 2 * num2; num9++)
+				for (int column = columnCount; column < 2 * columnCount; column++)
 				{
-					array2[n][num9 - num2] = array[n][num9];
+					inverse[n][column - columnCount] = augmented[n][column];
 				}
 			}
 
-			return array2;
+			return inverse;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Corelation(double[][] arguments, int index)
 		{
-			double[] array;
+			double[] results;
 			if (arguments == null || arguments.Length == 0 || arguments[0].Length == 0 || index >= arguments[0].Length)
 			{
 				throw new Exception("undefined different input and result sets length");
 			}
 
-			array = new double[arguments[0].Length];
-			Corelation(arguments, array);
-			return array[index];
+			results = new double[arguments[0].Length];
+			Corelation(arguments, results);
+			return results[index];
 		}
 
 		/// <summary>
@@ -316,43 +316,43 @@ namespace raldevan.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Corelation(double[][] arguments, double[] results)
 		{
-			var num = results.Length;
-			var num2 = arguments.Length;
-			var array = new double[num2][];
-			var y = new double[num2];
-			for (var i = 0; i < num2; i++)
+			var variableCount = results.Length;
+			var sampleCount = arguments.Length;
+			var others = new double[sampleCount][];
+			var y = new double[sampleCount];
+			for (var i = 0; i < sampleCount; i++)
 			{
-				array[i] = new double[num - 1];
+				others[i] = new double[variableCount - 1];
 			}
 
 
-			for (var j = 0; j < num; j++)
+			for (var j = 0; j < variableCount; j++)
 			{
-				for (var k = 0; k < num2; k++)
+				for (var k = 0; k < sampleCount; k++)
 				{
 					y[k] = arguments[k][j];
 				}
 
 
-				var num3 = 0;
-				for (var l = 0; l < num; l++)
+				var column = 0;
+				for (var l = 0; l < variableCount; l++)
 				{
 					if (l == j)
 					{
 						continue;
 					}
 
-					for (var m = 0; m < num2; m++)
+					for (var m = 0; m < sampleCount; m++)
 					{
-						array[m][num3] = arguments[m][l];
+						others[m][column] = arguments[m][l];
 					}
 
 
-					num3++;
+					column++;
 				}
 
 
-				var items = Predict(MultipleRegression.Svd(array, y, true), array);
+				var items = Predict(MultipleRegression.Svd(others, y, true), others);
 				results[j] = MathNet.Numerics.Statistics.Correlation.Pearson(y, items);
 			}
 		}
@@ -367,13 +367,13 @@ namespace raldevan.Common
 			{
 				// coefficients[0] is the intercept, matching the intercept=true flag of the Svd
 				// call.
-				var num = coefficients[0];
+				var prediction = coefficients[0];
 				for (var j = 1; j <= count; j++)
 				{
-					num += coefficients[j] * rows[i][j - 1];
+					prediction += coefficients[j] * rows[i][j - 1];
 				}
 
-				items[i] = num;
+				items[i] = prediction;
 			}
 
 			return items;
@@ -382,81 +382,81 @@ namespace raldevan.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double RelationOfVector(double[] x, double[] y)
 		{
-			double num = 0.0;
-			double num2 = 0.0;
-			double num3 = 0.0;
-			var num4 = x.Length;
-			for (var i = 0; i < num4; i++)
+			double sumX = 0.0;
+			double sumY = 0.0;
+			double sumXX = 0.0;
+			var n = x.Length;
+			for (var i = 0; i < n; i++)
 			{
-				num += x[i];
+				sumX += x[i];
 			}
 
 
-			for (var j = 0; j < num4; j++)
+			for (var j = 0; j < n; j++)
 			{
-				num2 += y[j];
+				sumY += y[j];
 			}
 
 
-			double num5 = 0.0;
-			var num6 = 0.0;
-			for (var k = 0; k < num4; k++)
+			double sumXY = 0.0;
+			var sumYY = 0.0;
+			for (var k = 0; k < n; k++)
 			{
-				num5 += x[k] * y[k];
+				sumXY += x[k] * y[k];
 			}
 
 
-			for (var l = 0; l < num4; l++)
+			for (var l = 0; l < n; l++)
 			{
-				num3 += x[l] * x[l];
+				sumXX += x[l] * x[l];
 			}
 
 
-			for (var m = 0; m < num4; m++)
+			for (var m = 0; m < n; m++)
 			{
-				num6 += y[m] * y[m];
+				sumYY += y[m] * y[m];
 			}
 
 
 			// Pearson correlation from raw sums. Constant x or y makes the denominator 0 and
 			// returns NaN.
-			return (num4 * num5 - num * num2) / (Math.Sqrt(num4 * num3 - num * num) * Math.Sqrt(num4 * num6 - num2 * num2));
+			return (n * sumXY - sumX * sumY) / (Math.Sqrt(n * sumXX - sumX * sumX) * Math.Sqrt(n * sumYY - sumY * sumY));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Corrcoef(double[] y, double[] yHat)
 		{
-			var num = y.Length;
-			var num2 = 0.0;
-			for (var i = 0; i < num; i++)
+			var n = y.Length;
+			var sum = 0.0;
+			for (var i = 0; i < n; i++)
 			{
-				num2 += y[i];
+				sum += y[i];
 			}
 
 			// Centres both y and yHat on the mean of y, not on their own means.
-			var num3 = num2 / num;
-			double num4 = 0.0;
-			var num5 = 0.0;
-			var num6 = 0.0;
-			for (var j = 0; j < num; j++)
+			var mean = sum / n;
+			double fitSquares = 0.0;
+			var ySquares = 0.0;
+			var crossProducts = 0.0;
+			for (var j = 0; j < n; j++)
 			{
-				num4 += (yHat[j] - num3) * (yHat[j] - num3);
+				fitSquares += (yHat[j] - mean) * (yHat[j] - mean);
 			}
 
 
-			for (var k = 0; k < num; k++)
+			for (var k = 0; k < n; k++)
 			{
-				num6 += (y[k] - num3) * (yHat[k] - num3);
+				crossProducts += (y[k] - mean) * (yHat[k] - mean);
 			}
 
 
-			for (var l = 0; l < num; l++)
+			for (var l = 0; l < n; l++)
 			{
-				num5 += (y[l] - num3) * (y[l] - num3);
+				ySquares += (y[l] - mean) * (y[l] - mean);
 			}
 
 
-			return num6 / (Math.Sqrt(num5 * num4));
+			return crossProducts / (Math.Sqrt(ySquares * fitSquares));
 		}
 
 		/// <summary>
@@ -466,57 +466,57 @@ namespace raldevan.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double[] GetRankOfSRQ(double[] s, double[] r, double[] q, double[] rankQ)
 		{
-			var num = s.Length;
-			var array = new double[num];
-			var list = new List<int>(num);
-			for (var i = 0; i < num; i++)
+			var count = s.Length;
+			var ranks = new double[count];
+			var qRanks = new List<int>(count);
+			for (var i = 0; i < count; i++)
 			{
-				list.Add((int)rankQ[i]);
+				qRanks.Add((int)rankQ[i]);
 			}
 
 
 			// Walks adjacent rank pairs (1,2), (2,3) and so on, and reorders each pair by
 			// CompareVikor. A later pair can overwrite what an earlier pair assigned to the same
 			// index.
-			for (var item = 1; item < num; item++)
+			for (var rank = 1; rank < count; rank++)
 			{
-				var num5 = list.IndexOf(item);
-				var num6 = list.IndexOf(item + 1);
-				if (num5 >= 0 && num6 >= 0)
+				var first = qRanks.IndexOf(rank);
+				var second = qRanks.IndexOf(rank + 1);
+				if (first >= 0 && second >= 0)
 				{
-					int num3;
-					var num7 = CompareVikor(s, r, q, num5, num6, out num3);
-					if (num7 > 0)
+					int type;
+					var comparison = CompareVikor(s, r, q, first, second, out type);
+					if (comparison > 0)
 					{
-						array[num5] = item;
-						array[num6] = item + 1;
+						ranks[first] = rank;
+						ranks[second] = rank + 1;
 					}
 
-					if (num7 < 0)
+					if (comparison < 0)
 					{
-						array[num5] = item + 1;
-						array[num6] = item;
+						ranks[first] = rank + 1;
+						ranks[second] = rank;
 					}
 
-					// A tie gives both alternatives the lower rank, item+1.
-					if (num7 == 0)
+					// A tie gives both alternatives the lower rank, rank+1.
+					if (comparison == 0)
 					{
-						array[num5] = item + 1;
-						array[num6] = item + 1;
+						ranks[first] = rank + 1;
+						ranks[second] = rank + 1;
 					}
 				}
 				else
 				{
-					// At most one of the two ranks exists in rankQ, so the present one gets item. Ties
+					// At most one of the two ranks exists in rankQ, so the present one gets rank. Ties
 					// (RANK in the worksheet gives them one rank) can leave neither; nothing is set then.
-					if (num5 < 0 && num6 >= 0)
+					if (first < 0 && second >= 0)
 					{
-						array[num6] = item;
+						ranks[second] = rank;
 					}
 
-					if (num6 < 0 && num5 >= 0)
+					if (second < 0 && first >= 0)
 					{
-						array[num5] = item;
+						ranks[first] = rank;
 					}
 				}
 			}
@@ -524,40 +524,40 @@ namespace raldevan.Common
 
 			// Collects, from highest down, the rank numbers no alternative holds after the pair
 			// pass.
-			var list2 = new List<int>();
-			for (var j = num; j >= 1; j--)
+			var unusedRanks = new List<int>();
+			for (var j = count; j >= 1; j--)
 			{
-				var flag = false;
-				for (var k = 0; k < num; k++)
+				var used = false;
+				for (var k = 0; k < count; k++)
 				{
-					if (array[k] == j)
+					if (ranks[k] == j)
 					{
-						flag = true;
+						used = true;
 						break;
 					}
 				}
 
-				if (!flag)
+				if (!used)
 				{
-					list2.Add(j);
+					unusedRanks.Add(j);
 				}
 			}
 
 
 			// Closes the gaps left by unused ranks. For example, ranks {1,3,3} with 2 unused
 			// become {1,2,2}.
-			foreach (var item2 in list2)
+			foreach (var unusedRank in unusedRanks)
 			{
-				for (var l = 0; l < num; l++)
+				for (var l = 0; l < count; l++)
 				{
-					if (array[l] > item2)
+					if (ranks[l] > unusedRank)
 					{
-						array[l] = array[l] - 1;
+						ranks[l] = ranks[l] - 1;
 					}
 				}
 			}
 
-			return array;
+			return ranks;
 		}
 
 		/// <summary>
@@ -567,78 +567,78 @@ namespace raldevan.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool[] GetCompromiseResult(double[] s, double[] r, double[] q, double[] rankQ)
 		{
-			var num = s.Length;
-			var array2 = new bool[num];
-			if (num == 1)
+			var count = s.Length;
+			var compromise = new bool[count];
+			if (count == 1)
 			{
-				array2[0] = true;
-				return array2;
+				compromise[0] = true;
+				return compromise;
 			}
 
-			var list = new List<int>(num);
-			for (var i = 0; i < num; i++)
+			var qRanks = new List<int>(count);
+			for (var i = 0; i < count; i++)
 			{
-				array2[i] = false;
-				list.Add((int)rankQ[i]);
+				compromise[i] = false;
+				qRanks.Add((int)rankQ[i]);
 			}
 
 
-			var item2 = list.IndexOf(1);
-			var num5 = list.IndexOf(2);
+			var best = qRanks.IndexOf(1);
+			var second = qRanks.IndexOf(2);
 			// A tie for the best Q leaves no rank 2 (RANK in the worksheet gives ties one rank); the
 			// second alternative is then the next one ranked 1.
-			if (num5 < 0)
+			if (second < 0)
 			{
-				num5 = list.IndexOf(1, item2 + 1);
+				second = qRanks.IndexOf(1, best + 1);
 			}
-			int num6;
+			int type;
 			// Compares the Q-ranked first and second alternatives. If rankQ has no 1, or no 2 and
 			// no tie for 1, IndexOf returns -1 and the array access throws.
-			CompareVikor(s, r, q, item2, num5, out num6);
-			if (num6 == 0)
+			CompareVikor(s, r, q, best, second, out type);
+			if (type == 0)
 			{
 				// Type 0 marks the best alternative as the only compromise solution.
-				array2[item2] = true;
+				compromise[best] = true;
 			}
-			else if (num6 == 1)
+			else if (type == 1)
 			{
-				array2[item2] = true;
-				array2[num5] = true;
+				compromise[best] = true;
+				compromise[second] = true;
 			}
-			else if (num6 == 2 || num6 == 3)
+			else if (type == 2 || type == 3)
 			{
-				array2[item2] = true;
-				array2[num5] = true;
+				compromise[best] = true;
+				compromise[second] = true;
 				// Same 1/(n-1) threshold as in CompareVikor; the scan only adds alternatives whose
 				// Q stays within it of the best.
-				double num2 = 1.0 / (num - 1.0);
-				for (var num4 = 1; num4 <= num; num4++)
+				double threshold = 1.0 / (count - 1.0);
+				for (var rank = 1; rank <= count; rank++)
 				{
-					var num9 = list.IndexOf(num4);
-					if (num9 < 0)
+					var index = qRanks.IndexOf(rank);
+					if (index < 0)
 					{
 						continue;
 					}
 
 					// Stops at the first rank whose Q gap reaches the threshold. Rank values that
 					// are missing are skipped, not treated as a stop.
-					if (!(q[num9] - q[item2] < num2))
+					if (!(q[index] - q[best] < threshold))
 					{
 						break;
 					}
 
 					// Every alternative sharing the rank joins, since tied ranks share one Q.
-					for (var j = 0; j < num; j++)
+					for (var j = 0; j < count; j++)
 					{
-						if (list[j] == num4)
+						if (qRanks[j] == rank)
 						{
-							array2[j] = true;
+							compromise[j] = true;
 						}
 					}
 				}
 			}
 
-			return array2;
+			return compromise;
 		}
 
 		/// <summary>
@@ -649,28 +649,28 @@ namespace raldevan.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int CompareVikor(double[] s, double[] r, double[] q, int index1, int index2, out int type)
 		{
-			var num = s.Length;
-			var num2 = 1.0 / (num - 1.0);
+			var count = s.Length;
+			var threshold = 1.0 / (count - 1.0);
 			// Q gap of at least 1/(n-1) between the two alternatives, the VIKOR
 			// acceptable-advantage threshold; with 5 alternatives DQ = 0.25. n = 1 divides by
 			// zero, giving an infinite threshold, so the condition is then false.
-			bool num3 = q[index2] - q[index1] >= num2;
+			bool qGapHolds = q[index2] - q[index1] >= threshold;
 			// Second test: index1 beats index2 on S or on R. Smaller S, R and Q count as better
 			// throughout this class.
-			bool flag = s[index1] < s[index2] || r[index1] < r[index2];
-			if (num3 && flag)
+			bool sOrRBetter = s[index1] < s[index2] || r[index1] < r[index2];
+			if (qGapHolds && sOrRBetter)
 			{
 				type = 0;
 				return 1;
 			}
 
-			if (num3)
+			if (qGapHolds)
 			{
 				type = 1;
 				return 0;
 			}
 
-			if (flag)
+			if (sOrRBetter)
 			{
 				type = 2;
 				return 0;
