@@ -10,17 +10,16 @@ namespace raldevan.Common
             // IndexOutOfRangeException, and an empty m1 throws.
             if (m1[0].Length != m2.Length)
                 return null;
-            var result = m1.Length;
-            double[][] mResult = new double[result][];
+            double[][] mResult = new double[m1.Length][];
             int index;
             for (index = 0; index < mResult.Length; index++)
             {
-                int num;
+                int column;
                 mResult[index] = new double[m2[0].Length];
-                for (num = 0; num < m2[0].Length; num++)
+                for (column = 0; column < m2[0].Length; column++)
                 {
                     for (int i = 0; i < m1[0].Length; i++)
-                        mResult[index][num] += m1[index][i] * m2[i][num];
+                        mResult[index][column] += m1[index][i] * m2[i][column];
                 }
             }
             return mResult;
@@ -34,35 +33,34 @@ namespace raldevan.Common
                 return null;
             }
 
-            var cVar = matrix.Length;
             // Only the first row is checked against the row count, so squareness of later rows is
             // assumed.
-            if (matrix[0].Length != cVar)
+            if (matrix[0].Length != matrix.Length)
             {
                 lambda_max = -1.0;
                 return null;
             }
-            double[] dArray2;
+            double[] weights;
             switch (calcType)
             {
                 case MatrixCalcType.Root: //方根法
-                    dArray2 = RootMethod(matrix, out lambda_max);
+                    weights = RootMethod(matrix, out lambda_max);
                     break;
 
                 case MatrixCalcType.Sum: //和法
-                    dArray2 = SumMethod(matrix, out lambda_max);
+                    weights = SumMethod(matrix, out lambda_max);
                     break;
 
                 default: //幂法
-                    dArray2 = MatrixAlgorithms.PowerMethod(1E-5, matrix, out lambda_max);
+                    weights = PowerMethod(1E-5, matrix, out lambda_max);
                     break;
             }
             // A returned lambda of exactly -1.0 is treated as a failure signal even when the
             // weights were computed.
             if (lambda_max == -1.0)
                 return null;
-            if (dArray2 != null)
-                return dArray2;
+            if (weights != null)
+                return weights;
 
             lambda_max = -1.0;
             return null;
