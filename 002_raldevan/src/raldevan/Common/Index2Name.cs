@@ -20,7 +20,7 @@ namespace raldevan.Common
             char[] chars = columnName.ToUpper().ToCharArray();
             for (int i = 0; i < chars.Length; i++)
             {
-                index += ((int)chars[i] - (int)'A' + 1) * (int)Math.Pow(26, chars.Length - i - 1);
+                index += (chars[i] - 'A' + 1) * (int)Math.Pow(26, chars.Length - i - 1);
             }
             return index - 1;
         }
@@ -40,7 +40,7 @@ namespace raldevan.Common
                 // Letters have no zero digit, so each higher place is shifted down by one. For 28,
                 // index 27 gives 'B' and leaves 1, which becomes 0 and 'A', so the result is "AB".
                 if (ordName.Count > 0) index--;
-                ordName.Insert(0, ((char)(index % 26 + (int)'A')).ToString());
+                ordName.Insert(0, ((char)(index % 26 + 'A')).ToString());
                 index = (index - index % 26) / 26;
             } while (index > 0);
             return string.Join(string.Empty, ordName.ToArray());
