@@ -94,7 +94,7 @@ namespace raldevan.Eva
             string[] columnTitles;
             List<double> sortedResults;
             int rowIndex;
-            int rowResultsIndex;
+            int resultIndex;
             double sum;
             int columnIndex;
             double currentValue;
@@ -105,26 +105,26 @@ namespace raldevan.Eva
             calcRowTitles = null;
             columnTitles[0] = "方案指标";
             columnTitles[1] = "归一化指标";
-            for (rowResultsIndex = 0; rowResultsIndex < resultsColumnNumber; rowResultsIndex++)
+            for (resultIndex = 0; resultIndex < resultsColumnNumber; resultIndex++)
             {
-                columnResults[rowResultsIndex] = new double[oriDataRowLength];
+                columnResults[resultIndex] = new double[oriDataRowLength];
             }
             for (rowIndex = 0; rowIndex < oriDataRowLength; rowIndex++)
             {
                 // Weighted sum over all criteria, e.g. values {2, 3} with weights {0.5, 0.25} give
                 // 1.75.
-                for (rowResultsIndex = 0, sum = 0; rowResultsIndex < oriDataColumnLength; rowResultsIndex++)
+                for (columnIndex = 0, sum = 0; columnIndex < oriDataColumnLength; columnIndex++)
                 {
-                    sum += data[rowIndex][rowResultsIndex] * weights[rowResultsIndex];
+                    sum += data[rowIndex][columnIndex] * weights[columnIndex];
 
                 }
                 columnResults[0][rowIndex] = sum;
             }
 
             sortedResults = new List<double>(oriDataRowLength);
-            for (columnIndex = 0; columnIndex < oriDataRowLength; columnIndex++)
+            for (rowIndex = 0; rowIndex < oriDataRowLength; rowIndex++)
             {
-                sortedResults.Add(columnResults[0][columnIndex]);
+                sortedResults.Add(columnResults[0][rowIndex]);
             }
             // Ascending sort, so the largest score is last and the rank counts back from the end.
             sortedResults.Sort();
@@ -163,22 +163,22 @@ namespace raldevan.Eva
             int columnIndex;
             int rowIndex;
             string rowWeightName;
-            string weightRowName;
+            string lastRowName;
             string firstRowName;
-            int rowFormulaIndex;
+            int resultIndex;
             calcRowResults = null;
             columnResults = new string[resultsColumnNumber][];
             columnTitles = new string[resultsColumnNumber];
             calcRowTitles = null;
             columnTitles[0] = "方案指标";
             columnTitles[1] = "归一化指标";
-            for (rowFormulaIndex = 0; rowFormulaIndex < resultsColumnNumber; rowFormulaIndex++)
+            for (resultIndex = 0; resultIndex < resultsColumnNumber; resultIndex++)
             {
-                columnResults[rowFormulaIndex] = new string[oriDataRowLength];
+                columnResults[resultIndex] = new string[oriDataRowLength];
             }
             // The two ends of the score column, used as the range for GRANK.
             firstRowName = Index2Name.RowColumnIndexToName(oriX0, dataY0 + oriDataColumnLength);
-            weightRowName = Index2Name.RowColumnIndexToName(oriX0 + oriDataRowLength - 1, dataY0 + oriDataColumnLength);
+            lastRowName = Index2Name.RowColumnIndexToName(oriX0 + oriDataRowLength - 1, dataY0 + oriDataColumnLength);
             for (rowIndex = 0; rowIndex < oriDataRowLength; rowIndex++)
             {
                 formulas = new System.Text.StringBuilder();
@@ -198,14 +198,14 @@ namespace raldevan.Eva
                     }
 
                 }
-                columnResults[0][rowIndex] = formulas.ToString(); ;
+                columnResults[0][rowIndex] = formulas.ToString();
             }
-            for (rowFormulaIndex = 0; rowFormulaIndex < oriDataRowLength; rowFormulaIndex++)
+            for (rowIndex = 0; rowIndex < oriDataRowLength; rowIndex++)
             {
-                columnName = Index2Name.RowColumnIndexToName(oriX0 + rowFormulaIndex, dataY0 + oriDataColumnLength);
+                columnName = Index2Name.RowColumnIndexToName(oriX0 + rowIndex, dataY0 + oriDataColumnLength);
                 // Passes each score together with the whole score column range to the registered
                 // GRANK function, which ranks like Calc (1 = highest, ties share the best rank).
-                columnResults[1][rowFormulaIndex] = "=GRANK(" + columnName + "," + firstRowName + ":" + weightRowName + ")";
+                columnResults[1][rowIndex] = "=GRANK(" + columnName + "," + firstRowName + ":" + lastRowName + ")";
             }
             calcColumnResults = columnResults;
             calcColumnTitles = columnTitles;
