@@ -156,26 +156,20 @@ namespace raldevan.Eva
             }
 
             {
-                double[] td;
                 for (int i = 0; i < oriRowNumber; i++)
                 {
-                    td = new double[2];
-
-                    double temp1 = 0, temp2 = 0;
+                    double bestSquareSum = 0, worstSquareSum = 0;
                     for (int j = 0; j < oriColumnNumber; j++)
                     {
                         // Distances use the weighted value minus the weighted ideal. The weights
                         // must line up with the columns, and the constructor only checks that
                         // against data[0], so every row needs that many columns.
-                        temp1 += (oriData[i][j] * weights[j] - calcRowResults[0][j]) * (oriData[i][j] * weights[j] - calcRowResults[0][j]);
-                        temp2 += (oriData[i][j] * weights[j] - calcRowResults[1][j]) * (oriData[i][j] * weights[j] - calcRowResults[1][j]);
+                        bestSquareSum += (oriData[i][j] * weights[j] - calcRowResults[0][j]) * (oriData[i][j] * weights[j] - calcRowResults[0][j]);
+                        worstSquareSum += (oriData[i][j] * weights[j] - calcRowResults[1][j]) * (oriData[i][j] * weights[j] - calcRowResults[1][j]);
                     }
 
-                    td[0] = Math.Sqrt(temp1);
-                    td[1] = Math.Sqrt(temp2);
-
-                    calcColumnResults[0][i] = td[0];
-                    calcColumnResults[1][i] = td[1];
+                    calcColumnResults[0][i] = Math.Sqrt(bestSquareSum);
+                    calcColumnResults[1][i] = Math.Sqrt(worstSquareSum);
                 }
             }
 
@@ -183,7 +177,7 @@ namespace raldevan.Eva
             {
                 // If both distances are zero, the row equals both ideals, which happens when every
                 // column is constant. It gets closeness 0 instead of dividing by zero.
-                if (Math.Abs(calcColumnResults[0][i] + calcColumnResults[1][i] - 0.0) < 0.000001)
+                if (Math.Abs(calcColumnResults[0][i] + calcColumnResults[1][i]) < 0.000001)
                 {
                     calcColumnResults[2][i] = 0.0;
                     continue;
@@ -195,19 +189,19 @@ namespace raldevan.Eva
             }
 
             {
-                List<double> reallyResults = new List<double>(oriRowNumber);
+                List<double> sortedCloseness = new List<double>(oriRowNumber);
 
                 for (int i = 0; i < oriRowNumber; i++)
                 {
-                    reallyResults.Add(calcColumnResults[2][i]);
+                    sortedCloseness.Add(calcColumnResults[2][i]);
                 }
 
-                reallyResults.Sort();
+                sortedCloseness.Sort();
 
                 for (int i = 0; i < oriRowNumber; i++)
                 {
                     double result = calcColumnResults[2][i];
-                    int indexOfResults = reallyResults.Count - 1;
+                    int indexOfResults = sortedCloseness.Count - 1;
 
                     // Walks the sorted closeness values from largest to smallest. The first equal
                     // value whose rank is not yet taken by an earlier row is used, so tied rows
@@ -215,7 +209,7 @@ namespace raldevan.Eva
                     // 0.8 gives ranks 1, 3, 2.
                     for (; indexOfResults >= 0; indexOfResults--)
                     {
-                        if (Math.Abs(result - reallyResults[indexOfResults]) - 0.0 < 0.000001)
+                        if (Math.Abs(result - sortedCloseness[indexOfResults]) < 0.000001)
                         {
                             bool isUsed = false;
                             for (int k = 0; k < oriRowNumber; k++)
@@ -223,7 +217,7 @@ namespace raldevan.Eva
                                 // Ranks are stored as doubles in a column that starts at zero, so
                                 // a rank is compared with a tolerance. Rank values run from 1 to
                                 // the row count, so the initial zeros never match.
-                                if (Math.Abs(calcColumnResults[3][k] - (reallyResults.Count - indexOfResults)) < 0.000001)
+                                if (Math.Abs(calcColumnResults[3][k] - (sortedCloseness.Count - indexOfResults)) < 0.000001)
                                 {
                                     isUsed = true;
                                     break;
@@ -240,7 +234,7 @@ namespace raldevan.Eva
                     // Rank is counted from the top of the ascending list, so the largest closeness
                     // gets rank 1. Example: with 4 rows, index 3 gives rank 1 and index 0 gives
                     // rank 4.
-                    calcColumnResults[3][i] = reallyResults.Count - indexOfResults;
+                    calcColumnResults[3][i] = sortedCloseness.Count - indexOfResults;
                 }
             }
 
