@@ -49,38 +49,38 @@ namespace raldevan.CustomFunctions
             if (args.Length != n * 4 + 2)
                 return ErrorExpressions.NumberError;
 
-            double[] R = new double[n];
             double[] S = new double[n];
-            double[] X = new double[n];
-            double[] ID = new double[n];
+            double[] R = new double[n];
+            double[] Q = new double[n];
+            double[] RankQ = new double[n];
 
-            // The blocks follow each other in a fixed order: R, then S, then X, then ID. The
+            // The blocks follow each other in a fixed order: S, then R, then Q, then RankQ. The
             // option at position j takes the j-th value from each block.
             for (int j = 0; j < n; j++)
             {
-                R[j] = args[j + 2];
-                S[j] = args[j + 2 + n];
-                X[j] = args[j + 2 + n * 2];
-                ID[j] = args[j + 2 + n * 3];
+                S[j] = args[j + 2];
+                R[j] = args[j + 2 + n];
+                Q[j] = args[j + 2 + n * 2];
+                RankQ[j] = args[j + 2 + n * 3];
             }
 
-            double[] Q = Algorithms.GetRankOfSRQ(R, S, X, ID);
+            double[] ranks = Algorithms.GetRankOfSRQ(S, R, Q, RankQ);
             int indexOfId = -1;
             for (int j = 0; j < n; j++)
             {
-                // The requested ID is looked up in the X block, not in the ID block. The match
+                // The requested ID is looked up in the Q block, not in the RankQ block. The match
                 // uses a 1e-06 tolerance because spreadsheet values arrive as doubles.
-                if (Math.Abs(id - X[j]) < 1e-06)
+                if (Math.Abs(id - Q[j]) < 1e-06)
                 {
                     indexOfId = j;
                     break;
                 }
             }
 
-            // If no X value matches, the result is -1 instead of an error.
+            // If no Q value matches, the result is -1 instead of an error.
             double result = -1;
             if (indexOfId >= 0)
-                result = Q[indexOfId];
+                result = ranks[indexOfId];
 
             return new NumberExpression(result);
         }
