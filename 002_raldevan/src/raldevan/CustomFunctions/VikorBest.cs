@@ -46,7 +46,7 @@ namespace raldevan.CustomFunctions
 
         /// <summary>
         /// Expects the arguments as row, blockNum, then four consecutive blocks of blockNum values
-        /// each, in the order S, R, Cost and Benefit. Returns one of two fixed strings.
+        /// each, in the order S, R, Q and RankQ. Returns one of two fixed strings.
         /// </summary>
         protected override RadExpression EvaluateOverride(FunctionEvaluationContext<double> context)
         {
@@ -61,26 +61,26 @@ namespace raldevan.CustomFunctions
             int row = (int) args[0];
             int blockNum = (int) args[1];
             // The total must match the block count exactly. Example: blockNum 3 requires 14
-            // arguments, with S at 2-4, R at 5-7, Cost at 8-10 and Benefit at 11-13.
+            // arguments, with S at 2-4, R at 5-7, Q at 8-10 and RankQ at 11-13.
             if (args.Length != blockNum*4 + 2)
                 return ErrorExpressions.NumberError;
             double[] S = new double[blockNum];
             double[] R = new double[blockNum];
-            double[] Cost = new double[blockNum];
-            double[] Benefit = new double[blockNum];
+            double[] Q = new double[blockNum];
+            double[] RankQ = new double[blockNum];
             for (int i = 0; i < blockNum; ++i)
             {
                 S[i] = args[i + 2];
                 R[i] = args[i + 2 + blockNum];
-                Cost[i] = args[i + 2 + 2 * blockNum];
-                Benefit[i] = args[i + 2 + 3 * blockNum];
+                Q[i] = args[i + 2 + 2 * blockNum];
+                RankQ[i] = args[i + 2 + 3 * blockNum];
             }
 
             // The row argument indexes the result array returned for the four sequences, so it
             // must lie within the blockNum alternatives.
             if (row < 0 || row >= blockNum)
                 return ErrorExpressions.NumberError;
-            if (raldevan.Common.Algorithms.GetCompromiseResult(S, R, Cost, Benefit)[row])
+            if (raldevan.Common.Algorithms.GetCompromiseResult(S, R, Q, RankQ)[row])
                 return new StringExpression("满足");
 
             return new StringExpression("不满足");
