@@ -138,8 +138,7 @@ namespace raldevan.CustomFunctions
                 }
             }
 
-            double result = indexOfId;
-            return new NumberExpression(result);
+            return new NumberExpression(indexOfId);
         }
     }
     //散布：计算矩阵转置与矩阵乘积的主特征向量中指定位置的值
@@ -217,9 +216,7 @@ namespace raldevan.CustomFunctions
 
 
                 // The 1-based argument is converted to a 0-based array index.
-                double result =
-                    eigenVector[indexOfVector - 1];
-                return new NumberExpression(result);
+                return new NumberExpression(eigenVector[indexOfVector - 1]);
 
             }
             catch (Exception)
@@ -313,8 +310,7 @@ namespace raldevan.CustomFunctions
                     break;
                 }
             }
-            double result = indexOfId;
-            return new NumberExpression(result);
+            return new NumberExpression(indexOfId);
         }
     }
 
