@@ -71,7 +71,7 @@ namespace raldevan.CustomFunctions
 
             double resultValue;
             // A max within 1e-6 of zero scores 1, which avoids dividing by zero.
-            if (System.Math.Abs(max - 0) < 1e-6)
+            if (System.Math.Abs(max) < 1e-6)
                 resultValue = 1;
             else
                 resultValue = value / max;

@@ -71,7 +71,7 @@ namespace raldevan.CustomFunctions
 
             double resultValue;
             // A value within 1e-6 of zero scores 1, which avoids dividing by zero.
-            if (System.Math.Abs(value - 0) < 1e-6)
+            if (System.Math.Abs(value) < 1e-6)
                 resultValue = 1;
             else
                 resultValue = min / value;

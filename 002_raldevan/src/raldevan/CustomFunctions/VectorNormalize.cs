@@ -65,7 +65,7 @@ namespace raldevan.CustomFunctions
             // Example: value 3 with components 3 and 4 gives a norm of 5 and a result of 0.6.
             double norm = System.Math.Sqrt(sNorm);
             // A norm within 1e-6 of zero returns 1 instead of dividing by it.
-            if (System.Math.Abs(norm - 0) < 1e-6)
+            if (System.Math.Abs(norm) < 1e-6)
                 return new NumberExpression(1);
 
             double resultValue = value / norm;
