@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using MathNet.Numerics.LinearAlgebra.Double;
 using MathNet.Numerics.LinearRegression;
 
@@ -8,7 +7,6 @@ namespace raldevan.Common
 {
 	public class Algorithms
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Entropy(double[] arguments)
 		{
 			var count = arguments.Length;
@@ -64,7 +62,6 @@ namespace raldevan.Common
 		/// variables: the squared multiple correlation. With 2 variables and a correlation of 0.6,
 		/// the result is 0.36.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Corelation2(double[][] arguments, double[] results)
 		{
 			var variableCount = arguments[0].Length;
@@ -146,7 +143,6 @@ namespace raldevan.Common
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double[][] GetRelationMatrix(double[][] data)
 		{
 			var count = data.Length;
@@ -174,7 +170,6 @@ namespace raldevan.Common
 			return matrix;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static double[] MultRMxV(double[] x, double[][] y)
 		{
 			double[] items;
@@ -197,7 +192,6 @@ namespace raldevan.Common
 			return items;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static double DotProduct(double[] x, double[] y)
 		{
 			if (x.Length != y.Length)
@@ -214,7 +208,6 @@ namespace raldevan.Common
 			return sum;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double[][] Inverse(double[][] matrix)
 		{
 			var rowCount = matrix.Length;
@@ -294,7 +287,6 @@ namespace raldevan.Common
 			return inverse;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Corelation(double[][] arguments, int index)
 		{
 			double[] results;
@@ -313,7 +305,6 @@ namespace raldevan.Common
 		/// intercept included, by SVD, and the result is the Pearson correlation of the column with
 		/// its fit.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static void Corelation(double[][] arguments, double[] results)
 		{
 			var variableCount = results.Length;
@@ -357,7 +348,6 @@ namespace raldevan.Common
 			}
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		static double[] Predict(double[] coefficients, double[][] rows)
 		{
 			var length = rows.Length;
@@ -379,7 +369,6 @@ namespace raldevan.Common
 			return items;
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double RelationOfVector(double[] x, double[] y)
 		{
 			double sumX = 0.0;
@@ -423,7 +412,6 @@ namespace raldevan.Common
 			return (n * sumXY - sumX * sumY) / (Math.Sqrt(n * sumXX - sumX * sumX) * Math.Sqrt(n * sumYY - sumY * sumY));
 		}
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double Corrcoef(double[] y, double[] yHat)
 		{
 			var n = y.Length;
@@ -463,7 +451,6 @@ namespace raldevan.Common
 		/// Re-ranks alternatives from the initial Q ranks. rankQ values are truncated to int, so
 		/// they must be whole numbers.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static double[] GetRankOfSRQ(double[] s, double[] r, double[] q, double[] rankQ)
 		{
 			var count = s.Length;
@@ -564,7 +551,6 @@ namespace raldevan.Common
 		/// Marks which alternatives form the compromise set, using rankQ positions (1 = best Q). A
 		/// single alternative is always the answer.
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool[] GetCompromiseResult(double[] s, double[] r, double[] q, double[] rankQ)
 		{
 			var count = s.Length;
@@ -646,7 +632,6 @@ namespace raldevan.Common
 		/// 0 when only one holds (type 1 for the Q gap, type 2 for S/R), and -1 when neither holds
 		/// (type 3).
 		/// </summary>
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static int CompareVikor(double[] s, double[] r, double[] q, int index1, int index2, out int type)
 		{
 			var count = s.Length;

@@ -1,4 +1,3 @@
-using System.Runtime.CompilerServices;
 using Telerik.Windows.Documents.Spreadsheet.Expressions;
 using Telerik.Windows.Documents.Spreadsheet.Expressions.Functions;
 
@@ -18,7 +17,6 @@ namespace raldevan.CustomFunctions
 
         private static readonly FunctionInfo Info;
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
 		static BenefitNormalize()
         {
             FunctionName = "BenefitNormalize";
@@ -37,7 +35,6 @@ namespace raldevan.CustomFunctions
         /// </summary>
 		public override ArgumentConversionRules ArgumentConversionRules
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
 				return ArgumentConversionRules.NaryIgnoreIndirectNumberFunctionConversion;
@@ -49,7 +46,6 @@ namespace raldevan.CustomFunctions
         /// </summary>
         public override string Name
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
 			get
             { 
                 return FunctionName;
@@ -61,14 +57,12 @@ namespace raldevan.CustomFunctions
         /// </summary>
         public override FunctionInfo FunctionInfo
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]
 			get
             {
 				return Info;
             }
         }
 
-		[MethodImpl(MethodImplOptions.NoInlining)]
         protected override RadExpression EvaluateOverride(FunctionEvaluationContext<double> context)
         {
             double[] arr = context.Arguments;
