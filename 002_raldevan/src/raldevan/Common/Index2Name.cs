@@ -30,9 +30,9 @@ namespace raldevan.Common
         /// Takes a one-based number, unlike the zero-based result of ColummnNameToIndex. Numbers
         /// below 1 throw.
         /// </summary>
-        public static string ColumnIndexToName(int indexp)
+        public static string ColumnIndexToName(int columnNumber)
         {
-            int index = indexp - 1;
+            int index = columnNumber - 1;
             var ordName = new List<string>();
             if (index < 0) { throw new System.Exception("columnName有误,请保证都为非数字的有效列名."); }
             do
