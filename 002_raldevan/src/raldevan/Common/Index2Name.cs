@@ -20,7 +20,7 @@ namespace raldevan.Common
             char[] chars = columnName.ToUpper().ToCharArray();
             for (int i = 0; i < chars.Length; i++)
             {
-                index += ((int)chars[i] - (int)'A' + 1) * (int)Math.Pow(26, chars.Length - i - 1);
+                index += (chars[i] - 'A' + 1) * (int)Math.Pow(26, chars.Length - i - 1);
             }
             return index - 1;
         }
@@ -30,9 +30,9 @@ namespace raldevan.Common
         /// Takes a one-based number, unlike the zero-based result of ColummnNameToIndex. Numbers
         /// below 1 throw.
         /// </summary>
-        public static string ColumnIndexToName(int indexp)
+        public static string ColumnIndexToName(int columnNumber)
         {
-            int index = indexp - 1;
+            int index = columnNumber - 1;
             var ordName = new List<string>();
             if (index < 0) { throw new System.Exception("columnName有误,请保证都为非数字的有效列名."); }
             do
@@ -40,7 +40,7 @@ namespace raldevan.Common
                 // Letters have no zero digit, so each higher place is shifted down by one. For 28,
                 // index 27 gives 'B' and leaves 1, which becomes 0 and 'A', so the result is "AB".
                 if (ordName.Count > 0) index--;
-                ordName.Insert(0, ((char)(index % 26 + (int)'A')).ToString());
+                ordName.Insert(0, ((char)(index % 26 + 'A')).ToString());
                 index = (index - index % 26) / 26;
             } while (index > 0);
             return string.Join(string.Empty, ordName.ToArray());
