@@ -146,17 +146,16 @@ namespace raldevan
         }
 
         /// <summary>
-        /// Runs on the worker thread; the parameter names are swapped, e is the sender and o the
-        /// event arguments. Nothing runs when the argument is not a CalcThreadPara.
+        /// Runs on the worker thread. Nothing runs when the argument is not a CalcThreadPara.
         /// </summary>
-        void bwCalc_DoWork(object e, DoWorkEventArgs o)
+        void bwCalc_DoWork(object sender, DoWorkEventArgs e)
         {
-            BackgroundWorker bw = e as BackgroundWorker;
-            CalcThreadPara computeInfo = o.Argument as CalcThreadPara;
+            BackgroundWorker bw = sender as BackgroundWorker;
+            CalcThreadPara computeInfo = e.Argument as CalcThreadPara;
 
             if (computeInfo != null)
             {
-                    CalcWeightAndEvaluate(bw, o, computeInfo.WeightCalcMethod, computeInfo.IsMultiCombin, computeInfo.ScaleOfWeightCombin, computeInfo.CustomWeights, computeInfo.MinX, computeInfo.MaxX, computeInfo.MinY, computeInfo.MaxY, computeInfo.NormalizeInfos, this.defaultNumberFormat,
+                    CalcWeightAndEvaluate(bw, e, computeInfo.WeightCalcMethod, computeInfo.IsMultiCombin, computeInfo.ScaleOfWeightCombin, computeInfo.CustomWeights, computeInfo.MinX, computeInfo.MaxX, computeInfo.MinY, computeInfo.MaxY, computeInfo.NormalizeInfos, this.defaultNumberFormat,
                     computeInfo.SetStyleNameInvokeDelegate, computeInfo.MergeInvokeDelegate, computeInfo.SetValueAsTextInvokeDelegate, computeInfo.SetValueAsDoubleInvokeDelegate, computeInfo.SetValueInvokeDelegate, computeInfo.SetFormatInvokeDelegate, computeInfo.AutoFitWidthInvokeDelegate, computeInfo.SetValueAsFormulaInvokeDelegate, computeInfo.FreezeInvokeDelegate);
             }
 
