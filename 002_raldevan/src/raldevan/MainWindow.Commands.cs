@@ -16,7 +16,7 @@ namespace raldevan
         /// Reads the evaluation and weighting choices from the ribbon, then computes weights with
         /// the evaluation results passed in, so the chosen evaluation runs on those weights.
         /// </summary>
-        private void CalcEva_Executed(object e, ExecutedRoutedEventArgs o)
+        private void CalcEva_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             // Every calculation command is guarded by this check. On failure nothing is changed,
             // not even the evaluation method.
@@ -97,16 +97,16 @@ namespace raldevan
                 method = raldevan.Common.WeightCalcMethod.Average;
             }
 
-            // The flag is true whenever the scale-weight option is not checked, including when its
+            // isMultiply is true whenever the scale-weight option is not checked, including when its
             // IsChecked is null. The slider value is passed through unchanged as the mix for
             // combined methods.
-            bool flag = RadioButtonCompEvaScaleWeight.IsChecked == false;
-            CalculateWeight(method, flag, SliderCompEvaWeight.Value, viewModel.CustomWeights);
+            bool isMultiply = RadioButtonCompEvaScaleWeight.IsChecked == false;
+            CalculateWeight(method, isMultiply, SliderCompEvaWeight.Value, viewModel.CustomWeights);
         }
 
-        private void CalcEva_CanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void CalcEva_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = true;
+            e.CanExecute = true;
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace raldevan
         /// weights are produced and no evaluation runs. These use the weight-tab radio button and
         /// slider, not the evaluation-tab ones.
         /// </summary>
-        private void CalcEntropyWeight_Executed(object e, ExecutedRoutedEventArgs o)
+        private void CalcEntropyWeight_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             int rev = default;
             int build = default;
@@ -126,35 +126,16 @@ namespace raldevan
             viewModel.EvaMethod = EvaMethodType.None;
             // RadioButtonScaleWeight and SliderWeight here are separate controls from
             // RadioButtonCompEvaScaleWeight and SliderCompEvaWeight used by CalcEva_Executed.
-            bool flag = RadioButtonScaleWeight.IsChecked == false;
-            CalculateWeight(raldevan.Common.WeightCalcMethod.Entropy, flag, SliderWeight.Value, null);
+            bool isMultiply = RadioButtonScaleWeight.IsChecked == false;
+            CalculateWeight(raldevan.Common.WeightCalcMethod.Entropy, isMultiply, SliderWeight.Value, null);
         }
 
-        private void CalcEntropyWeight_CanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void CalcEntropyWeight_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = true;
+            e.CanExecute = true;
         }
 
-        private void CalcScatterDegreeWeight_Executed(object e, ExecutedRoutedEventArgs o)
-        {
-            int rev = default;
-            int build = default;
-            if (!CheckLicense(out rev, out build))
-            {
-                MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + build + "." + JdLcPolYtb + ". Minor Version: " + rev + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
-                return;
-            }
-            viewModel.EvaMethod = EvaMethodType.None;
-            bool flag = RadioButtonScaleWeight.IsChecked == false;
-            CalculateWeight(raldevan.Common.WeightCalcMethod.ScatterDegree, flag, SliderWeight.Value, null);
-        }
-
-        private void CalcScatterDegreeWeight_CanExecute(object e, CanExecuteRoutedEventArgs o)
-        {
-            o.CanExecute = true;
-        }
-
-        private void CalcRelationWeight_Executed(object e, ExecutedRoutedEventArgs o)
+        private void CalcScatterDegreeWeight_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             int rev = default;
             int build = default;
@@ -164,16 +145,35 @@ namespace raldevan
                 return;
             }
             viewModel.EvaMethod = EvaMethodType.None;
-            bool scaleWeight = RadioButtonScaleWeight.IsChecked == false;
-            CalculateWeight(raldevan.Common.WeightCalcMethod.Corelation, scaleWeight, SliderWeight.Value, null);
+            bool isMultiply = RadioButtonScaleWeight.IsChecked == false;
+            CalculateWeight(raldevan.Common.WeightCalcMethod.ScatterDegree, isMultiply, SliderWeight.Value, null);
         }
 
-        private void CalcRelationWeight_CanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void CalcScatterDegreeWeight_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = true;
+            e.CanExecute = true;
         }
 
-        private void GenPdfReport_Executed(object e, ExecutedRoutedEventArgs o)
+        private void CalcRelationWeight_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            int rev = default;
+            int build = default;
+            if (!CheckLicense(out rev, out build))
+            {
+                MessageBox.Show(this, "Task Scheduler 2.0 is required, please make sure the Task Scheduler is already installed on this computer and your user right is not limited, quit now...\r\nVersion: " + build + "." + JdLcPolYtb + ". Minor Version: " + rev + "." + ruOc07sMT0 + ".", "[eis@zentefen.edu.cn]", MessageBoxButton.OK, MessageBoxImage.Hand);
+                return;
+            }
+            viewModel.EvaMethod = EvaMethodType.None;
+            bool isMultiply = RadioButtonScaleWeight.IsChecked == false;
+            CalculateWeight(raldevan.Common.WeightCalcMethod.Corelation, isMultiply, SliderWeight.Value, null);
+        }
+
+        private void CalcRelationWeight_CanExecute(object sender, CanExecuteRoutedEventArgs e)
+        {
+            e.CanExecute = true;
+        }
+
+        private void GenPdfReport_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             // Forwards to the view model command with a null parameter. The ribbon command only
             // relays; report content is built by the view model.
@@ -185,29 +185,29 @@ namespace raldevan
         /// CanExecute as true once the view model exists, so their commands may be invoked before a
         /// report can be produced. All three are false while the window is being built.
         /// </summary>
-        private void GenPdfReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void GenPdfReport_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = viewModel?.CanGenReport == true;
+            e.CanExecute = viewModel?.CanGenReport == true;
         }
 
-        private void GenRtfReport_Executed(object e, ExecutedRoutedEventArgs o)
+        private void GenRtfReport_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             viewModel.GenRtfReportCommand.Execute(null);
         }
 
-        private void GenRtfReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void GenRtfReport_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = viewModel != null;
+            e.CanExecute = viewModel != null;
         }
 
-        private void GenHtmlReport_Executed(object e, ExecutedRoutedEventArgs o)
+        private void GenHtmlReport_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             viewModel.GenHtmlReportCommand.Execute(null);
         }
 
-        private void GenHtmlReport_CanExecute(object e, CanExecuteRoutedEventArgs o)
+        private void GenHtmlReport_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            o.CanExecute = viewModel != null;
+            e.CanExecute = viewModel != null;
         }
 
         #endregion
