@@ -17,7 +17,7 @@ namespace raldevan
         /// <summary>
         /// Выбор метода объективизации
         /// </summary>
-        private void RatioButtonWeightComputeMethod_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        private void RatioButtonWeightComputeMethod_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             // Проверяем размерность данных
             if (!CheckLicense(out var rowCount, out var columnCount))
@@ -41,7 +41,7 @@ namespace raldevan
             if (RadioButtonWeightCompEvaEntropyRelation.IsChecked == true)
                 CalculateWeight(WeightCalcMethod.EntropyAndCorlation, isNotScale, SliderWeight.Value, null);
 
-            // Each option is tested on its own. Every checked option calls ApplyWeights with the
+            // Each option is tested on its own. Every checked option calls CalculateWeight with the
             // same slider value and the same scale flag.
             if (RadioButtonWeightCompEvaEntropyDiff.IsChecked == true)
                 CalculateWeight(WeightCalcMethod.EntropyAndDiff, isNotScale, SliderWeight.Value, null);
@@ -62,19 +62,19 @@ namespace raldevan
         /// <summary>
         /// Обработчик события, проверяющий возможность выполнения команды разметки
         /// </summary>
-        private void CanSaveFactors_Click(object e, System.Windows.Input.CanExecuteRoutedEventArgs o)
+        private void CanSaveFactors_Click(object sender, System.Windows.Input.CanExecuteRoutedEventArgs e)
         {
             // Marking is always allowed, whatever the selection.
-            o.CanExecute = true;
+            e.CanExecute = true;
         }
 
         /// <summary>
         /// Обработчик команды разметки выделенных ячеек как факторов
         /// </summary>
-        private void SaveFactors_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        private void SaveFactors_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
-            // PrepareCommand runs before the sheet update starts, and every path in this handler
-            // reaches the matching EndSheetUpdate.
+            // SetWaitCursor runs before the cells are marked, and every path in this handler
+            // reaches the matching RestoreCursor.
             AddStdMethodSettingStyle();
             SetWaitCursor();
 
@@ -92,15 +92,15 @@ namespace raldevan
                 cell.SetStyleName(Consts.StdMethodSettingStyle);
             }
 
-            // This closes the update opened by BeginSheetUpdate, so each Begin must be paired with
-            // an End.
+            // This restores the cursor saved by SetWaitCursor, so each SetWaitCursor must be paired
+            // with a RestoreCursor.
             RestoreCursor();
         }
 
         /// <summary>
         /// Обработчик команды разметки выделенных ячеек как альтернатив
         /// </summary>
-        private void SaveAlters_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        private void SaveAlters_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
@@ -121,7 +121,7 @@ namespace raldevan
         /// <summary>
         /// Обработчик команды разметки выделенных ячеек как категорий
         /// </summary>
-        private void SaveCategories_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        private void SaveCategories_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
@@ -142,7 +142,7 @@ namespace raldevan
         /// <summary>
         /// Обработчик команды разметки выделенных ячеек как вероятностей
         /// </summary>
-        private void SaveProbabilities_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        private void SaveProbabilities_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
@@ -163,7 +163,7 @@ namespace raldevan
         /// <summary>
         /// Обработчик события ввода интервала данных
         /// </summary>
-        private void SetRange_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        private void SetRange_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
@@ -196,7 +196,7 @@ namespace raldevan
             var window = new WindowRangeInput(max, min) { Owner = this };
             var result = window.ShowDialog();
             // ShowDialog returns a nullable bool. Only an explicit true writes cells; on cancel or
-            // close the update is still ended below.
+            // close the cursor is still restored below.
             if (result == true)
             {
                 var columns = new List<int>();
@@ -219,7 +219,7 @@ namespace raldevan
         /// <summary>
         /// Обработчик команды разметки выделенных ячеек как весов факторов
         /// </summary>
-        private void SaveWeight_Click(object e, System.Windows.Input.ExecutedRoutedEventArgs o)
+        private void SaveWeight_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
