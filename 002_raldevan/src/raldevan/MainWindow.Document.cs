@@ -23,34 +23,34 @@ namespace raldevan
         {
             this.AddStdMethodSettingStyle();
             this.SetWaitCursor();
-            int countZeroPoint = -999999;
+            int column = -999999;
             foreach(CellRange cr in this.radSpreadsheet.ActiveWorksheetEditor.Selection.CellRanges)
             {
                 int c = cr.FromIndex.ColumnIndex;
                 if(c <= cr.ToIndex.ColumnIndex)
                 {
-                    countZeroPoint = c;
+                    column = c;
                 }
             }
             double maxValue = 100;
             double minValue = 0;
-            if(countZeroPoint >= 0)
+            if(column >= 0)
             {
-                this.GetXij(countZeroPoint, out maxValue, out minValue);
+                this.GetXij(column, out maxValue, out minValue);
             }
             WindowMinMaxInput window = new WindowMinMaxInput(maxValue, minValue);
             window.Owner = this;
             bool? result = window.ShowDialog();
-            if((result.GetValueOrDefault() == true) & result.HasValue)
+            if(result == true)
             {
-                System.Collections.Generic.List<int> LNCells = new System.Collections.Generic.List<int>();
-                int valueRep;
-                this.GetSelectedColumns(out valueRep, LNCells);
-                string newFormula = raldevan.Common.NormalizeInfo.MaxMinMarker(window.Min, window.Max);
-                foreach(var lncell in LNCells)
+                List<int> columns = new List<int>();
+                int row;
+                this.GetSelectedColumns(out row, columns);
+                string marker = raldevan.Common.NormalizeInfo.MaxMinMarker(window.Min, window.Max);
+                foreach(var columnIndex in columns)
                 {
-                    this.viewModel.Workbook.Worksheets[0].Cells[valueRep, lncell].SetValue(newFormula);
-                    this.viewModel.Workbook.Worksheets[0].Cells[valueRep, lncell].SetStyleName(Consts.StdMethodSettingStyle);
+                    this.viewModel.Workbook.Worksheets[0].Cells[row, columnIndex].SetValue(marker);
+                    this.viewModel.Workbook.Worksheets[0].Cells[row, columnIndex].SetStyleName(Consts.StdMethodSettingStyle);
                 }
             }
             this.RestoreCursor();
