@@ -173,37 +173,37 @@ namespace raldevan
             this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetStyleName(style);
         }
 
-        private void mergeCells(CellIndex formulat_addres, CellIndex source_addres)
+        private void mergeCells(CellIndex fromIndex, CellIndex toIndex)
         {
-            this.viewModel.Workbook.ActiveWorksheet.Cells[formulat_addres, source_addres].Merge();
+            this.viewModel.Workbook.ActiveWorksheet.Cells[fromIndex, toIndex].Merge();
         }
 
-        private void setFormulaToCell(int indR, int indC, String formula_)
+        private void setValueToCell(int indR, int indC, String value)
         {
-            if(formula_ == null)
+            if(value == null)
             {
                 this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
                 return;
             }
-            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(formula_);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(value);
         }
 
-        private void setFormulaToCellAndCheckForDiagramDescription(int indR, int indC, String formula_)
+        private void setTextToCell(int indR, int indC, String text)
         {
-            if(formula_ == null)
+            if(text == null)
             {
                 this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
                 return;
             }
-            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsText(formula_);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsText(text);
         }
 
-        private void setFormulaToCell(int indR, int indC, double num)
+        private void setValueToCell(int indR, int indC, double num)
         {
             this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(num);
         }
 
-        private void setFormulaToCell(int indR, int indC, CellValueFormat format)
+        private void setFormatToCell(int indR, int indC, CellValueFormat format)
         {
             this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetFormat(format);
         }
@@ -213,7 +213,7 @@ namespace raldevan
             this.viewModel.Workbook.ActiveWorksheet.Columns[index_].AutoFitWidth();
         }
 
-        private void setValueToCell(int indR, int indC, string func)
+        private void setFormulaToCell(int indR, int indC, string func)
         {
             if(func == null)
             {
@@ -232,11 +232,11 @@ namespace raldevan
 
         private void exportToStream(Workbook wb, Stream st)
         {
-            IWorkbookFormatProvider workbook = new XlsxFormatProvider();
+            IWorkbookFormatProvider formatProvider = new XlsxFormatProvider();
 
             using(Stream stream = st)
             {
-                workbook.Export(wb, stream);
+                formatProvider.Export(wb, stream);
             }
         }
 

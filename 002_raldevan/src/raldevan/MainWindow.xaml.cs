@@ -82,7 +82,7 @@ namespace raldevan
             calcProgressWindow = new WndCalcProgress(bwCalc);
             calcProgressWindow.Owner = this;
             bwCalc.RunWorkerAsync(new CalcThreadPara(weightMethod, isMultiply, ratio, customWeights, startRow, endRow, startColumn, endColumn, normalizeInfos,
-                setStyleToCell, mergeCells, setFormulaToCellAndCheckForDiagramDescription, setFormulaToCell, setFormulaToCell, setFormulaToCell, autoFitColumn, setValueToCell, FreezePanes));
+                setStyleToCell, mergeCells, setTextToCell, setValueToCell, setValueToCell, setFormatToCell, autoFitColumn, setFormulaToCell, FreezePanes));
             calcProgressWindow.ShowDialog();
         }
 
