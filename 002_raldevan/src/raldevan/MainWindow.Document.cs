@@ -108,16 +108,16 @@ namespace raldevan
             {
                 return;
             }
-            Worksheet sheet_ = null;
+            Worksheet launchSheet = null;
             foreach(Worksheet sheet in this.radSpreadsheet.Workbook.Worksheets)
             {
                 if(sheet.Name == "Launch_1")
                 {
-                    sheet_ = sheet;
+                    launchSheet = sheet;
                     break;
                 }
             }
-            if(sheet_ == null)
+            if(launchSheet == null)
             {
                 MessageBox.Show(this, "Сначала нужно создать рабочую книгу", "Ошибка", MessageBoxButton.OK, MessageBoxImage.Hand);
                 this.radSpreadsheet.Workbook.Worksheets[0].Name = "Launch_1";
@@ -126,8 +126,8 @@ namespace raldevan
 
             MessageBox.Show(this, "Рабочая книга с данными уже существует!", "Ошибка", MessageBoxButton.OK, MessageBoxImage.Hand);
             Worksheet newWorkSheet = this.radSpreadsheet.Workbook.Worksheets.Insert(0);
-            newWorkSheet.CopyFrom(sheet_);
-            this.radSpreadsheet.Workbook.Worksheets.Remove(sheet_);
+            newWorkSheet.CopyFrom(launchSheet);
+            this.radSpreadsheet.Workbook.Worksheets.Remove(launchSheet);
             newWorkSheet.Name = "Launch_1";
         }
 
@@ -240,27 +240,27 @@ namespace raldevan
             }
         }
 
-        private void confirm(string from, string to, string qwestprog, string _str)
+        private void confirm(string info, string detailInfo, string url, string expectedText)
         {
-            if(_str != null)
+            if(expectedText != null)
             {
-                this.expectedUpdateText = _str;
+                this.expectedUpdateText = expectedText;
             }
-            WindowUpdateNotify window = new WindowUpdateNotify(from, to, qwestprog);
+            WindowUpdateNotify window = new WindowUpdateNotify(info, detailInfo, url);
             window.Owner = this;
             bool? result = window.ShowDialog();
 
-            if(!((result.GetValueOrDefault() == true) & result.HasValue))
+            if(result != true)
             {
                 return;
             }
-            this.updateTempFile = string.Concat(Path.GetTempPath(), "", Path.GetRandomFileName(), "");
+            this.updateTempFile = Path.GetTempPath() + Path.GetRandomFileName();
             try
             {
                 WebClient client = new WebClient();
                 client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.UpdateDownloadProgress);
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.UpdateCompleted);
-                client.DownloadFileAsync(new Uri(qwestprog), this.updateTempFile);
+                client.DownloadFileAsync(new Uri(url), this.updateTempFile);
 
                 this.progressWindow = new WindowProgress();
                 this.progressWindow.Owner = this;
