@@ -175,7 +175,7 @@ namespace raldevan
             {
                 // If the cell right of the top-left corner holds a normalisation marker, the top row
                 // is not the header row and headers are read one row lower.
-                if (raldevan.Common.NormalizeInfo.FromMarker(((CellSelection)worksheet.Cells[startRow, startColumn + 1]).GetValue().Value.GetValueAsString(format)) != null)
+                if (raldevan.Common.NormalizeInfo.FromMarker(worksheet.Cells[startRow, startColumn + 1].GetValue().Value.GetValueAsString(format)) != null)
                 {
                     ++startRow;
                 }
@@ -193,7 +193,7 @@ namespace raldevan
             {
                 try
                 {
-                    _csvNames[i - startColumn - 1] = ((CellSelection)worksheet.Cells[startRow, i]).GetValue().Value.GetValueAsString(format);
+                    _csvNames[i - startColumn - 1] = worksheet.Cells[startRow, i].GetValue().Value.GetValueAsString(format);
                 }
                 catch (Exception e)
                 {
