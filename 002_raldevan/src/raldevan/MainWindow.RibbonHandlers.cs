@@ -119,15 +119,15 @@ namespace raldevan
 
         private void ButtonCustInWeight_Click(object sender, RoutedEventArgs e)
         {
-            string[] sFilepath;
+            string[] indicatorNames;
             int factorNum;
             bool resetWeight;
 
-            factorNum = ExportCsv(out sFilepath);
+            factorNum = ExportCsv(out indicatorNames);
 
-            // A zero count or a null path list means the indicator files could not be loaded, so
+            // A zero count or a null name list means the indicator files could not be loaded, so
             // the dialog is not opened.
-            if (factorNum == 0 || sFilepath == null)
+            if (factorNum == 0 || indicatorNames == null)
             {
                 MessageBox.Show(this, "加载指标文件异常！", "错误警告", System.Windows.MessageBoxButton.OK, MessageBoxImage.Hand);
 
@@ -135,14 +135,14 @@ namespace raldevan
             }
 
             // Existing weights are kept only if both arrays exist, both have the indicator count
-            // as their length, and the stored paths equal the current ones. Any other state starts
+            // as their length, and the stored names equal the current ones. Any other state starts
             // over with equal weights.
             if (viewModel.CustomWeights == null || viewModel.CustomWeightsName == null)
                 resetWeight = true;
             else if (factorNum != viewModel.CustomWeights.Length || factorNum != viewModel.CustomWeightsName.Length)
                 resetWeight = true;
             else
-                resetWeight = !ComparArry(sFilepath, viewModel.CustomWeightsName);
+                resetWeight = !ComparArry(indicatorNames, viewModel.CustomWeightsName);
 
             if (resetWeight)
             {
@@ -156,7 +156,7 @@ namespace raldevan
                 for (int i = 0; i < factorNum; i++)
                 {
                     viewModel.CustomWeights[i] = average;
-                    viewModel.CustomWeightsName[i] = sFilepath[i];
+                    viewModel.CustomWeightsName[i] = indicatorNames[i];
                 }
             }
 
@@ -202,7 +202,7 @@ namespace raldevan
         private void ButtonWeightImport_Click(object sender, RoutedEventArgs e)
         {
             OpenFileDialog dialog = new OpenFileDialog();
-            string[] filepath;
+            string[] indicatorNames;
             int factorNum;
 
             dialog.DefaultExt = Consts.ExtFilename;
@@ -230,8 +230,8 @@ namespace raldevan
             // model even if loading the indicators fails below.
             viewModel.AhpWeights = alternatives.ToArray();
 
-            factorNum = ExportCsv(out filepath);
-            if (factorNum == 0 || filepath == null)
+            factorNum = ExportCsv(out indicatorNames);
+            if (factorNum == 0 || indicatorNames == null)
             {
                 MessageBox.Show(this, "加载指标文件异常！", "错误警告", System.Windows.MessageBoxButton.OK, MessageBoxImage.Hand);
 
@@ -250,7 +250,7 @@ namespace raldevan
                 }
             }
 
-            // The model's weights and paths are replaced before the dialog opens, so cancelling it
+            // The model's weights and names are replaced before the dialog opens, so cancelling it
             // still leaves the imported values in place.
             viewModel.CustomWeights = new double[factorNum];
             viewModel.CustomWeightsName = new string[factorNum];
@@ -262,22 +262,22 @@ namespace raldevan
             // and sets the missing flag.
             for (int j = 0; j < factorNum; j++)
             {
-                double temp = 0;
+                double weight = 0;
                 bool found = false;
 
                 foreach (raldevan.Models.AhpAlternative element in alternatives)
                 {
                     // When several alternatives share a name, the first one wins.
-                    if (element.Text.Trim().Equals(filepath[j].Trim()))
+                    if (element.Text.Trim().Equals(indicatorNames[j].Trim()))
                     {
-                        temp = element.Weight;
+                        weight = element.Weight;
                         found = true;
                         break;
                     }
                 }
 
-                viewModel.CustomWeights[j] = temp;
-                viewModel.CustomWeightsName[j] = filepath[j];
+                viewModel.CustomWeights[j] = weight;
+                viewModel.CustomWeightsName[j] = indicatorNames[j];
 
                 if (!found)
                     missing = true;
@@ -297,7 +297,7 @@ namespace raldevan
 
                     for (int i = 0; i < factorNum; i++)
                     {
-                        if (element.Text.Trim().Equals(filepath[i].Trim()))
+                        if (element.Text.Trim().Equals(indicatorNames[i].Trim()))
                         {
                             matched = true;
                             break;
