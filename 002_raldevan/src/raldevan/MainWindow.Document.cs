@@ -36,7 +36,7 @@ namespace raldevan
             double minValue = 0;
             if(column >= 0)
             {
-                this.GetXij(column, out maxValue, out minValue);
+                this.GetColumnMaxMin(column, out maxValue, out minValue);
             }
             WindowMinMaxInput window = new WindowMinMaxInput(maxValue, minValue);
             window.Owner = this;

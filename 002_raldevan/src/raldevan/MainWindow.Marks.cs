@@ -190,7 +190,7 @@ namespace raldevan
             {
                 // The dialog is seeded from the values already in the found column, replacing the
                 // 0 to 100 defaults.
-                GetXij(column, out max, out min);
+                GetColumnMaxMin(column, out max, out min);
             }
 
             var window = new WindowRangeInput(max, min) { Owner = this };

@@ -95,7 +95,7 @@ namespace raldevan
 		#endregion
 
 		#region calculate max and min of a column
-		void GetXij (int column, out double max, out double min)
+		void GetColumnMaxMin (int column, out double max, out double min)
 		{
 			Worksheet ws = null;
 			if (IsFirstWorksheetActive ())
