@@ -35,8 +35,7 @@ namespace raldevan
         private void WindowSensitiveDemo()
         {
             // The analysis works on the data of the last evaluation.
-            SensitiveAnalyzer senAnalyzer = new SensitiveAnalyzer();
-            WindowSenAnalysis window = new WindowSenAnalysis(viewModel.SensitiveData, senAnalyzer){
+            WindowSenAnalysis window = new WindowSenAnalysis(viewModel.SensitiveData, new SensitiveAnalyzer()){
                 Owner = this
             };
             window.ShowDialog();
@@ -193,7 +192,7 @@ namespace raldevan
             viewModel.SetDesiredPlotColorCount(4);
             // The precision list has chosen its first entry before the view model existed.
             viewModel.CellDisplayPrecise = cbPrecision.SelectedIndex + 2;
-            defaultNumberFormat = (CellValueFormat)viewModel.CellDisplayFormat;
+            defaultNumberFormat = viewModel.CellDisplayFormat;
             viewModel.WindowWidth = ActualWidth;
             viewModel.WindowHeight = ActualHeight;
             // The list fills the window width less a fixed 239 units. A window narrower than 239
@@ -376,9 +375,8 @@ namespace raldevan
 
         private void ButtonHelp_Click(object sender, RoutedEventArgs e)
         {
-            string title = "Help";
             // The help file path is relative to the current working directory.
-            new WindowPdfViewer(title, "Docs/Help.pdf").ShowDialog();
+            new WindowPdfViewer("Help", "Docs/Help.pdf").ShowDialog();
         }
     }
 }
