@@ -25,25 +25,25 @@ namespace raldevan
         /// </summary>
         private void ShowStartupTips(object sender, EventArgs e)
         {
-            bool bSetTips;
+            bool showTips;
             try
             {
                 global::Common.Settings.Settings settings = new global::Common.Settings.Settings(Consts.ConfigFilePathname);
-                bSetTips = settings.GetValueByKey("IsShowTipsWindowAtStartup") != "no";
+                showTips = settings.GetValueByKey("IsShowTipsWindowAtStartup") != "no";
             }
             catch (Exception)
             {
                 // An unreadable settings file or value counts as tips enabled.
-                bSetTips = true;
+                showTips = true;
             }
 
-            if (bSetTips)
+            if (showTips)
             {
                 // Passing true here differs from the ribbon button below, which passes the stored
                 // setting.
-                WindowTips strDialog = new WindowTips(true);
-                strDialog.Owner = this;
-                strDialog.ShowDialog();
+                WindowTips tipsWindow = new WindowTips(true);
+                tipsWindow.Owner = this;
+                tipsWindow.ShowDialog();
             }
             Activate();
         }
@@ -75,21 +75,21 @@ namespace raldevan
 
         private void radbuttonmapprocess_Click(object sender, RoutedEventArgs e)
         {
-            bool bSetTips;
+            bool showTips;
             try
             {
                 global::Common.Settings.Settings settings = new global::Common.Settings.Settings(Consts.ConfigFilePathname);
-                bSetTips = settings.GetValueByKey("IsShowTipsWindowAtStartup") != "no";
+                showTips = settings.GetValueByKey("IsShowTipsWindowAtStartup") != "no";
             }
             catch (Exception)
             {
-                bSetTips = true;
+                showTips = true;
             }
             // The dialog is always shown from the button, whatever the setting. The setting is
             // only passed through to the dialog.
-            WindowTips strDialog = new WindowTips(bSetTips);
-            strDialog.Owner = this;
-            strDialog.ShowDialog();
+            WindowTips tipsWindow = new WindowTips(showTips);
+            tipsWindow.Owner = this;
+            tipsWindow.ShowDialog();
         }
 
         private void backgroundWorker_DoWork(object sender, DoWorkEventArgs e)
@@ -216,9 +216,9 @@ namespace raldevan
             {
                 RadWorksheetEditor worksheetEditor = this.radSpreadsheet.ActiveWorksheetEditor;
                 FormatShapesDialogContext formatShapesDialogContext = new FormatShapesDialogContext(worksheetEditor);
-                IRadSpreadsheetDialogContent<FormatShapesDialogContext> strDialog = worksheetEditor.Dialogs.FormatShapesDialog;
+                IRadSpreadsheetDialogContent<FormatShapesDialogContext> dialog = worksheetEditor.Dialogs.FormatShapesDialog;
                 formatShapesDialogContext.Owner = this;
-                strDialog.ShowDialog(formatShapesDialogContext);
+                dialog.ShowDialog(formatShapesDialogContext);
             }
             catch (Exception)
             {
@@ -235,8 +235,7 @@ namespace raldevan
         {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             openFileDialog.Filter = "Excel|*.xlsx";
-            bool? exeflag = openFileDialog.ShowDialog();
-            if (exeflag == true)
+            if (openFileDialog.ShowDialog() == true)
             {
                 XlsxFormatProvider formatProvider = new XlsxFormatProvider();
                 // FileMode.Open throws if the file was removed after it was picked. The file is only
