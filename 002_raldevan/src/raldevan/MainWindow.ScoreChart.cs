@@ -37,13 +37,12 @@ namespace raldevan
         return;
       }
 
-      // The chart window gets the editor's active cell position. Here the row index goes into
-      // x_pos and the column index into y_pos.
-      int x_pos = this.radSpreadsheet.ActiveWorksheetEditor.Selection.ActiveCellIndex.RowIndex;
-      int y_pos = this.radSpreadsheet.ActiveWorksheetEditor.Selection.ActiveCellIndex.ColumnIndex;
+      // The chart window gets the editor's active cell position.
+      int activeRow = this.radSpreadsheet.ActiveWorksheetEditor.Selection.ActiveCellIndex.RowIndex;
+      int activeColumn = this.radSpreadsheet.ActiveWorksheetEditor.Selection.ActiveCellIndex.ColumnIndex;
 
       raldevan.Charts.WindowScoreChart window = new raldevan.Charts.WindowScoreChart(
-        this.radSpreadsheet.ActiveWorksheet, x_pos, y_pos, data_list, label, null, null);
+        this.radSpreadsheet.ActiveWorksheet, activeRow, activeColumn, data_list, label, null, null);
       window.ShowMultiChart = is_multi;
       window.Owner = this;
       window.ShowDialog();
