@@ -397,14 +397,14 @@ namespace raldevan
                     return;
                 }
                 this.Dispatcher.Invoke(setStyleName, standardHeaderRow + i + 1, startColumn, Consts.ColumnHeaderStdStyle);
-                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn]).GetFormat().Value);
+                CellValueFormat cvf = this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetFormat().Value);
                 this.Dispatcher.Invoke(setValue, standardHeaderRow + i + 1, startColumn, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
                 // When a right-hand name column is enabled, the same names also go into the column
                 // just right of the source table, on the source rows.
                 if (viewModel.RightAlternativeNameColumn)
                 {
                     this.Dispatcher.Invoke(setStyleName, startRow + i + 1, lastColumn + 1, Consts.ColumnHeaderStdRightStyle);
-                    cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[startRow + i + 1, lastColumn + 1]).GetFormat().Value);
+                    cvf = this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[startRow + i + 1, lastColumn + 1].GetFormat().Value);
                     this.Dispatcher.Invoke(setValue, startRow + i + 1, lastColumn + 1, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
                 }
             }
@@ -423,7 +423,7 @@ namespace raldevan
                     return;
                 }
                 this.Dispatcher.Invoke(setStyleName, standardHeaderRow, i, Consts.RowHeaderStdStyle);
-                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[standardHeaderRow, i]).GetFormat().Value);
+                CellValueFormat cvf = this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[standardHeaderRow, i].GetFormat().Value);
                 this.Dispatcher.Invoke(setValue, standardHeaderRow, i, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[startRow, i].GetValue().Value.GetValueAsString(cvf)));
             }
 
