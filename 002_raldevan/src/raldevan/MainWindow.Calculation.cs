@@ -1251,16 +1251,16 @@ namespace raldevan
                         // Builds the transpose of sclaedStandard (alternativeCount x fieldCount).
                         // Multiplying it by sclaedStandard gives a square alternativeCount x
                         // alternativeCount matrix.
-                        double[][] matrixSqrt = new double[alternativeCount][];
+                        double[][] transposed = new double[alternativeCount][];
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            matrixSqrt[i] = new double[fieldCount];
+                            transposed[i] = new double[fieldCount];
                         }
                         for (int i = 0; i < fieldCount; i++)
                         {
                             for (int j = 0; j < alternativeCount; j++)
                             {
-                                matrixSqrt[j][i] = sclaedStandard[i][j];
+                                transposed[j][i] = sclaedStandard[i][j];
                             }
                         }
 
@@ -1269,7 +1269,7 @@ namespace raldevan
                         double[] vKArr;
                         try
                         {
-                            matrixMultiple = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt, sclaedStandard);
+                            matrixMultiple = raldevan.Common.MatrixAlgorithms.MatrixMultiply(transposed, sclaedStandard);
                             // If the product is not square with one row per column, every weight
                             // is set to 0. The break leaves the switch case, skipping the
                             // eigenvector step.
@@ -1492,16 +1492,16 @@ namespace raldevan
                         }
 
                         progressSplit = 10;
-                        double[][] matrixSqrt2 = new double[alternativeCount][];
+                        double[][] transposed2 = new double[alternativeCount][];
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            matrixSqrt2[i] = new double[fieldCount];
+                            transposed2[i] = new double[fieldCount];
                         }
                         for (int i = 0; i < fieldCount; i++)
                         {
                             for (int j = 0; j < alternativeCount; j++)
                             {
-                                matrixSqrt2[j][i] = sclaedStandard[i][j];
+                                transposed2[j][i] = sclaedStandard[i][j];
                             }
                         }
 
@@ -1510,7 +1510,7 @@ namespace raldevan
                         double[] vKArr2;
                         try
                         {
-                            matrixMultiple2 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt2, sclaedStandard);
+                            matrixMultiple2 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(transposed2, sclaedStandard);
                             if (matrixMultiple2 == null || matrixMultiple2.Length == 0 || matrixMultiple2.Length != matrixMultiple2[0].Length || matrixMultiple2.Length != alternativeCount)
                             {
                                 // The scatter degree cannot be computed, so there is no combination
@@ -1569,16 +1569,16 @@ namespace raldevan
                         corelationScore = new double[alternativeCount];
                         combinedScore = new double[alternativeCount];
 
-                        double[][] matrixSqrt3 = new double[alternativeCount][];
+                        double[][] transposed3 = new double[alternativeCount][];
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            matrixSqrt3[i] = new double[fieldCount];
+                            transposed3[i] = new double[fieldCount];
                         }
                         for (int i = 0; i < fieldCount; i++)
                         {
                             for (int j = 0; j < alternativeCount; j++)
                             {
-                                matrixSqrt3[j][i] = sclaedStandard[i][j];
+                                transposed3[j][i] = sclaedStandard[i][j];
                             }
                         }
 
@@ -1587,7 +1587,7 @@ namespace raldevan
                         double[] vKArr3;
                         try
                         {
-                            matrixMultiple3 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt3, sclaedStandard);
+                            matrixMultiple3 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(transposed3, sclaedStandard);
                             if (matrixMultiple3 == null || matrixMultiple3.Length == 0 || matrixMultiple3.Length != matrixMultiple3[0].Length || matrixMultiple3.Length != alternativeCount)
                             {
                                 this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
@@ -1791,16 +1791,16 @@ namespace raldevan
                             averageScore[i] = 1.0 / alternativeCount;
                         }
 
-                        double[][] matrixSqrt4 = new double[alternativeCount][];
+                        double[][] transposed4 = new double[alternativeCount][];
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            matrixSqrt4[i] = new double[fieldCount];
+                            transposed4[i] = new double[fieldCount];
                         }
                         for (int i = 0; i < fieldCount; i++)
                         {
                             for (int j = 0; j < alternativeCount; j++)
                             {
-                                matrixSqrt4[j][i] = sclaedStandard[i][j];
+                                transposed4[j][i] = sclaedStandard[i][j];
                             }
                         }
 
@@ -1809,7 +1809,7 @@ namespace raldevan
                         double[] vKArr4;
                         try
                         {
-                            matrixMultiple4 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt4, sclaedStandard);
+                            matrixMultiple4 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(transposed4, sclaedStandard);
                             if (matrixMultiple4 == null || matrixMultiple4.Length == 0 || matrixMultiple4.Length != matrixMultiple4[0].Length || matrixMultiple4.Length != alternativeCount)
                             {
                                 this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
