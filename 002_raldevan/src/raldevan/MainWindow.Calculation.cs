@@ -435,12 +435,12 @@ namespace raldevan
             worker.ReportProgress(0, userData);
 
             // start1 and start2 are the first data row and column of the source table. start1Final
-            // is the first data row of the normalised copy. end1 is the first data column, the
+            // is the first data row of the normalised copy. start2Final is the first data column, the
             // same for both copies.
             int start1 = startRow + 1;
             int start2 = startColumn + 1;
             int start1Final = standardHeaderRow + 1;
-            int end1 = start2;
+            int start2Final = start2;
             int fieldCount = endRow - startRow - 1;
             int alternativeCount = endColumn - startColumn - 1;
 
@@ -697,8 +697,8 @@ namespace raldevan
                         {
                             value = sclaedStandard[j][i];
                         }
-                        this.Dispatcher.Invoke(setValueAsDouble, start1Final + j, end1 + i, value);
-                        this.Dispatcher.Invoke(setFormat, start1Final + j, end1 + i, cellFormat);
+                        this.Dispatcher.Invoke(setValueAsDouble, start1Final + j, start2Final + i, value);
+                        this.Dispatcher.Invoke(setFormat, start1Final + j, start2Final + i, cellFormat);
                     }
                     int p = (int)((double)(i * (100 - progressSplit)) / progressTotal) + progressSplit;
                     userData = new CalcBackgroundRelated.CalcProgressUserData(Lang.NormalizeStep + calcStep.ToString() + Lang.Slash + calcStepCount.ToString() + Lang.Main, Lang.NormalizeStep + calcStep.ToString() + Lang.StandardizeStep + (i + 1).ToString() + Lang.Slash + alternativeCount.ToString() + Lang.CloseBracket, (int)((double)((calcStep - 1) * 100) / calcStepCount), p);
@@ -807,8 +807,8 @@ namespace raldevan
                             }
                         }
 
-                        this.Dispatcher.Invoke(setValueAsFormula, start1Final + j, end1 + i, sb.ToString());
-                        this.Dispatcher.Invoke(setFormat, start1Final + j, end1 + i, cellFormat);
+                        this.Dispatcher.Invoke(setValueAsFormula, start1Final + j, start2Final + i, sb.ToString());
+                        this.Dispatcher.Invoke(setFormat, start1Final + j, start2Final + i, cellFormat);
                         // Progress within the step counts every written cell. For example, 3
                         // fields and 4 columns give 12 cells, and cell (i=1, j=2) reports 5*100/12
                         // = 41.
@@ -2490,11 +2490,11 @@ namespace raldevan
                             }
                         }
                     }
-                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, inputValues, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
+                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, inputValues, alternativeCount, weightValues, start1, start2, resultRow, start1Final, start2Final, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
                 }
                 else
                 {
-                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, sclaedStandard, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
+                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, sclaedStandard, alternativeCount, weightValues, start1, start2, resultRow, start1Final, start2Final, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
                 }
                 // A false result means the evaluator stopped, for example through cancellation.
                 // The title row and frozen panes are then not written.
