@@ -2093,7 +2093,7 @@ namespace raldevan
                     // Scatter-degree replaces it with one formula per column.
                     string tmpFormula = Lang.ArtFormulaWeight + alternativeCount.ToString();
 
-                    string[] formulaArrayWhenCustom = new string[alternativeCount];
+                    string[] weightFormulas = new string[alternativeCount];
                     if (weightMethod == WeightCalcMethod.ScatterDegree)
                     {
                         for (int i = 0; i < alternativeCount; i++)
@@ -2111,14 +2111,14 @@ namespace raldevan
                             // The scatter-degree formula receives this column's normalised range,
                             // its 1-based column number and the whole normalised block.
                             tmpFormula = Lang.FormulaDiff + cell1Name + Lang.FormulaColon + cellFinalName + Lang.FormulaColumn + (i + 1).ToString() + Lang.FormulaComma + cellStart1Name + Lang.FormulaColon + cellEndName + Lang.CloseBracket;
-                            formulaArrayWhenCustom[i] = tmpFormula;
+                            weightFormulas[i] = tmpFormula;
                         }
                     }
                     else if (weightMethod == WeightCalcMethod.Average)
                     {
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            formulaArrayWhenCustom[i] = tmpFormula;
+                            weightFormulas[i] = tmpFormula;
                         }
                     }
                     else
@@ -2150,7 +2150,7 @@ namespace raldevan
                         }
                         if (weightMethod == WeightCalcMethod.Average || weightMethod == WeightCalcMethod.ScatterDegree)
                         {
-                            this.Dispatcher.Invoke(setValueAsFormula, resultRow, start2 + i, formulaArrayWhenCustom[i]);
+                            this.Dispatcher.Invoke(setValueAsFormula, resultRow, start2 + i, weightFormulas[i]);
                             this.Dispatcher.Invoke(setFormat, resultRow, start2 + i, cellFormat);
                         }
                         else
