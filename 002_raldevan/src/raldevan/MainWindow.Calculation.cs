@@ -598,7 +598,7 @@ namespace raldevan
                             // as cost.
                             if (normalizeInfos[j].Type == NormalizeType.LinearBenefit)
                             {
-                                if (Math.Abs(maxValues[j] - 0) < 0.000001)
+                                if (Math.Abs(maxValues[j]) < 0.000001)
                                 {
                                     sclaedStandard[i][j] = 1;
                                 }
@@ -609,7 +609,7 @@ namespace raldevan
                             }
                             else
                             {
-                                if (Math.Abs(standard[i][j] - 0) < 0.000001)
+                                if (Math.Abs(standard[i][j]) < 0.000001)
                                 {
                                     sclaedStandard[i][j] = 1;
                                 }
