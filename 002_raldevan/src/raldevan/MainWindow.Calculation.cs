@@ -2089,9 +2089,9 @@ namespace raldevan
             {
                 if (weightMethod == WeightCalcMethod.ScatterDegree || weightMethod == WeightCalcMethod.Average || weightMethod == WeightCalcMethod.Custom || weightMethod == WeightCalcMethod.Ahp)
                 {
-                    // Starts as the equal-weight formula, which the Average method writes as it is.
-                    // Scatter-degree replaces it with one formula per column.
-                    string tmpFormula = Lang.ArtFormulaWeight + alternativeCount.ToString();
+                    // The equal-weight formula, which the Average method writes as it is.
+                    // Scatter-degree writes one formula per column instead.
+                    string averageFormula = Lang.ArtFormulaWeight + alternativeCount.ToString();
 
                     string[] weightFormulas = new string[alternativeCount];
                     if (weightMethod == WeightCalcMethod.ScatterDegree)
@@ -2110,15 +2110,14 @@ namespace raldevan
                             string cellEndName = Index2Name.RowColumnIndexToName(start1Final + fieldCount, start2 + alternativeCount);
                             // The scatter-degree formula receives this column's normalised range,
                             // its 1-based column number and the whole normalised block.
-                            tmpFormula = Lang.FormulaDiff + cell1Name + Lang.FormulaColon + cellFinalName + Lang.FormulaColumn + (i + 1).ToString() + Lang.FormulaComma + cellStart1Name + Lang.FormulaColon + cellEndName + Lang.CloseBracket;
-                            weightFormulas[i] = tmpFormula;
+                            weightFormulas[i] = Lang.FormulaDiff + cell1Name + Lang.FormulaColon + cellFinalName + Lang.FormulaColumn + (i + 1).ToString() + Lang.FormulaComma + cellStart1Name + Lang.FormulaColon + cellEndName + Lang.CloseBracket;
                         }
                     }
                     else if (weightMethod == WeightCalcMethod.Average)
                     {
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            weightFormulas[i] = tmpFormula;
+                            weightFormulas[i] = averageFormula;
                         }
                     }
                     else
