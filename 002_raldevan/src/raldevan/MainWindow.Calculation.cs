@@ -397,14 +397,14 @@ namespace raldevan
                     return;
                 }
                 this.Dispatcher.Invoke(setStyleName, standardHeaderRow + i + 1, startColumn, Consts.ColumnHeaderStdStyle);
-                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn]).GetFormat().Value);
+                CellValueFormat cvf = this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetFormat().Value);
                 this.Dispatcher.Invoke(setValue, standardHeaderRow + i + 1, startColumn, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
                 // When a right-hand name column is enabled, the same names also go into the column
                 // just right of the source table, on the source rows.
                 if (viewModel.RightAlternativeNameColumn)
                 {
                     this.Dispatcher.Invoke(setStyleName, startRow + i + 1, lastColumn + 1, Consts.ColumnHeaderStdRightStyle);
-                    cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[startRow + i + 1, lastColumn + 1]).GetFormat().Value);
+                    cvf = this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[startRow + i + 1, lastColumn + 1].GetFormat().Value);
                     this.Dispatcher.Invoke(setValue, startRow + i + 1, lastColumn + 1, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[i + startRow + 1, startColumn].GetValue().Value.GetValueAsString(cvf)));
                 }
             }
@@ -423,7 +423,7 @@ namespace raldevan
                     return;
                 }
                 this.Dispatcher.Invoke(setStyleName, standardHeaderRow, i, Consts.RowHeaderStdStyle);
-                CellValueFormat cvf = this.Dispatcher.Invoke(() => ((SelectionBase)viewModel.Workbook.ActiveWorksheet.Cells[standardHeaderRow, i]).GetFormat().Value);
+                CellValueFormat cvf = this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[standardHeaderRow, i].GetFormat().Value);
                 this.Dispatcher.Invoke(setValue, standardHeaderRow, i, this.Dispatcher.Invoke(() => viewModel.Workbook.ActiveWorksheet.Cells[startRow, i].GetValue().Value.GetValueAsString(cvf)));
             }
 
@@ -435,12 +435,12 @@ namespace raldevan
             worker.ReportProgress(0, userData);
 
             // start1 and start2 are the first data row and column of the source table. start1Final
-            // is the first data row of the normalised copy. end1 is the first data column, the
+            // is the first data row of the normalised copy. start2Final is the first data column, the
             // same for both copies.
             int start1 = startRow + 1;
             int start2 = startColumn + 1;
             int start1Final = standardHeaderRow + 1;
-            int end1 = start2;
+            int start2Final = start2;
             int fieldCount = endRow - startRow - 1;
             int alternativeCount = endColumn - startColumn - 1;
 
@@ -598,7 +598,7 @@ namespace raldevan
                             // as cost.
                             if (normalizeInfos[j].Type == NormalizeType.LinearBenefit)
                             {
-                                if (Math.Abs(maxValues[j] - 0) < 0.000001)
+                                if (Math.Abs(maxValues[j]) < 0.000001)
                                 {
                                     sclaedStandard[i][j] = 1;
                                 }
@@ -609,7 +609,7 @@ namespace raldevan
                             }
                             else
                             {
-                                if (Math.Abs(standard[i][j] - 0) < 0.000001)
+                                if (Math.Abs(standard[i][j]) < 0.000001)
                                 {
                                     sclaedStandard[i][j] = 1;
                                 }
@@ -697,8 +697,8 @@ namespace raldevan
                         {
                             value = sclaedStandard[j][i];
                         }
-                        this.Dispatcher.Invoke(setValueAsDouble, start1Final + j, end1 + i, value);
-                        this.Dispatcher.Invoke(setFormat, start1Final + j, end1 + i, cellFormat);
+                        this.Dispatcher.Invoke(setValueAsDouble, start1Final + j, start2Final + i, value);
+                        this.Dispatcher.Invoke(setFormat, start1Final + j, start2Final + i, cellFormat);
                     }
                     int p = (int)((double)(i * (100 - progressSplit)) / progressTotal) + progressSplit;
                     userData = new CalcBackgroundRelated.CalcProgressUserData(Lang.NormalizeStep + calcStep.ToString() + Lang.Slash + calcStepCount.ToString() + Lang.Main, Lang.NormalizeStep + calcStep.ToString() + Lang.StandardizeStep + (i + 1).ToString() + Lang.Slash + alternativeCount.ToString() + Lang.CloseBracket, (int)((double)((calcStep - 1) * 100) / calcStepCount), p);
@@ -807,8 +807,8 @@ namespace raldevan
                             }
                         }
 
-                        this.Dispatcher.Invoke(setValueAsFormula, start1Final + j, end1 + i, sb.ToString());
-                        this.Dispatcher.Invoke(setFormat, start1Final + j, end1 + i, cellFormat);
+                        this.Dispatcher.Invoke(setValueAsFormula, start1Final + j, start2Final + i, sb.ToString());
+                        this.Dispatcher.Invoke(setFormat, start1Final + j, start2Final + i, cellFormat);
                         // Progress within the step counts every written cell. For example, 3
                         // fields and 4 columns give 12 cells, and cell (i=1, j=2) reports 5*100/12
                         // = 41.
@@ -1251,16 +1251,16 @@ namespace raldevan
                         // Builds the transpose of sclaedStandard (alternativeCount x fieldCount).
                         // Multiplying it by sclaedStandard gives a square alternativeCount x
                         // alternativeCount matrix.
-                        double[][] matrixSqrt = new double[alternativeCount][];
+                        double[][] transposed = new double[alternativeCount][];
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            matrixSqrt[i] = new double[fieldCount];
+                            transposed[i] = new double[fieldCount];
                         }
                         for (int i = 0; i < fieldCount; i++)
                         {
                             for (int j = 0; j < alternativeCount; j++)
                             {
-                                matrixSqrt[j][i] = sclaedStandard[i][j];
+                                transposed[j][i] = sclaedStandard[i][j];
                             }
                         }
 
@@ -1269,7 +1269,7 @@ namespace raldevan
                         double[] vKArr;
                         try
                         {
-                            matrixMultiple = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt, sclaedStandard);
+                            matrixMultiple = raldevan.Common.MatrixAlgorithms.MatrixMultiply(transposed, sclaedStandard);
                             // If the product is not square with one row per column, every weight
                             // is set to 0. The break leaves the switch case, skipping the
                             // eigenvector step.
@@ -1492,16 +1492,16 @@ namespace raldevan
                         }
 
                         progressSplit = 10;
-                        double[][] matrixSqrt2 = new double[alternativeCount][];
+                        double[][] transposed2 = new double[alternativeCount][];
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            matrixSqrt2[i] = new double[fieldCount];
+                            transposed2[i] = new double[fieldCount];
                         }
                         for (int i = 0; i < fieldCount; i++)
                         {
                             for (int j = 0; j < alternativeCount; j++)
                             {
-                                matrixSqrt2[j][i] = sclaedStandard[i][j];
+                                transposed2[j][i] = sclaedStandard[i][j];
                             }
                         }
 
@@ -1510,7 +1510,7 @@ namespace raldevan
                         double[] vKArr2;
                         try
                         {
-                            matrixMultiple2 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt2, sclaedStandard);
+                            matrixMultiple2 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(transposed2, sclaedStandard);
                             if (matrixMultiple2 == null || matrixMultiple2.Length == 0 || matrixMultiple2.Length != matrixMultiple2[0].Length || matrixMultiple2.Length != alternativeCount)
                             {
                                 // The scatter degree cannot be computed, so there is no combination
@@ -1569,16 +1569,16 @@ namespace raldevan
                         corelationScore = new double[alternativeCount];
                         combinedScore = new double[alternativeCount];
 
-                        double[][] matrixSqrt3 = new double[alternativeCount][];
+                        double[][] transposed3 = new double[alternativeCount][];
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            matrixSqrt3[i] = new double[fieldCount];
+                            transposed3[i] = new double[fieldCount];
                         }
                         for (int i = 0; i < fieldCount; i++)
                         {
                             for (int j = 0; j < alternativeCount; j++)
                             {
-                                matrixSqrt3[j][i] = sclaedStandard[i][j];
+                                transposed3[j][i] = sclaedStandard[i][j];
                             }
                         }
 
@@ -1587,7 +1587,7 @@ namespace raldevan
                         double[] vKArr3;
                         try
                         {
-                            matrixMultiple3 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt3, sclaedStandard);
+                            matrixMultiple3 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(transposed3, sclaedStandard);
                             if (matrixMultiple3 == null || matrixMultiple3.Length == 0 || matrixMultiple3.Length != matrixMultiple3[0].Length || matrixMultiple3.Length != alternativeCount)
                             {
                                 this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
@@ -1791,16 +1791,16 @@ namespace raldevan
                             averageScore[i] = 1.0 / alternativeCount;
                         }
 
-                        double[][] matrixSqrt4 = new double[alternativeCount][];
+                        double[][] transposed4 = new double[alternativeCount][];
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            matrixSqrt4[i] = new double[fieldCount];
+                            transposed4[i] = new double[fieldCount];
                         }
                         for (int i = 0; i < fieldCount; i++)
                         {
                             for (int j = 0; j < alternativeCount; j++)
                             {
-                                matrixSqrt4[j][i] = sclaedStandard[i][j];
+                                transposed4[j][i] = sclaedStandard[i][j];
                             }
                         }
 
@@ -1809,7 +1809,7 @@ namespace raldevan
                         double[] vKArr4;
                         try
                         {
-                            matrixMultiple4 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(matrixSqrt4, sclaedStandard);
+                            matrixMultiple4 = raldevan.Common.MatrixAlgorithms.MatrixMultiply(transposed4, sclaedStandard);
                             if (matrixMultiple4 == null || matrixMultiple4.Length == 0 || matrixMultiple4.Length != matrixMultiple4[0].Length || matrixMultiple4.Length != alternativeCount)
                             {
                                 this.Dispatcher.Invoke(() => MessageBox.Show(Lang.SortingFailed, Lang.Warning, MessageBoxButton.OK, MessageBoxImage.Error));
@@ -2089,11 +2089,11 @@ namespace raldevan
             {
                 if (weightMethod == WeightCalcMethod.ScatterDegree || weightMethod == WeightCalcMethod.Average || weightMethod == WeightCalcMethod.Custom || weightMethod == WeightCalcMethod.Ahp)
                 {
-                    // Starts as the equal-weight formula, which the Average method writes as it is.
-                    // Scatter-degree replaces it with one formula per column.
-                    string tmpFormula = Lang.ArtFormulaWeight + alternativeCount.ToString();
+                    // The equal-weight formula, which the Average method writes as it is.
+                    // Scatter-degree writes one formula per column instead.
+                    string averageFormula = Lang.ArtFormulaWeight + alternativeCount.ToString();
 
-                    string[] formulaArrayWhenCustom = new string[alternativeCount];
+                    string[] weightFormulas = new string[alternativeCount];
                     if (weightMethod == WeightCalcMethod.ScatterDegree)
                     {
                         for (int i = 0; i < alternativeCount; i++)
@@ -2110,15 +2110,14 @@ namespace raldevan
                             string cellEndName = Index2Name.RowColumnIndexToName(start1Final + fieldCount, start2 + alternativeCount);
                             // The scatter-degree formula receives this column's normalised range,
                             // its 1-based column number and the whole normalised block.
-                            tmpFormula = Lang.FormulaDiff + cell1Name + Lang.FormulaColon + cellFinalName + Lang.FormulaColumn + (i + 1).ToString() + Lang.FormulaComma + cellStart1Name + Lang.FormulaColon + cellEndName + Lang.CloseBracket;
-                            formulaArrayWhenCustom[i] = tmpFormula;
+                            weightFormulas[i] = Lang.FormulaDiff + cell1Name + Lang.FormulaColon + cellFinalName + Lang.FormulaColumn + (i + 1).ToString() + Lang.FormulaComma + cellStart1Name + Lang.FormulaColon + cellEndName + Lang.CloseBracket;
                         }
                     }
                     else if (weightMethod == WeightCalcMethod.Average)
                     {
                         for (int i = 0; i < alternativeCount; i++)
                         {
-                            formulaArrayWhenCustom[i] = tmpFormula;
+                            weightFormulas[i] = averageFormula;
                         }
                     }
                     else
@@ -2150,7 +2149,7 @@ namespace raldevan
                         }
                         if (weightMethod == WeightCalcMethod.Average || weightMethod == WeightCalcMethod.ScatterDegree)
                         {
-                            this.Dispatcher.Invoke(setValueAsFormula, resultRow, start2 + i, formulaArrayWhenCustom[i]);
+                            this.Dispatcher.Invoke(setValueAsFormula, resultRow, start2 + i, weightFormulas[i]);
                             this.Dispatcher.Invoke(setFormat, resultRow, start2 + i, cellFormat);
                         }
                         else
@@ -2490,11 +2489,11 @@ namespace raldevan
                             }
                         }
                     }
-                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, inputValues, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
+                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, inputValues, alternativeCount, weightValues, start1, start2, resultRow, start1Final, start2Final, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
                 }
                 else
                 {
-                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, sclaedStandard, alternativeCount, weightValues, start1, start2, resultRow, start1Final, end1, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
+                    evaluator = new Evaluator(viewModel.EvaMethod, this.Dispatcher, worker, doWorkArgs, weightMethod, cellFormat, setValueAsText, setValueAsDouble, setFormat, autoFitWidth, setValueAsFormula, setStyleName, setValue, fieldCount, sclaedStandard, alternativeCount, weightValues, start1, start2, resultRow, start1Final, start2Final, firstRow, lastColumn, calcStep, calcStepCount, viewModel.IsCalcWithoutFormula, viewModel.CellDisplayPrecise);
                 }
                 // A false result means the evaluator stopped, for example through cancellation.
                 // The title row and frozen panes are then not written.

@@ -23,34 +23,34 @@ namespace raldevan
         {
             this.AddStdMethodSettingStyle();
             this.SetWaitCursor();
-            int countZeroPoint = -999999;
+            int column = -999999;
             foreach(CellRange cr in this.radSpreadsheet.ActiveWorksheetEditor.Selection.CellRanges)
             {
                 int c = cr.FromIndex.ColumnIndex;
                 if(c <= cr.ToIndex.ColumnIndex)
                 {
-                    countZeroPoint = c;
+                    column = c;
                 }
             }
             double maxValue = 100;
             double minValue = 0;
-            if(countZeroPoint >= 0)
+            if(column >= 0)
             {
-                this.GetXij(countZeroPoint, out maxValue, out minValue);
+                this.GetColumnMaxMin(column, out maxValue, out minValue);
             }
             WindowMinMaxInput window = new WindowMinMaxInput(maxValue, minValue);
             window.Owner = this;
             bool? result = window.ShowDialog();
-            if((result.GetValueOrDefault() == true) & result.HasValue)
+            if(result == true)
             {
-                System.Collections.Generic.List<int> LNCells = new System.Collections.Generic.List<int>();
-                int valueRep;
-                this.GetSelectedColumns(out valueRep, LNCells);
-                string newFormula = raldevan.Common.NormalizeInfo.MaxMinMarker(window.Min, window.Max);
-                foreach(var lncell in LNCells)
+                List<int> columns = new List<int>();
+                int row;
+                this.GetSelectedColumns(out row, columns);
+                string marker = raldevan.Common.NormalizeInfo.MaxMinMarker(window.Min, window.Max);
+                foreach(var columnIndex in columns)
                 {
-                    this.viewModel.Workbook.Worksheets[0].Cells[valueRep, lncell].SetValue(newFormula);
-                    this.viewModel.Workbook.Worksheets[0].Cells[valueRep, lncell].SetStyleName(Consts.StdMethodSettingStyle);
+                    this.viewModel.Workbook.Worksheets[0].Cells[row, columnIndex].SetValue(marker);
+                    this.viewModel.Workbook.Worksheets[0].Cells[row, columnIndex].SetStyleName(Consts.StdMethodSettingStyle);
                 }
             }
             this.RestoreCursor();
@@ -108,16 +108,16 @@ namespace raldevan
             {
                 return;
             }
-            Worksheet sheet_ = null;
+            Worksheet launchSheet = null;
             foreach(Worksheet sheet in this.radSpreadsheet.Workbook.Worksheets)
             {
                 if(sheet.Name == "Launch_1")
                 {
-                    sheet_ = sheet;
+                    launchSheet = sheet;
                     break;
                 }
             }
-            if(sheet_ == null)
+            if(launchSheet == null)
             {
                 MessageBox.Show(this, "Сначала нужно создать рабочую книгу", "Ошибка", MessageBoxButton.OK, MessageBoxImage.Hand);
                 this.radSpreadsheet.Workbook.Worksheets[0].Name = "Launch_1";
@@ -126,8 +126,8 @@ namespace raldevan
 
             MessageBox.Show(this, "Рабочая книга с данными уже существует!", "Ошибка", MessageBoxButton.OK, MessageBoxImage.Hand);
             Worksheet newWorkSheet = this.radSpreadsheet.Workbook.Worksheets.Insert(0);
-            newWorkSheet.CopyFrom(sheet_);
-            this.radSpreadsheet.Workbook.Worksheets.Remove(sheet_);
+            newWorkSheet.CopyFrom(launchSheet);
+            this.radSpreadsheet.Workbook.Worksheets.Remove(launchSheet);
             newWorkSheet.Name = "Launch_1";
         }
 
@@ -173,37 +173,37 @@ namespace raldevan
             this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetStyleName(style);
         }
 
-        private void mergeCells(CellIndex formulat_addres, CellIndex source_addres)
+        private void mergeCells(CellIndex fromIndex, CellIndex toIndex)
         {
-            this.viewModel.Workbook.ActiveWorksheet.Cells[formulat_addres, source_addres].Merge();
+            this.viewModel.Workbook.ActiveWorksheet.Cells[fromIndex, toIndex].Merge();
         }
 
-        private void setFormulaToCell(int indR, int indC, String formula_)
+        private void setValueToCell(int indR, int indC, String value)
         {
-            if(formula_ == null)
+            if(value == null)
             {
                 this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
                 return;
             }
-            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(formula_);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(value);
         }
 
-        private void setFormulaToCellAndCheckForDiagramDescription(int indR, int indC, String formula_)
+        private void setTextToCell(int indR, int indC, String text)
         {
-            if(formula_ == null)
+            if(text == null)
             {
                 this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue("");
                 return;
             }
-            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsText(formula_);
+            this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValueAsText(text);
         }
 
-        private void setFormulaToCell(int indR, int indC, double num)
+        private void setValueToCell(int indR, int indC, double num)
         {
             this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetValue(num);
         }
 
-        private void setFormulaToCell(int indR, int indC, CellValueFormat format)
+        private void setFormatToCell(int indR, int indC, CellValueFormat format)
         {
             this.viewModel.Workbook.ActiveWorksheet.Cells[indR, indC].SetFormat(format);
         }
@@ -213,7 +213,7 @@ namespace raldevan
             this.viewModel.Workbook.ActiveWorksheet.Columns[index_].AutoFitWidth();
         }
 
-        private void setValueToCell(int indR, int indC, string func)
+        private void setFormulaToCell(int indR, int indC, string func)
         {
             if(func == null)
             {
@@ -232,35 +232,35 @@ namespace raldevan
 
         private void exportToStream(Workbook wb, Stream st)
         {
-            IWorkbookFormatProvider workbook = new XlsxFormatProvider();
+            IWorkbookFormatProvider formatProvider = new XlsxFormatProvider();
 
             using(Stream stream = st)
             {
-                workbook.Export(wb, stream);
+                formatProvider.Export(wb, stream);
             }
         }
 
-        private void confirm(string from, string to, string qwestprog, string _str)
+        private void confirm(string info, string detailInfo, string url, string expectedText)
         {
-            if(_str != null)
+            if(expectedText != null)
             {
-                this.expectedUpdateText = _str;
+                this.expectedUpdateText = expectedText;
             }
-            WindowUpdateNotify window = new WindowUpdateNotify(from, to, qwestprog);
+            WindowUpdateNotify window = new WindowUpdateNotify(info, detailInfo, url);
             window.Owner = this;
             bool? result = window.ShowDialog();
 
-            if(!((result.GetValueOrDefault() == true) & result.HasValue))
+            if(result != true)
             {
                 return;
             }
-            this.updateTempFile = string.Concat(Path.GetTempPath(), "", Path.GetRandomFileName(), "");
+            this.updateTempFile = Path.GetTempPath() + Path.GetRandomFileName();
             try
             {
                 WebClient client = new WebClient();
                 client.DownloadProgressChanged += new DownloadProgressChangedEventHandler(this.UpdateDownloadProgress);
                 client.DownloadFileCompleted += new AsyncCompletedEventHandler(this.UpdateCompleted);
-                client.DownloadFileAsync(new Uri(qwestprog), this.updateTempFile);
+                client.DownloadFileAsync(new Uri(url), this.updateTempFile);
 
                 this.progressWindow = new WindowProgress();
                 this.progressWindow.Owner = this;
