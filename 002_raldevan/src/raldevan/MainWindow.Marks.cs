@@ -69,9 +69,9 @@ namespace raldevan
         }
 
         /// <summary>
-        /// Обработчик команды разметки выделенных ячеек как факторов
+        /// Обработчик команды разметки выделенных ячеек для нормализации benefit
         /// </summary>
-        private void SaveFactors_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        private void BenefitStandard_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             // SetWaitCursor runs before the cells are marked, and every path in this handler
             // reaches the matching RestoreCursor.
@@ -98,9 +98,9 @@ namespace raldevan
         }
 
         /// <summary>
-        /// Обработчик команды разметки выделенных ячеек как альтернатив
+        /// Обработчик команды разметки выделенных ячеек для нормализации cost
         /// </summary>
-        private void SaveAlters_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        private void CostStandard_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
@@ -119,9 +119,9 @@ namespace raldevan
         }
 
         /// <summary>
-        /// Обработчик команды разметки выделенных ячеек как категорий
+        /// Обработчик команды разметки выделенных ячеек для нормализации linear benefit
         /// </summary>
-        private void SaveCategories_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        private void LinearBenefitStandard_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
@@ -140,9 +140,9 @@ namespace raldevan
         }
 
         /// <summary>
-        /// Обработчик команды разметки выделенных ячеек как вероятностей
+        /// Обработчик команды разметки выделенных ячеек для нормализации linear cost
         /// </summary>
-        private void SaveProbabilities_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        private void LinearCostStandard_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
@@ -217,9 +217,9 @@ namespace raldevan
         }
 
         /// <summary>
-        /// Обработчик команды разметки выделенных ячеек как весов факторов
+        /// Обработчик команды разметки выделенных ячеек для нормализации vector
         /// </summary>
-        private void SaveWeight_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
+        private void VectorStandard_Click(object sender, System.Windows.Input.ExecutedRoutedEventArgs e)
         {
             AddStdMethodSettingStyle();
             SetWaitCursor();
