@@ -31,7 +31,7 @@ namespace raldevan
         #region Calc Time relevant
 
         /// <summary>
-        /// Null while no calculation progress window is held. It is separate from
+        /// Null while no update download progress window is held. It is separate from
         /// calcProgressWindow, so each window must be checked and cleared on its own.
         /// </summary>
         private WindowProgress progressWindow = null;
@@ -114,7 +114,7 @@ namespace raldevan
         #region Sensitivit analysis ralated
 
         /// <summary>
-        /// Null while no sensitivity-analysis progress window is held. Check for null before using
+        /// Null while no calculation progress window is held. Check for null before using
         /// it.
         /// </summary>
         private CalcBackgroundRelated.WndCalcProgress calcProgressWindow = null;
